@@ -1,0 +1,11 @@
+using System;
+
+namespace Midelor.Shared
+{
+    public class ObjectDisplayNameAttribute : Attribute
+    {
+    	public ObjectDisplayNameAttribute()
+        {
+        }
+    }
+}
