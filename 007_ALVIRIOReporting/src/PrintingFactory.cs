@@ -331,7 +331,7 @@ namespace ALVIRIO.Reporting
     }
     public SizeF TextSize(string text, Font txtFnt)
     {
-      return TextSize(text, txtFnt, PageUnits.Hundreths_Inch);
+      return TextSize(text, txtFnt, PageUnits.HundredthsOfInch);
     }
     /// <summary>
     /// Measures in whole inches or millimetres and multiplies by 100 for the hundredths units, so a
@@ -343,16 +343,17 @@ namespace ALVIRIO.Reporting
       SizeF sz = new SizeF();
       
       GraphicsUnit graphUnits = ConvertHTPPageUnits(pageUnit);
-      defGraphics.PageUnit = graphUnits;
+      // Measured in pixels, which every runtime honours (Mono's ignores PageUnit), then converted.
+      defGraphics.PageUnit = GraphicsUnit.Pixel;
       
       StringFormatFlags flags = StringFormatFlags.NoClip;
       
       // The width limit of int.MaxValue keeps the text on one line unless it contains line breaks.
       SizeF szmeasure = defGraphics.MeasureString(text, txtFnt, int.MaxValue, new StringFormat(flags));
-      sz.Width = szmeasure.Width;
-      sz.Height = szmeasure.Height;
+      sz.Width = GraphicsUnitConverter.Convert(szmeasure.Width, GraphicsUnit.Pixel, graphUnits, defGraphics.DpiX);
+      sz.Height = GraphicsUnitConverter.Convert(szmeasure.Height, GraphicsUnit.Pixel, graphUnits, defGraphics.DpiY);
 
-      if (pageUnit == PageUnits.Hundreths_Inch || pageUnit == PageUnits.Hundreths_mm)
+      if (pageUnit == PageUnits.HundredthsOfInch || pageUnit == PageUnits.HundredthsOfMillimeter)
       {
         sz.Width *= 100;
         sz.Height *= 100;
@@ -364,22 +365,22 @@ namespace ALVIRIO.Reporting
     }
 
     /// <summary>
-    /// English and Hundreths_Inch both measure in inches, and Metric and Hundreths_mm both measure
-    /// in millimetres. Only the Hundreths values are scaled afterwards.
+    /// Inch and HundredthsOfInch both measure in inches, and Millimeter and HundredthsOfMillimeter
+    /// both measure in millimetres. Only the hundredths values are scaled afterwards.
     /// </summary>
     private GraphicsUnit ConvertHTPPageUnits(PageUnits alvirioPgUnits)
     {
       switch (alvirioPgUnits)
       {
-        case PageUnits.English:
-        case PageUnits.Hundreths_Inch:
+        case PageUnits.Inch:
+        case PageUnits.HundredthsOfInch:
           return GraphicsUnit.Inch;
-        case PageUnits.Metric:
-        case PageUnits.Hundreths_mm:
+        case PageUnits.Millimeter:
+        case PageUnits.HundredthsOfMillimeter:
           return GraphicsUnit.Millimeter;
-        case PageUnits.Points:
+        case PageUnits.Point:
           return GraphicsUnit.Point;
-        case PageUnits.Pixel:
+        case PageUnits.Twip:
           return GraphicsUnit.Pixel;
         default:
           return GraphicsUnit.Display;

@@ -27,7 +27,7 @@ namespace ALVIRIO.Reporting
     /// height when the pages are built.
     /// </summary>
     Size reportPageSize = new Size(850, 1100);
-    PageUnits reportPageUnits = PageUnits.Hundreths_Inch;
+    PageUnits reportPageUnits = PageUnits.HundredthsOfInch;
     
     public ReportDocument()
     {

@@ -58,6 +58,13 @@ namespace ALVIRIO.Reporting
       scalableSecitons = new List<ReportScalableSection>();
     }
 
+    /// <summary>
+    /// The object already carries section-local coordinates.
+    /// </summary>
+    public void AddPrintObject(PrintObject obj)
+    {
+      AddPrintObject(obj, 0f, 0f);
+    }
     public void AddPrintObject(PrintObject obj, int x, int y)
     {
       AddPrintObject(obj, (float)x, (float)y);

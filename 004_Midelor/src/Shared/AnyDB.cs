@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 
-using Community.CsharpSqlite.SQLiteClient;
+using Mono.Data.Sqlite;
 
 namespace Midelor.Shared
 {

@@ -173,6 +173,10 @@ namespace Midelor.Shared
       return retValue;
     }
 
+    public static string PositiveDblToString(double value, int precision)
+    {
+      return PositiveDblToString(value, precision, false);
+    }
     public static string PositiveDblToString(double value, int precision, bool showZeroAsUnspecified)
     {
       return PositiveDblToString(value, precision, showZeroAsUnspecified, false);

@@ -538,7 +538,7 @@ namespace Midelor.Shared
                     }
             }
             //check for override price files
-            string priceFileName = ".\\OEMResources\\OEMPriceFile.xml"; ;   // Just look in the working directory as that is where it should be
+            string priceFileName = Path.Combine(".", "OEMResources", "OEMPriceFile.xml"); ;   // Just look in the working directory as that is where it should be
 
             // Deserialize the OEM Pricing scheme if one exists
             try
@@ -657,11 +657,11 @@ namespace Midelor.Shared
             result.Add(new CultureInfo("en"));
             try
             {
-                Regex determineLocale = new Regex(@"\\([a-zA-Z]{2}(-[a-zA-Z]{2})?)$");
+                Regex determineLocale = new Regex(@"^([a-zA-Z]{2}(-[a-zA-Z]{2})?)$");
                 foreach (string dir in Directory.GetDirectories(pathToSearch, "*", SearchOption.TopDirectoryOnly))
                 {
-                    Match match = determineLocale.Match(dir);
-                    if (match.Success && File.Exists(dir + "\\Midelor.Shared.resources.dll"))
+                    Match match = determineLocale.Match(Path.GetFileName(dir));
+                    if (match.Success && File.Exists(Path.Combine(dir, "Midelor.Shared.resources.dll")))
                         result.Add(new CultureInfo(match.Groups[1].Value));
                 }
             }

@@ -920,6 +920,23 @@ namespace Midelor.Shared
 
 
 		/// <summary>
+		/// Uses a message box to display exception data to the user.
+		/// </summary>
+		/// <param name="e">exception to display</param>
+		public static void ShowError(Exception e)
+		{
+			ShowError(e, null, null, false);
+		}
+
+		/// <summary>
+		/// Uses a message box to display exception data with the given message.
+		/// </summary>
+		public static void ShowError(Exception e, string messageText)
+		{
+			ShowError(e, messageText, null, false);
+		}
+
+		/// <summary>
 		/// Uses a message box to display exception data to the user.  Handles exception
 		/// types appropriately to display a user friendly message.
 		/// </summary>

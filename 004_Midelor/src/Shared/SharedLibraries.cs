@@ -17,7 +17,7 @@ namespace Midelor.Shared
                 var pf = Environment.SpecialFolder.ProgramFiles;
                 if (Environment.Is64BitOperatingSystem)
                     pf = Environment.SpecialFolder.ProgramFilesX86;
-                return Environment.GetFolderPath(pf) + @"\Midelor Corporation\Shared";
+                return System.IO.Path.Combine(Environment.GetFolderPath(pf), "Midelor Corporation", "Shared");
             }
         }
 
@@ -25,7 +25,7 @@ namespace Midelor.Shared
         {
             // Must run before any type from the data library is touched, so the resolver below can
             // hand back this loaded assembly.
-            sharedDataMgmt = Assembly.LoadFrom(SharedPath + @"\Midelor.DataMgmt.dll");
+            sharedDataMgmt = Assembly.LoadFrom(System.IO.Path.Combine(SharedPath, "Midelor.DataMgmt.dll"));
 
             AppDomain.CurrentDomain.AssemblyResolve += (sender, e) => {
                 // Matches on a substring of the requested full name, so any version of that name

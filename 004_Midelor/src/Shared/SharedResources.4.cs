@@ -2,12 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Text;
-using Midelor.DataMgmt;
 using System.Globalization;
 using System.Resources;
 using System.Drawing.Printing;
 
-using Midelor.Shared.GoldenResult;
 
 namespace Midelor.Shared
 {
@@ -16,24 +14,8 @@ namespace Midelor.Shared
     /// Each getter looks its key up by name, so a key renamed in the resource file must also be
     /// renamed here.
     /// </summary>
-    public class SharedResources
+    public partial class SharedResources
     {
-        /// <summary>
-        /// Culture passed to every lookup in this class. When it is null, ResourceManager.GetString
-        /// uses the current UI culture.
-        /// </summary>
-        public static global::System.Globalization.CultureInfo resourceCulture {get; set;}
-
-        /// <summary>
-        /// Reads the DesignFlexProResources .resources files from the Resources folder instead of
-        /// embedded resources. A new manager is built on every access, so callers share no cached
-        /// state through this property.
-        /// </summary>
-        internal static global::System.Resources.ResourceManager ResourceManagerDesignFlexProResources {
-            get {
-                return global::System.Resources.ResourceManager.CreateFileBasedResourceManager("DesignFlexProResources", "Resources", null);
-            }
-        }
 
         /// <summary>
         ///   Looks up a localized string similar to Minimum Required Output Torque not met by this drive..
@@ -253,6 +235,94 @@ namespace Midelor.Shared
             }
         }
 
+
+        public static string xNone
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("xNone", resourceCulture);
+            }
+        }
+
+        public static string s6000Hours
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("s6000Hours", resourceCulture);
+            }
+        }
+
+        public static string s12000Hours
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("s12000Hours", resourceCulture);
+            }
+        }
+
+        public static string UnitScheme_ReadOnlyUnitsDescription
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UnitScheme_ReadOnlyUnitsDescription", resourceCulture);
+            }
+        }
+
+        public static string LinearStiffnessUnitType_lbfpermm
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("LinearStiffnessUnitType_lbfpermm", resourceCulture);
+            }
+        }
+
+        public static string LinearStiffnessUnitType_Npermm
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("LinearStiffnessUnitType_Npermm", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_Standard
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_Standard", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_BatchProcessing
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_BatchProcessing", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_PA
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_PA", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_DiagPA
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_DiagPA", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_UnlimitedDeveloper
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_UnlimitedDeveloper", resourceCulture);
+            }
+        }
     }
     /// <summary>
     /// Serializable list type whose only addition to EnumList is its fixed list name.

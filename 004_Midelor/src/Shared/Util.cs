@@ -204,16 +204,16 @@ namespace Midelor.Shared
             // An empty progname falls back to the running application's product name. A null
             // progname throws.
             if (progname.Length > 0)
-                path = path + "\\Midelor Corporation\\" + progname;
+                path = System.IO.Path.Combine(path, "Midelor Corporation", progname);
             else
-                path = path + @"\Midelor Corporation\" +
-                       Application.ProductName;
+                path = System.IO.Path.Combine(path, "Midelor Corporation",
+                       Application.ProductName);
             return path;
         }
 
         public static string GetRootApplicationDataPath(string companyName = "Midelor Corporation")
         {
-            string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + companyName;
+            string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), companyName);
             return path;
         }
 

@@ -92,16 +92,16 @@ namespace Midelor.WWDFService
             // is chosen.
             if (sDFType == "COM")
             {
-                sDBLookup += "\\WWDFCOMDB.DFX";
+                sDBLookup = System.IO.Path.Combine(sDBLookup, "WWDFCOMDB.DFX");
             }
             else if (bOEM)
             {
                 mybOEM = true;
-                sDBLookup += "\\WWDFOEMDB.DFX";
+                sDBLookup = System.IO.Path.Combine(sDBLookup, "WWDFOEMDB.DFX");
             }
             else
             {
-                sDBLookup += "\\WWDFDB.DFX";
+                sDBLookup = System.IO.Path.Combine(sDBLookup, "WWDFDB.DFX");
             }
 
             pmysEXEVersion = sEXEVer;
@@ -114,7 +114,7 @@ namespace Midelor.WWDFService
 
             // The connection string is built for the chosen file name together with the database
             // password.
-            System.Data.Common.DbConnection myConnection = new Community.CsharpSqlite.SQLiteClient.SqliteConnection(Midelor.DataMgmt.Util.BuildDBConnectionString(sDBLookup, GetPW()));
+            System.Data.Common.DbConnection myConnection = new Mono.Data.Sqlite.SqliteConnection(Midelor.DataMgmt.Util.BuildDBConnectionString(sDBLookup, GetPW()));
             try
             {
                 myConnection.Open();
@@ -239,6 +239,7 @@ namespace Midelor.WWDFService
             }
             catch (Exception exDB)
             {
+                pmysDBReadRetStatus = exDB.Message;
                 LogErrors("-96",RootUserConfigPath, pmysDBReadRetStatus, exDB.Message);
                 myiStatus = -96;
                 myConnection.Close();
@@ -304,16 +305,16 @@ namespace Midelor.WWDFService
 
             if (sDFType == "COM")
             {
-                sDBLookup += "\\WWDFCOMDB.DFX";
+                sDBLookup = System.IO.Path.Combine(sDBLookup, "WWDFCOMDB.DFX");
             }
             else if (bOEM)
             {
                 mybOEM = true;
-                sDBLookup += "\\WWDFOEMDB.DFX";
+                sDBLookup = System.IO.Path.Combine(sDBLookup, "WWDFOEMDB.DFX");
             }
             else
             {
-                sDBLookup += "\\WWDFDB.DFX";
+                sDBLookup = System.IO.Path.Combine(sDBLookup, "WWDFDB.DFX");
             }
 
             pmysEXEFullVersion = sEXEFullVer;
@@ -323,7 +324,7 @@ namespace Midelor.WWDFService
 
 
 
-            System.Data.Common.DbConnection myConnection = new Community.CsharpSqlite.SQLiteClient.SqliteConnection(Midelor.DataMgmt.Util.BuildDBConnectionString(sDBLookup, GetPW()));
+            System.Data.Common.DbConnection myConnection = new Mono.Data.Sqlite.SqliteConnection(Midelor.DataMgmt.Util.BuildDBConnectionString(sDBLookup, GetPW()));
             try
             {
                 myConnection.Open();
@@ -441,6 +442,7 @@ namespace Midelor.WWDFService
             }
             catch (Exception exDB)
             {
+                pmysDBReadRetStatus = exDB.Message;
                 LogErrors("-96", RootUserConfigPath, pmysDBReadRetStatus, exDB.Message);
                 myiStatus = -96;
                 myConnection.Close();

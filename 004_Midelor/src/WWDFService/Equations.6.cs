@@ -1,11 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Midelor.DataMgmt;
-using Midelor.DataMgmt.Product.WWDF;
-using Midelor.DataMgmt.Product.Rollerchain;
-using Midelor.DataMgmt.Product.Powerflex;
 using Midelor.DataMgmt.Catalog;
-using Midelor.DataMgmt.Product.MidelorQB;
 
 namespace Midelor.WWDFService
 {

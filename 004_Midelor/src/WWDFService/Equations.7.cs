@@ -1,6 +1,5 @@
 using System;
 using Midelor.DataMgmt;
-using Midelor.DataMgmt.DataBase;
 using Midelor.DataMgmt.Catalog;
 
 
@@ -79,10 +78,11 @@ namespace Midelor.WWDFService
                             Util.ClearFlag(ref uitmp, 0);   // Clear using preferred flag
                             Util.SetFlag(ref uitmp, 4);   // Set optimize by size flag
                             drProblem.uiProblemFlags = uitmp;
+                            int iFirstSoln = ps.DriveSolutions.Count;
                             res = ProcessProblemSetA(ps, drProblem, dfdb, true);
-                            // The re-solves take the first stored solution as their base. Rows are
-                            // only appended, so index 0 stays the first solution found.
-                            if (ps.DriveSolutions.Count > 0 && Util.TestFlag(drProblem.uiProblemFlags, 49))
+                            // The re-solves take this problem's first solution as their base. Rows
+                            // are only appended, so it stays at index iFirstSoln.
+                            if (ps.DriveSolutions.Count > iFirstSoln && Util.TestFlag(drProblem.uiProblemFlags, 49))
                             {
                                 // A copy of the problem is used, so the caller's row keeps its
                                 // original known diameters and ratios.
@@ -90,13 +90,13 @@ namespace Midelor.WWDFService
                                 dp.ItemArray = drProblem.ItemArray;
                                 // A pitch diameter of zero means no catalog pulley was picked. In
                                 // that case the diameter the solver computed is used instead.
-                                if (ps.DriveSolutions[0].CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dPitchDiameter == 0)
+                                if (ps.DriveSolutions[iFirstSoln].CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dPitchDiameter == 0)
                                 {
-                                    dp.dKnownDRDiaOrTeeth = ps.DriveSolutions[0].dDRpdia;
+                                    dp.dKnownDRDiaOrTeeth = ps.DriveSolutions[iFirstSoln].dDRpdia;
                                 }
                                 else
                                 {
-                                    dp.dKnownDRDiaOrTeeth = ps.DriveSolutions[0].CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dPitchDiameter;
+                                    dp.dKnownDRDiaOrTeeth = ps.DriveSolutions[iFirstSoln].CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dPitchDiameter;
                                 }
                                 // The speed ratio is driven over driver. Example: driven 10 and
                                 // driver 5 give a ratio of 2, a band of 1.9 to 2.1, and at 1750
@@ -120,7 +120,7 @@ namespace Midelor.WWDFService
                                 res = ProcessProblemSetA(ps, dp, dfdb, false);
                                 // Second pass: the driver is fixed at the selected variable
                                 // pulley's maximum pitch diameter, covering the top of its range.
-                                dp.dKnownDRDiaOrTeeth = ps.DriveSolutions[0].CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMaxPitchDiameter;
+                                dp.dKnownDRDiaOrTeeth = ps.DriveSolutions[iFirstSoln].CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMaxPitchDiameter;
                                 dp.dSpeedRatio = dp.dKnownDNDiaOrTeeth / dp.dKnownDRDiaOrTeeth;
                                 if (dp.dSpeedRatio > 1.0)
                                 {
@@ -137,19 +137,19 @@ namespace Midelor.WWDFService
                                 dp.dDNMinRPM = drProblem.dDRRPM / dp.dMaxSpeedRatio;
                                 res = ProcessProblemSetA(ps, dp, dfdb, false);
                             }
-                            else if (ps.DriveSolutions.Count > 0 && Util.TestFlag(drProblem.uiProblemFlags, 50))
+                            else if (ps.DriveSolutions.Count > iFirstSoln && Util.TestFlag(drProblem.uiProblemFlags, 50))
                             {
                                 // Same two-pass re-solve as above, but for a variable-pitch driven
                                 // pulley.
                                 DSProblemSolution.DriveProblemsRow dp = ps.DriveProblems.NewDriveProblemsRow();
                                 dp.ItemArray = drProblem.ItemArray;
-                                if (ps.DriveSolutions[0].CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dPitchDiameter == 0)
+                                if (ps.DriveSolutions[iFirstSoln].CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dPitchDiameter == 0)
                                 {
-                                    dp.dKnownDNDiaOrTeeth = ps.DriveSolutions[0].dDNpdia;
+                                    dp.dKnownDNDiaOrTeeth = ps.DriveSolutions[iFirstSoln].dDNpdia;
                                 }
                                 else
                                 {
-                                    dp.dKnownDNDiaOrTeeth = ps.DriveSolutions[0].CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dPitchDiameter;
+                                    dp.dKnownDNDiaOrTeeth = ps.DriveSolutions[iFirstSoln].CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dPitchDiameter;
                                 }
                                 dp.dSpeedRatio = dp.dKnownDNDiaOrTeeth / dp.dKnownDRDiaOrTeeth;
                                 if (dp.dSpeedRatio > 1.0)
@@ -167,7 +167,7 @@ namespace Midelor.WWDFService
                                 dp.dDNMinRPM = drProblem.dDRRPM / dp.dMaxSpeedRatio;
                                 res = ProcessProblemSetA(ps, dp, dfdb, false);
                                 // Second pass at the driven pulley's maximum pitch diameter.
-                                dp.dKnownDNDiaOrTeeth = ps.DriveSolutions[0].CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMaxPitchDiameter;
+                                dp.dKnownDNDiaOrTeeth = ps.DriveSolutions[iFirstSoln].CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMaxPitchDiameter;
                                 dp.dSpeedRatio = dp.dKnownDNDiaOrTeeth / dp.dKnownDRDiaOrTeeth;
                                 if (dp.dSpeedRatio > 1.0)
                                 {
@@ -265,6 +265,7 @@ namespace Midelor.WWDFService
                 if (pl.iProblemNumber == drProblem.iProblemNumber && dfdb.TestProductLine(pl.sProductLine, pl.sCrossSection, pl.sProductMarket))
                 {
                     // Test all combinations of pulleys
+                    bContinue = true;
                     pcdfp = dfdb.GetProductLine(pl.sProductLine, pl.sCrossSection, pl.sProductMarket);
                     // A catalog number of -1 means none was chosen, and pulley file 0 is used.
                     if (drProblem.iDrPulleyCatNumber == -1)
@@ -572,8 +573,8 @@ namespace Midelor.WWDFService
                 return false;
         }
         /// <summary>
-        /// Runs the design steps in order and returns "OK", a "continue …" rejection, or an
-        /// exception message. Later steps depend on the diameters, length and center distance set
+        /// Runs the design steps in order and returns "OK" or a "continue …" rejection (also for
+        /// an exception). Later steps depend on the diameters, length and center distance set
         /// by earlier ones.
         /// </summary>
         string DoDriveDesign(DSProblemSolution ps, DFMainDB dfdb, DSProblemSolution.DriveProblemsRow drProblem, DFProductLine pcdfp, DSProblemSolution.DriveSolutionsRow drSoln)
@@ -657,9 +658,8 @@ namespace Midelor.WWDFService
             }
             catch (Exception ex)
             {
-                // An exception message does not start with "continue", so the caller treats the
-                // pair as accepted.
-                str = ex.Message;
+                // A design that throws is rejected like any other failed step.
+                str = "continue exception: " + ex.Message;
             }
 
             return str;

@@ -543,8 +543,8 @@ namespace Midelor.WWDFService
                         mydaod = dfpl.PulleyEngFiles[myiDnCatNumber].EngData[PulConst.P_A_OD_Adj];
                     }
                 }
-                else if ((dfpl.PulleyEngFiles[myiDrCatNumber].EngData[PulConst.P_A_Adj_At] > 0) &&
-                         (dfpl.PulleyEngFiles[myiDrCatNumber].EngData[PulConst.P_ABStdDDPD] != 0))
+                else if ((dfpl.PulleyEngFiles[myiDnCatNumber].EngData[PulConst.P_A_Adj_At] > 0) &&
+                         (dfpl.PulleyEngFiles[myiDnCatNumber].EngData[PulConst.P_ABStdDDPD] != 0))
                 {
                     drSoln.dDNpdia = drSoln.dDNsize + dfpl.PulleyEngFiles[myiDnCatNumber].EngData[PulConst.P_ABStdDDPD];
                     drSoln.dDNodia = drSoln.dDNsize + dfpl.PulleyEngFiles[myiDnCatNumber].EngData[PulConst.P_ABStdDDOD];

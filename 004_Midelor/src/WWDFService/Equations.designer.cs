@@ -145,7 +145,7 @@ namespace Midelor.WWDFService {
                             }
                         }
                         if ((PDriven.CatHdr.Part_Number.IndexOf("A") > 0 && PDriven.CatHdr.Part_Number.IndexOf("B") > 0) ||
-                            dfpl.PulleyEngFiles[myiDrCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_ABStdDDPD] < 0.001) {
+                            dfpl.PulleyEngFiles[myiDnCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_ABStdDDPD] < 0.001) {
                             if (drSoln.dDNddia <= dfpl.PulleyEngFiles[myiDnCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_A_Adj_At]) {
                                 drSoln.dDNpdia = drSoln.dDNpdia + dfpl.PulleyEngFiles[myiDnCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_A_PD_Adj];
                                 drSoln.dDNodia = drSoln.dDNodia + dfpl.PulleyEngFiles[myiDnCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_A_OD_Adj];
@@ -153,8 +153,8 @@ namespace Midelor.WWDFService {
                                 mydaod1 = dfpl.PulleyEngFiles[myiDnCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_A_OD_Adj];
                             }
                         } else {
-                            if (dfpl.PulleyEngFiles[myiDrCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_A_Adj_At] > 0 &&
-                                dfpl.PulleyEngFiles[myiDrCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_ABStdDDPD] != 0.0) {
+                            if (dfpl.PulleyEngFiles[myiDnCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_A_Adj_At] > 0 &&
+                                dfpl.PulleyEngFiles[myiDnCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_ABStdDDPD] != 0.0) {
                                 drSoln.dDNpdia = drSoln.dDNsize + dfpl.PulleyEngFiles[myiDnCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_ABStdDDPD];
                                 drSoln.dDNodia = drSoln.dDNsize + dfpl.PulleyEngFiles[myiDnCatNumber].EngData[Midelor.DataMgmt.Catalog.PulConst.P_ABStdDDOD];
                             }
@@ -497,9 +497,9 @@ namespace Midelor.WWDFService {
                     if (dfpl.IsSynch()) {
                         belt2.CatHdr.Total_Weight = dfpl.BeltEngFile.EngData.Constants[Midelor.DataMgmt.Catalog.GenConst.P_BeltMass] * (belt2.Top_Width * 25.4) * (belt2.Length * 0.0254) * 0.0022046;
                     } else if (belt2.Number_Of_Strands > 1 && dfpl.BeltEngFile.EngData.Constants[Midelor.DataMgmt.Catalog.GenConst.P_PB_BeltMass] > 0) {
-                        belt2.CatHdr.Total_Weight = dfpl.BeltEngFile.EngData.Constants[Midelor.DataMgmt.Catalog.GenConst.P_PB_BeltMass] * belt2.Number_Of_Strands * (belt1.Length * 0.0254) * 0.0022046;
+                        belt2.CatHdr.Total_Weight = dfpl.BeltEngFile.EngData.Constants[Midelor.DataMgmt.Catalog.GenConst.P_PB_BeltMass] * belt2.Number_Of_Strands * (belt2.Length * 0.0254) * 0.0022046;
                     } else {
-                        belt2.CatHdr.Total_Weight = dfpl.BeltEngFile.EngData.Constants[Midelor.DataMgmt.Catalog.GenConst.P_BeltMass] * belt2.Number_Of_Strands * (belt1.Length * 0.0254) * 0.0022046;
+                        belt2.CatHdr.Total_Weight = dfpl.BeltEngFile.EngData.Constants[Midelor.DataMgmt.Catalog.GenConst.P_BeltMass] * belt2.Number_Of_Strands * (belt2.Length * 0.0254) * 0.0022046;
                     }
                 }
                 if (FillCatalogTable(dfpl.PSNT, belt2.CatHdr, ps.CatalogHeader, dfpl.Belt_Cost_Multiplier, false))

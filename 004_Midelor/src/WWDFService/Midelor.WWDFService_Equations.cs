@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using Midelor;
 using Midelor.DataMgmt;
 using Midelor.DataMgmt.Catalog;
-using Midelor.DataMgmt.Manifest;
 
 namespace Midelor.WWDFService
 {

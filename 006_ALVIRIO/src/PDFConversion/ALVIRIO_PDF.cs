@@ -183,6 +183,44 @@ namespace ALVIRIO.PDFConversion
 		}
 
 		/// <summary>
+		/// Adds a link annotation over the rectangle (PDF points, Y1 the bottom) that opens
+		/// WebAddress. HighlightMode is the PDF /H name: N, I, O or P.
+		/// </summary>
+		public void AddWebLink(int PageIndex, float X1, float Y1, float X2, float Y2, float BorderWidth, string HighlightMode, string WebAddress)
+		{
+			PDF_Document Doc = PDFDoc;
+			int actionIndex = Doc.AddObject();
+			PDF_Object action = Doc.Objects[actionIndex];
+			action.ObjectType = PDF_OBJECT_TYPES.PDF_ACTION;
+			action.Dictionary.AddEntry("/Type", "/Action");
+			action.Dictionary.AddEntry("/S", "/URI");
+			action.Dictionary.AddEntry("/URI", "(" + ExcapePDFString(WebAddress) + ")");
+
+			int annotIndex = Doc.AddObject();
+			PDF_Object annot = Doc.Objects[annotIndex];
+			annot.ObjectType = PDF_OBJECT_TYPES.PDF_ANNOTATION;
+			annot.Dictionary.AddEntry("/Type", "/Annot");
+			annot.Dictionary.AddEntry("/Subtype", "/Link");
+			annot.Dictionary.AddEntry("/Rect", "[" + FToStr(X1) + " " + FToStr(Y1) + " " + FToStr(X2) + " " + FToStr(Y2) + "]");
+			annot.Dictionary.AddEntry("/Border", "[0 0 " + FToStr(BorderWidth) + "]");
+			annot.Dictionary.AddEntry("/H", "/" + HighlightMode);
+			annot.Dictionary.AddEntry("/A", System.Convert.ToString(actionIndex + 1) + " 0 R");
+
+			// The page keeps its links in one /Annots array, made on the first link.
+			PDF_Dictionary page = Doc.Objects[(int) PageToObject[PageIndex]].Dictionary;
+			string reference = System.Convert.ToString(annotIndex + 1) + " 0 R";
+			for (int i = 0; i < page.EntryCount; i++)
+			{
+				if (page.Entry[i].Key == "/Annots")
+				{
+					page.Entry[i].Value = page.Entry[i].Value.TrimEnd(']') + " " + reference + "]";
+					return;
+				}
+			}
+			page.AddEntry("/Annots", "[" + reference + "]");
+		}
+
+		/// <summary>
 		/// Returns the zero-based page index. A non-positive width or height adds nothing and
 		/// returns 0, which is also the first page's index.
 		/// </summary>
@@ -255,7 +293,7 @@ namespace ALVIRIO.PDFConversion
 			// This writes its own BT and ET and is sent as a non-text operation. A text object
 			// already open on the page is therefore closed with ET before this one begins.
 			string[] tempOperators = new string[]
-			{"BT\r\n", CurrFontName, " ", System.Convert.ToString(FontSize), " Tf\r\n", FToStr(Left), " ", FToStr(Bottom),
+			{"BT\r\n", CurrFontName, " ", FToStr(FontSize), " Tf\r\n", FToStr(Left), " ", FToStr(Bottom),
 			 " Td\r\n(", ExcapePDFString(MapUnicodeToAnsi(TextString)), ") Tj\r\nET\r\n"};
 
 			AddContentStream((int) PageIndex, string.Concat(tempOperators));

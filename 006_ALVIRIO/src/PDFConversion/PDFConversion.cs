@@ -119,7 +119,7 @@ namespace ALVIRIO.PDFConversion
 
             PDF_Object pdfObj = Objects[CatalogIndex];
             pdfObj.ObjectType = ALVIRIO_PDF.PDF_OBJECT_TYPES.PDF_CATALOG;
-            pdfObj.Dictionary.AddEntry("/Type", "/Root");
+            pdfObj.Dictionary.AddEntry("/Type", "/Catalog");
             // The reference uses the one-based object number, so PagesIndex 2 becomes "3 0 R".
             pdfObj.Dictionary.AddEntry("/Pages", Convert.ToString(PagesIndex + 1) + " 0 R");
             pdfObj = null;

@@ -66,8 +66,7 @@ namespace ALVIRIO.PrintPreview
 
             System.Type previewControlType = typeof(PrintPreviewControl);
             // Reads the private "position" field and SetPositionNoInvalidate method of
-            // PrintPreviewControl by reflection. If these are missing, the members are null and
-            // the calls below throw.
+            // PrintPreviewControl by reflection.
             FieldInfo pos = previewControlType.GetField("position", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.ExactBinding);
             MethodInfo setPosNoInvalidate = previewControlType.GetMethod("SetPositionNoInvalidate", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.ExactBinding);
 
@@ -81,6 +80,14 @@ namespace ALVIRIO.PrintPreview
             // follows the wheel.
             if (direction < 0) delta = (int)DeltaInLines; else delta = -(int)DeltaInLines;
 
+            if (pos == null || setPosNoInvalidate == null)
+            {
+                // Mono's PrintPreviewControl has neither member: it scrolls through its vbar.
+                ScrollBar vbar = previewControlType.GetField("vbar", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(this) as ScrollBar;
+                if (vbar != null && vbar.Visible)
+                    vbar.Value = Math.Max(vbar.Minimum, Math.Min(vbar.Maximum - vbar.LargeChange + 1, vbar.Value + delta));
+                return;
+            }
             Point currentPosition = (Point)pos.GetValue(this);
             setPosNoInvalidate.Invoke(this, new object[] { new Point(currentPosition.X, currentPosition.Y + delta) });
         }

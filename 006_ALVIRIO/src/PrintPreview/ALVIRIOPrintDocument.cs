@@ -198,14 +198,15 @@ namespace ALVIRIO.PrintPreview
 
             GraphicsUnit pgUnit = ConvertGALDANEXPageUnits(pageUnit);
 
-            // Setting PageUnit to the font's unit makes the raw size come back in that unit, which
-            // is the fromUnits for the conversion below.
-            measGraphics.PageUnit = txtFnt.Unit;
+            // Measured in pixels, which every runtime honours (Mono's ignores PageUnit); Width is
+            // in the font's unit and the raw size comes back in pixels.
+            measGraphics.PageUnit = GraphicsUnit.Pixel;
+            float pxWidth = GraphicsUnitConverter.Convert(Width, txtFnt.Unit, GraphicsUnit.Pixel, measGraphics.DpiX);
 
-            SizeF rawSize = measGraphics.MeasureString(text, txtFnt, Width, StrFormat);
+            SizeF rawSize = measGraphics.MeasureString(text, txtFnt, pxWidth >= int.MaxValue ? int.MaxValue : (int)pxWidth, StrFormat);
 
-            szTxt.Width = GraphicsUnitConverter.Convert(rawSize.Width, txtFnt.Unit, pgUnit);
-            szTxt.Height = GraphicsUnitConverter.Convert(rawSize.Height, txtFnt.Unit, pgUnit);
+            szTxt.Width = GraphicsUnitConverter.Convert(rawSize.Width, GraphicsUnit.Pixel, pgUnit, measGraphics.DpiX);
+            szTxt.Height = GraphicsUnitConverter.Convert(rawSize.Height, GraphicsUnit.Pixel, pgUnit, measGraphics.DpiY);
 
             if (pageUnit == PageUnits.HundredthsOfInch || pageUnit == PageUnits.HundredthsOfMillimeter)
             {
@@ -287,9 +288,8 @@ namespace ALVIRIO.PrintPreview
             // back by the hard margins lines printed output up with the preview.
             if (!PrintController.IsPreview)
             {
-                // Printer margin correction
-                Margins PrtMarg = GetDeviceMargins(e.Graphics);
-                e.Graphics.TranslateTransform(-PrtMarg.Left, -PrtMarg.Top);
+                // Printer margin correction (hard margins, in hundredths of an inch)
+                e.Graphics.TranslateTransform(-e.PageSettings.HardMarginX, -e.PageSettings.HardMarginY);
             }
 
             // miCurPage is document state across events. It returns to 0 after the last page so

@@ -260,7 +260,7 @@ namespace ALVIRIO.PrintPreview
       private int GetPDFFont()
       {
           // The name must match exactly, case included. Unlisted fonts fall back to the Times
-          // codes.
+          // codes. On Linux a font reports the name of its substitute (Nimbus, Liberation).
           switch (mfFont.Name)
           {
               case "Times New Roman":
@@ -273,6 +273,8 @@ namespace ALVIRIO.PrintPreview
                   return 0;
               case "Arial":
               case "Helvetica":
+              case "Nimbus Sans":
+              case "Liberation Sans":
                   if (mfFont.Bold && mfFont.Italic)
                       return 7;
                   if (mfFont.Italic)
@@ -281,6 +283,8 @@ namespace ALVIRIO.PrintPreview
                       return 5;
                   return 4;
               case "Courier New":
+              case "Nimbus Mono PS":
+              case "Liberation Mono":
                   if (mfFont.Bold && mfFont.Italic)
                       return 11;
                   if (mfFont.Italic)

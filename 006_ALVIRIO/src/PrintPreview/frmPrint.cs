@@ -142,7 +142,7 @@ namespace ALVIRIO.PrintPreview
 		{
 			var item = (ToolStripMenuItem)sender;
 			zoom = false;
-			previewMain.Zoom = Convert.ToDouble(item.Tag.ToString());
+			previewMain.Zoom = Convert.ToDouble(item.Tag.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 		}
 		
 		public void FrmPrintSizeChanged(object sender, EventArgs e)
@@ -206,14 +206,14 @@ namespace ALVIRIO.PrintPreview
 			
 			menus.ForEach(item => item.Checked = false);
 			
-			var index = menus.FindIndex(item => Convert.ToDouble(item.Tag) == previewMain.Zoom);
+			var index = menus.FindIndex(item => Convert.ToDouble(item.Tag, System.Globalization.CultureInfo.InvariantCulture) == previewMain.Zoom);
 			
 			index = index + direction;
 			if (index < 0) index = 0;
 			if (index >= menus.Count) index = menus.Count - 1;
 			
 			menus[index].Checked = true;
-			previewMain.Zoom = Convert.ToDouble(menus[index].Tag);
+			previewMain.Zoom = Convert.ToDouble(menus[index].Tag, System.Globalization.CultureInfo.InvariantCulture);
 		}
 		#endregion
 	}

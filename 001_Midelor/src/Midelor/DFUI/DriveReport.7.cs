@@ -619,7 +619,7 @@ namespace Midelor.DFUI
         Initialize();
 
       ReportDocument reportDoc = new ReportDocument();
-      reportDoc.SetPageSize(pageSize.Width, pageSize.Height, PageUnits.Hundredth_inches);
+      reportDoc.SetPageSize(pageSize.Width, pageSize.Height, PageUnits.HundredthsOfInch);
       reportDoc.SetHeader(sectionHeader());
 
       // The footer height must be known before the available space for the table is worked out on

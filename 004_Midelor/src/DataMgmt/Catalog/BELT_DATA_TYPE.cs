@@ -1,8 +1,7 @@
 using System;
 using System.Data.Common;
 
-using Midelor.DataMgmt.Extensions;
-using Midelor.DataMgmt.SQLite;
+using Midelor.Shared.Extensions;
 
 namespace Midelor.DataMgmt.Catalog
 {

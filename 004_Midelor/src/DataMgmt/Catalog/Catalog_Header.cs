@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using Midelor.DataMgmt;
-using Midelor.DataMgmt.Extensions;
+using Midelor.Shared.Extensions;
 
 namespace Midelor.DataMgmt.Catalog
 {
@@ -662,9 +662,7 @@ namespace Midelor.DataMgmt.Catalog
             myBushing_Product_Line = PulleyRow.Field<string>("BushingProductLine");
             myBushing_XSect = PulleyRow.Field<string>("BushingXSect");
             myCenter_Of_Load = PulleyRow.Field<double>("CenterOfLoad");
-            // WR2 is read from the "LDimension" column, the same column as L_Dimension below, so
-            // the two fields get the same value.
-            myWR2 = PulleyRow.Field<double>("LDimension");
+            myWR2 = PulleyRow.Field<double>("WR2");
             myDatum_Diameter = PulleyRow.Field<double>("DatumDiameter");
             myPitch_Diameter = PulleyRow.Field<double>("PitchDiameter");
             myMax_Pitch_Diameter = PulleyRow.Field<double>("PitchDiameterMax");
@@ -763,7 +761,7 @@ namespace Midelor.DataMgmt.Catalog
 
         /// <summary>
         /// Reads the same columns as Serialize from the reader's current row. ICCodes keeps its
-        /// default empty string, and WR2 again comes from "LDimension".
+        /// default empty string.
         /// </summary>
         public static PULLEY_TYPE FromDataReader(DbDataReader rdr)
         {
@@ -772,7 +770,7 @@ namespace Midelor.DataMgmt.Catalog
                 myBushing_Product_Line = rdr.Field<string>("BushingProductLine"),
                 myBushing_XSect = rdr.Field<string>("BushingXSect"),
                 myCenter_Of_Load = rdr.Field<double>("CenterOfLoad"),
-                myWR2 = rdr.Field<double>("LDimension"),
+                myWR2 = rdr.Field<double>("WR2"),
                 myDatum_Diameter = rdr.Field<double>("DatumDiameter"),
                 myPitch_Diameter = rdr.Field<double>("PitchDiameter"),
                 myMax_Pitch_Diameter = rdr.Field<double>("PitchDiameterMax"),

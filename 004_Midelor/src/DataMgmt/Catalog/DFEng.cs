@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
-using Midelor.DataMgmt.Utility;
-using Midelor.DataMgmt.Extensions;
+using Midelor.Shared.Extensions;
 
 namespace Midelor.DataMgmt.Catalog
 {

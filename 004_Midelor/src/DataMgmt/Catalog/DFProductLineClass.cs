@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using Midelor.DataMgmt.Utility;
-using Midelor.DataMgmt.Extensions;
+using Midelor.Shared.Extensions;
 
 namespace Midelor.DataMgmt.Catalog
 {
@@ -43,11 +42,11 @@ namespace Midelor.DataMgmt.Catalog
 
         /// <summary>
         /// Chains to this(), then deep-copies the name, engineering data and each bushing.
-        /// myEngName is not copied.
         /// </summary>
         public PLBushing(PLBushing dfb): this()
         {
             myBSNT = dfb.myBSNT.Clone();
+            myEngName = dfb.myEngName;
             myBushing_Eng_Data = dfb.myBushing_Eng_Data.Clone();
             foreach (BUSHING_TYPE bushing in dfb.myBushings)
                 myBushings.Add(bushing.Clone());

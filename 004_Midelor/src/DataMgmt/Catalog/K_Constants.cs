@@ -4,7 +4,7 @@ using System.Data.Common;
 using System.Linq;
 
 using Midelor.DataMgmt;
-using Midelor.DataMgmt.Extensions;
+using Midelor.Shared.Extensions;
 
 namespace Midelor.DataMgmt.Catalog
 {

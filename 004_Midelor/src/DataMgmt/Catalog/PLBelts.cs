@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
-using Midelor.DataMgmt.Utility;
 
 namespace Midelor.DataMgmt.Catalog
 {
@@ -63,14 +62,15 @@ namespace Midelor.DataMgmt.Catalog
         }
 
         /// <summary>
-        /// Chains to this() first so the arrays and list exist before copying. CopyTo throws if the
-        /// source arrays were enlarged beyond the default sizes. The num counts are not copied and
-        /// stay zero.
+        /// Chains to this() first so the list exists, then copies the size arrays (at whatever
+        /// size they grew to) and their counts.
         /// </summary>
         public PLBelts (PLBelts dfb): this()
         {
-            dfb.myLengths.CopyTo(myLengths, 0);
-            dfb.myWidths_Strands.CopyTo(myWidths_Strands, 0);
+            myLengths = (double[])dfb.myLengths.Clone();
+            myWidths_Strands = (double[])dfb.myWidths_Strands.Clone();
+            numLengths = dfb.numLengths;
+            numWidths = dfb.numWidths;
             myBSNT = dfb.myBSNT.Clone();
             foreach (BELT_TYPE belt in dfb.myBelt_Cat_Array)
             {

@@ -2,8 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
-using Midelor.DataMgmt.Utility;
-using Midelor.DataMgmt.Extensions;
+using Midelor.Shared.Extensions;
 
 namespace Midelor.DataMgmt.Catalog
 {
@@ -64,13 +63,15 @@ namespace Midelor.DataMgmt.Catalog
 
 
         /// <summary>
-        /// Chains to this() so the arrays exist. CopyTo throws if the source arrays grew past 101
-        /// or 65 slots. numDias and numWidths are not copied.
+        /// Chains to this() so the list exists, then copies the size arrays (at whatever size
+        /// they grew to) and their counts.
         /// </summary>
         public PLPulleys(PLPulleys dfp): this()
         {
-            dfp.mySize_Diameter_Teeth.CopyTo(mySize_Diameter_Teeth, 0);
-            dfp.myWidth_Grooves.CopyTo(myWidth_Grooves, 0);                                 
+            mySize_Diameter_Teeth = (double[])dfp.mySize_Diameter_Teeth.Clone();
+            myWidth_Grooves = (double[])dfp.myWidth_Grooves.Clone();
+            numDias = dfp.numDias;
+            numWidths = dfp.numWidths;
             myLargestFlanged = dfp.myLargestFlanged;
             myisVariablePitch = dfp.myisVariablePitch;
             myisVBLightDuty = dfp.myisVBLightDuty;

@@ -1,7 +1,7 @@
 using System;
 using System.Data.Common;
 using System.Data;
-using Midelor.DataMgmt.Extensions;
+using Midelor.Shared.Extensions;
 
 namespace Midelor.DataMgmt.Catalog
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Data.Common;
-using Midelor.DataMgmt.Extensions;
+using Midelor.Shared.Extensions;
 
 namespace Midelor.DataMgmt.Catalog
 {

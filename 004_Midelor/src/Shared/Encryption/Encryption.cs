@@ -31,8 +31,8 @@ namespace Midelor.Shared.Encryption
 		/// </summary>
 		static public Data Encrypt( Data data, string key )
 		{
-			// get key data for encryption
-			Data keyData = new Data( key );
+			// get key data for encryption: RC2 takes 5-16 bytes, the 64-bit key is the first 8 characters
+			Data keyData = new Data( key.Length > 8 ? key.Substring( 0, 8 ) : key );
 
 			// Set up the RC2 algorithm with the key and a fresh IV
 			SymmetricAlgorithm sa = new RC2CryptoServiceProvider();
@@ -90,8 +90,8 @@ namespace Midelor.Shared.Encryption
 		/// </summary>
 		static public string Decrypt( Data encData, string key )
 		{
-			// get key data for encryption
-			Data keyData = new Data( key );
+			// get key data for encryption: RC2 takes 5-16 bytes, the 64-bit key is the first 8 characters
+			Data keyData = new Data( key.Length > 8 ? key.Substring( 0, 8 ) : key );
 
 			SymmetricAlgorithm sa = new RC2CryptoServiceProvider();
 			sa.KeySize = 64;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 
-using Midelor.Encryption;
 
 namespace Midelor.Shared.Extensions
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 
-using Midelor.Encryption;
 using Midelor.Shared.Encryption;
 
 namespace Midelor.Shared.Security

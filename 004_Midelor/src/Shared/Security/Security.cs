@@ -6,7 +6,6 @@ using System.Linq;
 using System.Xml;
 using System.Security.Cryptography;
 using System.Text;
-using ThoughtWorks.QRCode.Codec;
 
 
 using System.Windows.Forms;
@@ -1328,16 +1327,16 @@ namespace Midelor.Shared.Security
         /// <returns></returns>
         public static string SecurityFilePath(string progname)
         {
-            string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Contoso Software\\";
+            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Contoso Software");
             if (progname.Length > 0)
             {
-                path += progname;
+                path = Path.Combine(path, progname);
             }
             else
             {
-                path += Application.ProductName;
+                path = Path.Combine(path, Application.ProductName);
             }
-            path += "\\Security.xml";
+            path = Path.Combine(path, "Security.xml");
             return path;
         }
         #endregion
@@ -1547,9 +1546,25 @@ namespace Midelor.Shared.Security
             System.Text.StringBuilder VolLabel = new System.Text.StringBuilder(256);  // Label
             uint VolFlags = 0;
             System.Text.StringBuilder FSName = new System.Text.StringBuilder(256); // File System Name
-            GetVolumeInformation(strDriveLetter, VolLabel, (UInt32)VolLabel.Capacity, ref retval, ref maxCompLen, ref VolFlags, FSName, (UInt32)FSName.Capacity);
+            try
+            {
+                GetVolumeInformation(strDriveLetter, VolLabel, (UInt32)VolLabel.Capacity, ref retval, ref maxCompLen, ref VolFlags, FSName, (UInt32)FSName.Capacity);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                // No kernel32 (Mono on Linux): the id of the file system that holds the root
+                // directory stands for the serial number of the system volume.
+                retval = GetFileSystemId("/");
+            }
 
             return retval;
+        }
+
+        private static Int32 GetFileSystemId(string path)
+        {
+            Mono.Unix.Native.Statvfs stat;
+            Mono.Unix.Native.Syscall.statvfs(path, out stat);
+            return unchecked((Int32)stat.f_fsid);
         }
 
         public long GetSerialNumberFromInstallCode()

@@ -1,5 +1,4 @@
 using System;
-using Util;
 using System.Web;
 
 namespace Midelor.Shared.Units
@@ -199,7 +198,7 @@ namespace Midelor.Shared.Units
             if ((object)rhsLinearStiffness == null)
                 return (false);
             else
-                return (this.Units == rhsLinearStiffness.Units && Util.Util.NearEquals(this.Value, rhsLinearStiffness.Value));
+                return (this.Units == rhsLinearStiffness.Units && Util.NearEquals(this.Value, rhsLinearStiffness.Value));
         }
         /// <summary>
         /// Works on a copy of the argument, so the argument is never converted or marked modified.
@@ -212,7 +211,7 @@ namespace Midelor.Shared.Units
             LinearStiffness rhsLinearStiffness = new LinearStiffness(source);
             rhsLinearStiffness.SetUnitsTo(this.Units);
             // Tolerance 0.005 is in this object's units.
-            return (Util.Util.NearEquals(this.Value, rhsLinearStiffness.Value, 0.005));
+            return (Util.NearEquals(this.Value, rhsLinearStiffness.Value, 0.005));
         }
         public override int GetHashCode()
         {

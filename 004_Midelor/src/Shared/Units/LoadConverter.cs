@@ -46,7 +46,7 @@ namespace Midelor.Shared.Units
         /// <summary>
         /// hp times this gives ps, and dividing ps by it gives hp.
         /// </summary>
-        public const double hpToPs = 0.98632;
+        public const double hpToPs = 1.01387;
 
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace Midelor.Shared.Units
                     res = 1;
                     break;
                 case LoadUnitType.ps:
-                    res = 1.0138697380160597;
+                    res = 0.98632;
                     break;
                 case LoadUnitType.W:
                     res = 0.001341021858656296;

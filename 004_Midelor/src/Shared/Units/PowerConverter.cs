@@ -11,7 +11,7 @@ namespace Midelor.Shared.Units
         /// One hp is 0.7457 kw, so 10 hp converts to 7.457 kw.
         /// </summary>
         public const double hpToKw = 0.7457;
-        public const double hpToPs = 0.98632;
+        public const double hpToPs = 1.01387;
         /// <summary>
         /// These torque factors are not used by the power conversions shown here.
         /// </summary>

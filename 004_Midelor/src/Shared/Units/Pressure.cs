@@ -1,5 +1,4 @@
 using System;
-using Util;
 using System.Text;
 
 namespace Midelor.Shared.Units
@@ -184,7 +183,7 @@ namespace Midelor.Shared.Units
             if ((object)rhsPressure == null)
                 return (false);
             else
-                return (this.Units == rhsPressure.Units && Util.Util.NearEquals(this.Value, rhsPressure.Value));
+                return (this.Units == rhsPressure.Units && Util.NearEquals(this.Value, rhsPressure.Value));
         }
         /// <summary>
         /// Converts a copy of the argument. Tolerance 0.005 is in this object's units.
@@ -196,7 +195,7 @@ namespace Midelor.Shared.Units
                 return (false);
             Pressure rhsPressure = new Pressure(source);
             rhsPressure.SetUnitsTo(this.Units);
-            return (Util.Util.NearEquals(this.Value, rhsPressure.Value, 0.005));
+            return (Util.NearEquals(this.Value, rhsPressure.Value, 0.005));
         }
         public override int GetHashCode()
         {

@@ -1,5 +1,4 @@
 using System;
-using Util;
 using System.Text;
 using Midelor.Shared;
 
@@ -311,7 +310,7 @@ namespace Midelor.Shared.Units
             if ((object)rhsTemperature == null)
                 return (false);
             else
-                return (this.Units == rhsTemperature.Units && Util.Util.NearEquals(this.Value, rhsTemperature.Value));
+                return (this.Units == rhsTemperature.Units && Util.NearEquals(this.Value, rhsTemperature.Value));
         }
         /// <summary>
         /// Value in thousandths, truncated, plus the enum number. 21.5 °C gives 21500 plus the

@@ -1,5 +1,4 @@
 using System;
-using Util;
 using System.Collections.Generic;
 
 namespace Midelor.Shared.Units

@@ -41,9 +41,8 @@ namespace Midelor.Shared.Units
             return inLbradToNMrad;
          }
 
-         // Only reached for an outputUnits value outside the two known types, yet the message
-         // names inputUnits.
-         throw new Exception("Unrecognized TorsionalStiffnessUnitType: " + SharedResources.GetEnumString(inputUnits));
+         // Only reached for an outputUnits value outside the two known types.
+         throw new Exception("Unrecognized TorsionalStiffnessUnitType: " + SharedResources.GetEnumString(outputUnits));
       }
 
       /// <summary>

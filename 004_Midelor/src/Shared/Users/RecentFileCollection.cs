@@ -186,9 +186,9 @@ namespace Midelor.Shared.Users
         {
             get
             {
-                // The program key is ignored and a snapshot of every entry is returned, so the
-                // limit and the duplicate check apply to the whole collection.
-                return (from f in this.Cast<RecentFile>() select f).ToList();
+                // A snapshot of the entries of this program, so the limit and the duplicate
+                // check apply per program.
+                return (from f in this.Cast<RecentFile>() where f.Program == program select f).ToList();
             }
         }
 

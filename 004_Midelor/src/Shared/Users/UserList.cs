@@ -15,6 +15,8 @@ namespace Midelor.Shared.Users
     [SerializableAttribute]
     public class UserList : CollectionBase, ICloneable
     {
+        bool modified;
+
         #region constructors
 
         /// <summary>
