@@ -12,7 +12,7 @@ namespace DFPro.Tests.Engine
 	public class EngineTests
 	{
 		// Builds a catalogue from the shipped script in a new folder, then runs extra SQL on it.
-		static string Catalogue(string extraSql = null)
+		static string Catalogue(string extraSql = null, object value = null)
 		{
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
@@ -24,6 +24,7 @@ namespace DFPro.Tests.Engine
 				con.Open();
 				var cmd = con.CreateCommand();
 				cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + (extraSql ?? "");
+				cmd.Parameters.AddWithValue("@v", value);
 				cmd.ExecuteNonQuery();
 			}
 			return db;
@@ -94,7 +95,7 @@ namespace DFPro.Tests.Engine
 		public void DesignThatThrowsIsNotKept()
 		{
 			// Without take-up rows CalculateInstallTU reads past the table and throws.
-			var ps = Solve(Load(Catalogue("DELETE FROM EngConst_Belt_InstTU WHERE Name='BENG_B';")), BushDontCare, 18, 24, "Super V", "B");
+			var ps = Solve(Load(Catalogue("DELETE FROM EngConst_Belt_InstTU WHERE Name=@v;", "BENG_B")), BushDontCare, 18, 24, "Super V", "B");
 			Assert.Equal(0, ps.DriveSolutions.Count);
 		}
 
@@ -126,7 +127,7 @@ namespace DFPro.Tests.Engine
 
 		static string Expiring(DateTime d)
 		{
-			return Catalogue("UPDATE DBInfo SET ExpireDate='" + d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "';");
+			return Catalogue("UPDATE DBInfo SET ExpireDate=@v;", d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
 		}
 
 		[Fact]
@@ -142,7 +143,7 @@ namespace DFPro.Tests.Engine
 			Assert.Equal(-88, Init(Expiring(new DateTime(2008, 12, 31))));
 			Assert.Equal(-98, Init(Path.Combine(Path.GetTempPath(), "dfpro-none")));
 			Assert.Equal(-97, Init(Catalogue("DROP TABLE DBInfo;")));
-			Assert.Equal(-78, Init(Catalogue("UPDATE DBInfo SET DBVersion='0.50';")));
+			Assert.Equal(-78, Init(Catalogue("UPDATE DBInfo SET DBVersion=@v;", "0.50")));
 			Assert.Equal(-95, Init(Catalogue("DROP TABLE EngConst_K;")));
 			Assert.Equal(-96, Init(Catalogue("DROP TABLE BoldParts;")));
 			Assert.Contains("BoldParts", new DFDataBaseAccessor().GetDBReadStatus());
