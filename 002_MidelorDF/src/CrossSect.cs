@@ -185,7 +185,7 @@ namespace Midelor.DF {
             Name = strName;
             LengthList = new List<BeltLen>();
             WidthList = new List<BeltWidth>();
-            Pitch = new Length(0.0, LengthUnitType.Inch);
+            Pitch = new Length(0.0, LengthUnitType.inch);
         }
 
         /// <summary>

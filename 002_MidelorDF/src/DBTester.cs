@@ -21,7 +21,7 @@ namespace Midelor.DF {
             ProductLine pl = new ProductLine();
             pl.Name = "Product Line 1";
             pl.Type = BeltType.Sync;
-            pl.Units = Midelor.Shared.Units.LengthUnitType.Millimeter;
+            pl.Units = Midelor.Shared.Units.LengthUnitType.mm;
             CrossSect xs = new CrossSect();
             xs.Name = "CrossSect 11";
             BeltLen bl = new BeltLen();

@@ -686,7 +686,7 @@ namespace Midelor.DF
             {
                 if (Midelor.Shared.Util.IsNull(myMotorInertia))
                 {
-                    myMotorInertia = new Inertia(0, InertiaUnitType.English);
+                    myMotorInertia = new Inertia(0, InertiaUnitType.lbinss);
                 }
                 return myMotorInertia;
             }
@@ -704,7 +704,7 @@ namespace Midelor.DF
             {
                 if (Midelor.Shared.Util.IsNull(myGBInertia))
                 {
-                    myGBInertia = new Inertia(0, InertiaUnitType.English);
+                    myGBInertia = new Inertia(0, InertiaUnitType.lbinss);
                 }
                 return myGBInertia;
             }
@@ -720,7 +720,7 @@ namespace Midelor.DF
             {
                 if (Midelor.Shared.Util.IsNull(myLoadInertia))
                 {
-                    myLoadInertia = new Inertia(0, InertiaUnitType.English);
+                    myLoadInertia = new Inertia(0, InertiaUnitType.lbinss);
                 }
                 return myLoadInertia;
             }
@@ -736,7 +736,7 @@ namespace Midelor.DF
             {
                 if (Midelor.Shared.Util.IsNull(myHPNominal))
                 {
-                    myHPNominal = new Load(0, LoadUnitType.English);
+                    myHPNominal = new Load(0, LoadUnitType.hp);
                 }
                 return myHPNominal;
             }
@@ -772,7 +772,7 @@ namespace Midelor.DF
             {
                 if (Midelor.Shared.Util.IsNull(myHPPeak))
                 {
-                    myHPPeak = new Load(0, LoadUnitType.English);
+                    myHPPeak = new Load(0, LoadUnitType.hp);
                 }
                 return myHPPeak;
             }
@@ -840,7 +840,7 @@ namespace Midelor.DF
             }
             // A frame lookup is attempted only for a NEMA motor that uses default frame sizes and
             // has power in English units.
-            if (Nema && mybDefaultFrameSize && myHPNominal.Units == LoadUnitType.English)
+            if (Nema && mybDefaultFrameSize && myHPNominal.Units == LoadUnitType.hp)
             {
                 Length len;
                 Length sd;
@@ -881,8 +881,8 @@ namespace Midelor.DF
                 // default framing is switched off.
                 mybDefaultFrameSize = false;
                 mycsNemaFrame = string.Empty;
-                mydNemaShaftDia = new Length(0, LengthUnitType.English);
-                mydNemaShaftLen = new Length(0, LengthUnitType.English);
+                mydNemaShaftDia = new Length(0, LengthUnitType.inch);
+                mydNemaShaftLen = new Length(0, LengthUnitType.inch);
             }
         }
         /// <summary>
@@ -1060,7 +1060,7 @@ namespace Midelor.DF
             {
                 if (Midelor.Shared.Util.IsNull(mydRShaftDia))
                 {
-                    mydRShaftDia = new Length(0, LengthUnitType.English);
+                    mydRShaftDia = new Length(0, LengthUnitType.inch);
                 }
                 return mydRShaftDia;
             }
@@ -1336,7 +1336,7 @@ namespace Midelor.DF
             {
                 if (Midelor.Shared.Util.IsNull(myCD))
                 {
-                    myCD = new Length(0, LengthUnitType.English);
+                    myCD = new Length(0, LengthUnitType.inch);
                 }
                 return myCD;
             }
@@ -1893,11 +1893,11 @@ namespace Midelor.DF
                 }
                 // The metric flags are set only for shaft diameters that are positive and
                 // expressed in metric units.
-                if (this.DRShaftDia.Value > 0 && this.DRShaftDia.Units == LengthUnitType.Metric)
+                if (this.DRShaftDia.Value > 0 && this.DRShaftDia.Units == LengthUnitType.mm)
                 {
                     Conditions |= DriveProblemFlags.BushDRMetric;
                 }
-                if (this.DNShaftDia.Value > 0 && this.DNShaftDia.Units == LengthUnitType.Metric)
+                if (this.DNShaftDia.Value > 0 && this.DNShaftDia.Units == LengthUnitType.mm)
                 {
                     Conditions |= DriveProblemFlags.BushDNMetric;
                 }
@@ -2001,9 +2001,9 @@ namespace Midelor.DF
         /// </summary>
         public ulong ProblemFlags
         {
-            // The four flag sets are combined with OR into one number. This only works if their
-            // bit values do not overlap.
-            get { return (ulong)DesignType | (ulong)BushingsToConsider | (ulong)PulleyMaterialsToConsider | (ulong)DriveProblemConditions; }
+            // Design type takes bits 0-9; the bushing and pulley choices go in as their bits 10 and
+            // up of DriveProblemConditions.
+            get { return (ulong)DesignType | (ulong)DriveProblemConditions; }
         }
 
         /// <summary>
@@ -2355,7 +2355,7 @@ namespace Midelor.DF
             // distance with a 27 to 33 range. The other unit scheme uses 11 nominal, 15 peak, 1500
             // rpm and an 800 center distance with a 720 to 880 range. Each range is the nominal
             // center distance plus or minus 10 percent, which matches the default CD tolerances.
-            if (DisplayUnits.DesignPowerUnits == LoadUnitType.English)
+            if (DisplayUnits.DesignPowerUnits == LoadUnitType.hp)
             {
                 this.myHPNominal = new Load(10, this.DisplayUnits.DesignPowerUnits);
                 this.myHPPeak = new Load(15, this.DisplayUnits.DesignPowerUnits);
@@ -2404,7 +2404,7 @@ namespace Midelor.DF
 
             mydRWidth = new Length(0, this.DisplayUnits.TWUnits);
             mydRWidth.ModifiedChanged += new System.EventHandler(this.ChildModified);
-            mydRSize = new Diameter(new Length(0, this.DisplayUnits.PitchDiameterUnits), 0, DiameterType.Pitch);
+            mydRSize = new Diameter(new Length(0, this.DisplayUnits.PitchDiameterUnits), 0, DiameterType.pitch);
             mydRSize.ModifiedChanged += new System.EventHandler(this.ChildModified);
             mydRMaxDia = new Length(0, this.DisplayUnits.PitchDiameterUnits);
             mydRMaxDia.ModifiedChanged += new System.EventHandler(this.ChildModified);
@@ -2417,7 +2417,7 @@ namespace Midelor.DF
             mydNMaxDia.ModifiedChanged += new System.EventHandler(this.ChildModified);
             mydNWidth = new Length(0, this.DisplayUnits.TWUnits);
             mydNWidth.ModifiedChanged += new System.EventHandler(this.ChildModified);
-            mydNSize = new Diameter(new Length(0, this.DisplayUnits.PitchDiameterUnits), 0, DiameterType.Pitch);
+            mydNSize = new Diameter(new Length(0, this.DisplayUnits.PitchDiameterUnits), 0, DiameterType.pitch);
             mydNSize.ModifiedChanged += new System.EventHandler(this.ChildModified);
 
             myCDTolPos = 10.0;
@@ -2460,7 +2460,7 @@ namespace Midelor.DF
             myKnownBeltLength = new BeltLen();
             myKnownBeltWidth = new BeltWidth();
             myiKnownBeltCategory = BeltType.Unknown;
-            myKnownBeltPitch = new Length(0, LengthUnitType.English);
+            myKnownBeltPitch = new Length(0, LengthUnitType.inch);
             myPulleyMaterialsToConsider = PulleyFlags.Standard | PulleyFlags.VBMultiDuty;
             myBushingsToConsider = BushingTypeFlags.Unspecified;
             mySelectedSolutions = new System.Collections.Generic.List<int>();
@@ -2473,18 +2473,18 @@ namespace Midelor.DF
 
             // The rim speed limit follows the center distance units: 6500 feet per minute for
             // English units, otherwise 33 meters per second.
-            if (DisplayUnits.CDUnits == LengthUnitType.English)
+            if (DisplayUnits.CDUnits == LengthUnitType.inch)
             {
-                myMaxRimSpeed = new Speed(6500, SpeedUnitType.feetPerMinute);
+                myMaxRimSpeed = new Speed(6500, SpeedUnitType.FeetPerMin);
             }
             else
             {
-                myMaxRimSpeed = new Speed(33, SpeedUnitType.metersPerSecond);
+                myMaxRimSpeed = new Speed(33, SpeedUnitType.MetersPerSec);
             }
             // NEMA frame defaults are applied only when the thread culture is en-US and power is
             // in English units; every other culture or unit scheme starts with an unknown motor
             // standard.
-            if (System.Threading.Thread.CurrentThread.CurrentCulture.Name.Equals("en-US") && DisplayUnits.DesignPowerUnits == LoadUnitType.English)
+            if (System.Threading.Thread.CurrentThread.CurrentCulture.Name.Equals("en-US") && DisplayUnits.DesignPowerUnits == LoadUnitType.hp)
             {
                 this.MotorStandards = ElectricMotorStandardType.Nema;
                 mybDefaultFrameSize = false;
@@ -2529,6 +2529,9 @@ namespace Midelor.DF
             this.mybIsVFD = dpb.mybIsVFD;
             this.myiSpeedInputMethod = dpb.myiSpeedInputMethod;
             this.mycsDriveID = dpb.mycsDriveID;
+            this.mycsDescription = dpb.mycsDescription;
+            this.myBushingsToConsider = dpb.myBushingsToConsider;
+            this.myPulleyMaterialsToConsider = dpb.myPulleyMaterialsToConsider;
             this.mybUseGB = dpb.mybUseGB;
             this.mycsGBMfg = dpb.mycsGBMfg;
             this.mycsGBModel = dpb.mycsGBModel;
@@ -2649,8 +2652,8 @@ namespace Midelor.DF
             this.SB_SF = new Midelor.Shared.SF.ServiceFactor(problemRow.dSBSF);
             this.VB_SF = new Midelor.Shared.SF.ServiceFactor(problemRow.dVBSF);
 
-            this.myHPNominal = new Load(problemRow.dDRHP, LoadUnitType.English);
-            this.myHPPeak = new Load(problemRow.dDRHPPeak, LoadUnitType.English);
+            this.myHPNominal = new Load(problemRow.dDRHP, LoadUnitType.hp);
+            this.myHPPeak = new Load(problemRow.dDRHPPeak, LoadUnitType.hp);
             this.mydMRPMNominal = problemRow.dMotorRPM;
             this.mydMRPMPeak = problemRow.dMotorRPMPeak;
             this.myddRRPMNominal = problemRow.dDRRPM;
@@ -2675,18 +2678,18 @@ namespace Midelor.DF
             this.mybSpdUp = (myddNRPM > myddRRPMNominal);
 
 
-            this.CD = new Midelor.Shared.Units.Length(problemRow.dCenterDistance, LengthUnitType.English);
-            this.CDMax = new Midelor.Shared.Units.Length(problemRow.dMaxCenterDistance, LengthUnitType.English);
-            this.CDMin = new Midelor.Shared.Units.Length(problemRow.dMinCenterDistance, LengthUnitType.English);
+            this.CD = new Midelor.Shared.Units.Length(problemRow.dCenterDistance, LengthUnitType.inch);
+            this.CDMax = new Midelor.Shared.Units.Length(problemRow.dMaxCenterDistance, LengthUnitType.inch);
+            this.CDMin = new Midelor.Shared.Units.Length(problemRow.dMinCenterDistance, LengthUnitType.inch);
             this.myCDTolPos = problemRow.dCenterDistanceVariation;
             this.myCDTolNeg = myCDTolPos;
 
-            this.DNMaxDia = new Length(problemRow.dDNMaxDia, LengthUnitType.English);
-            this.DNShaftDia = new Length(problemRow.dDNShaftSize, LengthUnitType.English);
+            this.DNMaxDia = new Length(problemRow.dDNMaxDia, LengthUnitType.inch);
+            this.DNShaftDia = new Length(problemRow.dDNShaftSize, LengthUnitType.inch);
 
-            this.DRMaxDia = new Length(problemRow.dDRMaxDia, LengthUnitType.English);
-            this.DRShaftDia = new Length(problemRow.dDRShaftSize, LengthUnitType.English);
-            this.DRShaftLen = new Length(problemRow.dDRShaftLength, LengthUnitType.English);
+            this.DRMaxDia = new Length(problemRow.dDRMaxDia, LengthUnitType.inch);
+            this.DRShaftDia = new Length(problemRow.dDRShaftSize, LengthUnitType.inch);
+            this.DRShaftLen = new Length(problemRow.dDRShaftLength, LengthUnitType.inch);
 
             this.mycsNemaFrame = problemRow.sNEMAFrame;
             #region Update for web service stuff needed for the DefaultFrame Size current..
@@ -2781,8 +2784,8 @@ namespace Midelor.DF
         {
             // Power is converted to English units at the matching rpm, with the peak value
             // converted at peak rpm. Peak power is checked only for mechatronics problems.
-            double motHP = HP.ConvertTo(LoadUnitType.English, MotorRPM);
-            double motPHP = HPPeak.ConvertTo(LoadUnitType.English, MotorRPMPeak);
+            double motHP = HP.ConvertTo(LoadUnitType.hp, MotorRPM);
+            double motPHP = HPPeak.ConvertTo(LoadUnitType.hp, MotorRPMPeak);
             bool powerValid = (motHP > .00001 && motHP < 10000.0);
             if (UseMechatronics)
             {
@@ -2855,9 +2858,9 @@ namespace Midelor.DF
         {
             // All three center distances are compared in English units. The values must satisfy 0
             // ≤ min ≤ nominal ≤ max < 330, with the max strictly above the min.
-            double dCD = myCD.ConvertTo(LengthUnitType.English);
-            double dCDMax = myCDMax.ConvertTo(LengthUnitType.English);
-            double dCDMin = myCDMin.ConvertTo(LengthUnitType.English);
+            double dCD = myCD.ConvertTo(LengthUnitType.inch);
+            double dCDMax = myCDMax.ConvertTo(LengthUnitType.inch);
+            double dCDMin = myCDMin.ConvertTo(LengthUnitType.inch);
             return (dCDMin >= 0.0 && dCD >= dCDMin && dCDMax >= dCD && dCDMax > dCDMin && dCDMax < 330.0);
         }
         public bool CompleteDriverConstraints()

@@ -481,14 +481,14 @@ namespace Midelor.DF
                 {
                     // A known roller chain counts as synchronous here, but among desired sections
                     // only Synch is checked.
-                    return KnownXSect.ProdLine.Type == BeltType.Synch || KnownXSect.ProdLine.Type == BeltType.RollerChain;
+                    return KnownXSect.ProdLine.Type == BeltType.Sync || KnownXSect.ProdLine.Type == BeltType.RollerChain;
                 }
                 else
                 {
                     foreach (CrossSect xSect in DriveProblem.DesiredCrossSections)
                     {
                         // if at least one cross section is Synchronous - we are considering Sync belts
-                        if (xSect.ProdLine.Type == BeltType.Synch)
+                        if (xSect.ProdLine.Type == BeltType.Sync)
                         {
                             return true;
                         }
@@ -609,9 +609,13 @@ namespace Midelor.DF
                 // The comparison is on value and units, not on the object reference.
                 if (!myDrive.HP.Value.Equals(value.Value) || !myDrive.HP.Units.Equals(value.Units))
                 {
-                    // The result is not used here. The NEMA frame is not refreshed by this setter.
-                    IsUsingDefaultShaft();
+                    // As in PowerValueNominal, the frame follows only a default or unset shaft.
+                    bool usingDefaultShaft = IsUsingDefaultShaft();
                     myDrive.HP = value;
+                    if (usingDefaultShaft)
+                    {
+                        UpdateNemaFrame();
+                    }
                     OnModified(DriveChangeCategory.Drive);
                 }
             }
@@ -783,7 +787,7 @@ namespace Midelor.DF
 
                     // Dropping motor standards clears all NEMA-derived data. The driver shaft is
                     // cleared too, but only if it was the NEMA shaft.
-                    if (value == ElectricMotorStandardType.NotUsed)
+                    if (value == ElectricMotorStandardType.Unknown)
                     {
                         if (DrShaftIsFrameSize)
                         {
@@ -994,7 +998,7 @@ namespace Midelor.DF
             // when no shaft dimensions are entered. Callers use it to decide whether NEMA updates
             // may overwrite the driver shaft.
             return ((myDrive.NemaShaftDia.Equals(myDrive.DRShaftDia)) && (myDrive.NemaShaftLen.Equals(myDrive.DRShaftLen)) ||
-                    (myDrive.DRShaftDia.Value <= 0 && myDrive.DNShaftLen.Value <= 0));
+                    (myDrive.DRShaftDia.Value <= 0 && myDrive.DRShaftLen.Value <= 0));
         }
 
         /// <summary>
@@ -1605,7 +1609,7 @@ namespace Midelor.DF
             get
             {
                 // No flags, or all three of QD, TL and MPB, count as the default set.
-                return (myDrive.BushingsToConsider == BushingTypeFlags.None ||
+                return (myDrive.BushingsToConsider == BushingTypeFlags.Unspecified ||
                         Util.CheckEnumFlag(myDrive.BushingsToConsider, BushingTypeFlags.QD | BushingTypeFlags.TL | BushingTypeFlags.MPB));
             }
         }
@@ -1672,7 +1676,7 @@ namespace Midelor.DF
             get
             {
                 // No flags, or the Standard flag, count as the default materials.
-                return (myDrive.PulleyMaterialsToConsider == PulleyFlags.None ||
+                return (myDrive.PulleyMaterialsToConsider == PulleyFlags.Unspecified ||
                         Util.CheckEnumFlag(myDrive.PulleyMaterialsToConsider, PulleyFlags.Standard));
             }
         }
@@ -2003,8 +2007,8 @@ namespace Midelor.DF
                 DRWidth.Value <= 0 &&
                 !myDrive.ACHESpkts &&
                 (Util.CheckEnumFlag(myDrive.PulleyMaterialsToConsider, PulleyFlags.Standard) ||
-                 myDrive.PulleyMaterialsToConsider == PulleyFlags.None))
-                return myDrive.BushingsToConsider != BushingTypeFlags.None;
+                 myDrive.PulleyMaterialsToConsider == PulleyFlags.Unspecified))
+                return myDrive.BushingsToConsider != BushingTypeFlags.Unspecified;
 
             return true;
         }
@@ -2021,8 +2025,8 @@ namespace Midelor.DF
                 DNWidth.Value <= 0 &&
                 !myDrive.ACHESpkts &&
                 (Util.CheckEnumFlag(myDrive.PulleyMaterialsToConsider, PulleyFlags.Standard) ||
-                 myDrive.PulleyMaterialsToConsider == PulleyFlags.None))
-                return myDrive.BushingsToConsider != BushingTypeFlags.None;
+                 myDrive.PulleyMaterialsToConsider == PulleyFlags.Unspecified))
+                return myDrive.BushingsToConsider != BushingTypeFlags.Unspecified;
 
             return true;
         }
@@ -2041,15 +2045,15 @@ namespace Midelor.DF
         public void SetLengthValueRounded(Length len, String strVal, DriveChangeCategory propertyCategory)
         {
             // The entered text is rounded to a step that depends on the units: whole units for
-            // Decimal, 1/16 for Fractional, 0.0001 otherwise. Example: "3.53" in Fractional
+            // mm, 1/16 for inches, 0.0001 otherwise. Example: "3.53" in inches
             // becomes a multiple of 0.0625.
             double precision = 1;
             switch (len.Units)
             {
-                case LengthUnitType.Decimal:
+                case LengthUnitType.mm:
                     precision = 1;
                     break;
-                case LengthUnitType.Fractional:
+                case LengthUnitType.inch:
                     precision = 0.0625; //16ths
                     break;
                 default:
@@ -2582,7 +2586,7 @@ namespace Midelor.DF
                 if (myDrive.CDTolPos != value)
                 {
                     myDrive.CDTolPos = value;
-                    OnModified(DriveChangeCategory.Speed);
+                    OnModified(DriveChangeCategory.CD);
                 }
             }
         }
@@ -2595,7 +2599,7 @@ namespace Midelor.DF
                 if (myDrive.CDTolNeg != value)
                 {
                     myDrive.CDTolNeg = value;
-                    OnModified(DriveChangeCategory.Speed);
+                    OnModified(DriveChangeCategory.CD);
                 }
             }
         }
@@ -3137,7 +3141,7 @@ namespace Midelor.DF
             double speedRatio = 1;
             // With both pulleys in teeth (EA) the ratio is the tooth ratio. Example: 40 over 20
             // gives 2. Otherwise pitch diameters are compared.
-            if (dDia.DiaType == DiameterType.EA && dnDia.DiaType == DiameterType.EA)
+            if (dDia.DiaType == DiameterType.teeth && dnDia.DiaType == DiameterType.teeth)
             {
                 if (dnDia.Teeth > 0 && dDia.Teeth > 0)
                 {
@@ -3342,9 +3346,9 @@ namespace Midelor.DF
 
             DSProblemSolution.DriveProblemsRow dpr = probTable.NewDriveProblemsRow();
             dpr.bUseNEMA = myDrive.MotorStandards == ElectricMotorStandardType.Nema;
-            // All lengths go to the service in LengthUnitType.Fractional, whatever units they were
+            // All lengths go to the service in LengthUnitType.inch, whatever units they were
             // entered in.
-            dpr.dCenterDistance = (double)myDrive.CD.ConvertTo(LengthUnitType.Fractional);
+            dpr.dCenterDistance = (double)myDrive.CD.ConvertTo(LengthUnitType.inch);
             dpr.dCenterCenterDistance = dpr.dCenterDistance;
             dpr.dCenterDistanceVariation = 0;
             dpr.dCenterSpeedRatio = myDrive.SpeedRatio;
@@ -3363,27 +3367,27 @@ namespace Midelor.DF
             }
 
             dpr.dDNCenterRPM = myDrive.DrivenRPM;
-            dpr.dDNMaxWidth = (double)myDrive.DNWidth.ConvertTo(LengthUnitType.Fractional);
-            dpr.dDNMaxDia = (double)myDrive.DNMaxDia.ConvertTo(LengthUnitType.Fractional);
+            dpr.dDNMaxWidth = (double)myDrive.DNWidth.ConvertTo(LengthUnitType.inch);
+            dpr.dDNMaxDia = (double)myDrive.DNMaxDia.ConvertTo(LengthUnitType.inch);
 
             dpr.dDNRPMVariation = 0;
-            dpr.dDNShaftLength = (double)myDrive.DNShaftLen.ConvertTo(LengthUnitType.Fractional);
-            dpr.dDNShaftSize = (double)myDrive.DNShaftDia.ConvertTo(LengthUnitType.Fractional);
-            // Power goes out in kW. The conversion takes the matching motor speed.
-            dpr.dDRHP = myDrive.HP.ConvertTo(LoadUnitType.kW, myDrive.MotorRPM);
-            dpr.dDRHPPeak = myDrive.HPPeak.ConvertTo(LoadUnitType.kW, myDrive.MotorRPMPeak);
+            dpr.dDNShaftLength = (double)myDrive.DNShaftLen.ConvertTo(LengthUnitType.inch);
+            dpr.dDNShaftSize = (double)myDrive.DNShaftDia.ConvertTo(LengthUnitType.inch);
+            // Power goes out in hp, as the engine works. The conversion takes the matching motor speed.
+            dpr.dDRHP = myDrive.HP.ConvertTo(LoadUnitType.hp, myDrive.MotorRPM);
+            dpr.dDRHPPeak = myDrive.HPPeak.ConvertTo(LoadUnitType.hp, myDrive.MotorRPMPeak);
             dpr.dMotorEfficiency = myDrive.MotorEff;
             dpr.dGBEfficiency = myDrive.GBEfficiency;
             dpr.dVelLoopBW = myDrive.VelLoopBW;
-            dpr.dDRMaxDia = (double)myDrive.DRMaxDia.ConvertTo(LengthUnitType.Fractional);
-            dpr.dDRMaxWidth = (double)myDrive.DRWidth.ConvertTo(LengthUnitType.Fractional);
+            dpr.dDRMaxDia = (double)myDrive.DRMaxDia.ConvertTo(LengthUnitType.inch);
+            dpr.dDRMaxWidth = (double)myDrive.DRWidth.ConvertTo(LengthUnitType.inch);
             dpr.dDRRPM = myDrive.DriverRPM;
-            dpr.dDRShaftLength = (double)myDrive.DRShaftLen.ConvertTo(LengthUnitType.Fractional);
-            dpr.dDRShaftSize = (double)myDrive.DRShaftDia.ConvertTo(LengthUnitType.Fractional);
+            dpr.dDRShaftLength = (double)myDrive.DRShaftLen.ConvertTo(LengthUnitType.inch);
+            dpr.dDRShaftSize = (double)myDrive.DRShaftDia.ConvertTo(LengthUnitType.inch);
             dpr.dESCostPerKilowatt = myDrive.myDEN.dPowerCost;
             dpr.dGearBoxRatio = myDrive.GBRatio;
             dpr.dGearBoxTorque = 0;
-            dpr.dMaxRimSpeedFPM = (double)myDrive.MaxRimSpeed.ConvertTo(SpeedUnitType.fpm);
+            dpr.dMaxRimSpeedFPM = (double)myDrive.MaxRimSpeed.ConvertTo(SpeedUnitType.FeetPerMin);
             dpr.dKnownDNDiaOrTeeth = 0;
             dpr.sKnownDNType = string.Empty;
             dpr.dKnownDRDiaOrTeeth = 0;
@@ -3393,13 +3397,13 @@ namespace Midelor.DF
 
             if (myDrive.KnownDnSize)
             {
-                if (myDrive.DNSize.DiaType == DiameterType.EA)
+                if (myDrive.DNSize.DiaType == DiameterType.teeth)
                 {
                     dpr.dKnownDNDiaOrTeeth = (double)myDrive.DNSize.Teeth;
                 }
                 else
                 {
-                    dpr.dKnownDNDiaOrTeeth = (double)myDrive.DNSize.Dia.ConvertTo(LengthUnitType.Fractional);
+                    dpr.dKnownDNDiaOrTeeth = (double)myDrive.DNSize.Dia.ConvertTo(LengthUnitType.inch);
                 }
                 dpr.sKnownDNType = myDrive.DNSize.DiaType.ToString();
                 // The catalog numbers are assigned unconditionally above, so these lines write the
@@ -3407,22 +3411,22 @@ namespace Midelor.DF
                 dpr.iDrPulleyCatNumber = (short)myDrive.iDrPulleyCatNumber;
             }
             // The same known belt width is sent for the driven and the drive pulley.
-            dpr.dKnownDNWidth = (double)myDrive.KnownBeltWidth.Width.ConvertTo(LengthUnitType.Fractional);
+            dpr.dKnownDNWidth = (double)myDrive.KnownBeltWidth.Width.ConvertTo(LengthUnitType.inch);
 
             if (myDrive.KnownDrSize)
             {
-                if (myDrive.DRSize.DiaType == DiameterType.EA)
+                if (myDrive.DRSize.DiaType == DiameterType.teeth)
                 {
                     dpr.dKnownDRDiaOrTeeth = (double)myDrive.DRSize.Teeth;
                 }
                 else
                 {
-                    dpr.dKnownDRDiaOrTeeth = (double)myDrive.DRSize.Dia.ConvertTo(LengthUnitType.Fractional);
+                    dpr.dKnownDRDiaOrTeeth = (double)myDrive.DRSize.Dia.ConvertTo(LengthUnitType.inch);
                 }
                 dpr.sKnownDRType = myDrive.DRSize.DiaType.ToString();
                 dpr.iDnPulleyCatNumber = (short)myDrive.iDnPulleyCatNumber;
             }
-            dpr.dKnownDRWidth = (double)myDrive.KnownBeltWidth.Width.ConvertTo(LengthUnitType.Fractional);
+            dpr.dKnownDRWidth = (double)myDrive.KnownBeltWidth.Width.ConvertTo(LengthUnitType.inch);
             // The low-speed factor is sent only when its table value is negative. Otherwise 0 is
             // sent.
             dpr.dLSSBSF = (myDrive.LowSpd_SF.TableSF < 0.0 ? myDrive.LowSpd_SF.SF : 0);
@@ -3439,13 +3443,13 @@ namespace Midelor.DF
             }
             else
             {
-                dpr.dMaxCenterDistance = (double)myDrive.CDMax.ConvertTo(LengthUnitType.Fractional);
-                dpr.dMinCenterDistance = (double)myDrive.CDMin.ConvertTo(LengthUnitType.Fractional);
+                dpr.dMaxCenterDistance = (double)myDrive.CDMax.ConvertTo(LengthUnitType.inch);
+                dpr.dMinCenterDistance = (double)myDrive.CDMin.ConvertTo(LengthUnitType.inch);
             }
             dpr.dMinSpeedRatio = myDrive.DriverRPM / myDrive.DrivenRpmMax;
             dpr.dMotorRPM = myDrive.MotorRPM;
             dpr.dMotorRPMPeak = myDrive.MotorRPMPeak;
-            dpr.dNEMAShaftLength = (double)myDrive.NemaShaftLen.ConvertTo(LengthUnitType.Fractional);
+            dpr.dNEMAShaftLength = (double)myDrive.NemaShaftLen.ConvertTo(LengthUnitType.inch);
 
             dpr.dRCMaintCostPerHour = 0;
             dpr.dRCMaintHoursPerYear = 0;
@@ -3465,7 +3469,7 @@ namespace Midelor.DF
             dpr.sNEMAFrame = myDrive.NemaFrame;
             dpr.sProblemID = myDrive.DriveID;
 
-            dpr.sProblemNotes = myDrive.Notes.ToString();
+            dpr.sProblemNotes = myDrive.UserNotes();
 
             dpr.sSpeedRatioUpDown = myDrive.SpeedUp ? "Up" : "Down";
             dpr.uiConditionFlags = 0;
@@ -3497,9 +3501,9 @@ namespace Midelor.DF
 
             // Add belt description to record
             dpr.sKnownBeltCrossSection = (myDrive.KnownBelt && Util.IsNotNull(myDrive.KnownXSect)) ? myDrive.KnownXSect.Name : string.Empty;
-            dpr.dMotorInertia = InertiaConverter.Convert(myDrive.MotorInertia, InertiaUnitType.NewtonMetersSquared);
-            dpr.dGBInertia = InertiaConverter.Convert(myDrive.GBInertia, InertiaUnitType.NewtonMetersSquared);
-            dpr.dLoadInertia = InertiaConverter.Convert(myDrive.LoadInertia, InertiaUnitType.NewtonMetersSquared);
+            dpr.dMotorInertia = InertiaConverter.Convert(myDrive.MotorInertia, InertiaUnitType.lbinss);
+            dpr.dGBInertia = InertiaConverter.Convert(myDrive.GBInertia, InertiaUnitType.lbinss);
+            dpr.dLoadInertia = InertiaConverter.Convert(myDrive.LoadInertia, InertiaUnitType.lbinss);
 
             if (myDrive.KnownBelt && myDrive.KnownXSect != null && myDrive.KnownXSect.Name.Length > 0)
             {
@@ -3507,7 +3511,7 @@ namespace Midelor.DF
                 dpr.sKnownBeltPartNo = myDrive.KnownBeltLength.Description;
                 dpr.sKnownBeltProductLine = myDrive.KnownXSect.ProdLine.Name;
                 dpr.sKnownBeltProductMarket = myDrive.KnownXSect.ProdLine.ProductMarket;
-                dpr.sKnownBeltVSFlag = (myDrive.KnownXSect.ProdLine.Type == BeltType.Synch ||
+                dpr.sKnownBeltVSFlag = (myDrive.KnownXSect.ProdLine.Type == BeltType.Sync ||
                                        myDrive.KnownXSect.ProdLine.Type == BeltType.RollerChain) ? "S" :
                                        myDrive.KnownXSect.ProdLine.Type == BeltType.V ? "V" : String.Empty;
                 // A known roller chain sends the desired cross sections instead of the known one.
@@ -3522,8 +3526,8 @@ namespace Midelor.DF
                         insertCrossSectionLine(cs, dpr, prodLineTable);
                     }
                 }
-                dpr.dKnownBeltLength = LengthConverter.Convert(myDrive.KnownBeltLength.Len, LengthUnitType.Fractional);
-                dpr.dKnownBeltWidthOrRibs = LengthConverter.Convert(myDrive.KnownBeltWidth.Width, LengthUnitType.Fractional);
+                dpr.dKnownBeltLength = LengthConverter.Convert(myDrive.KnownBeltLength.Len, LengthUnitType.inch);
+                dpr.dKnownBeltWidthOrRibs = LengthConverter.Convert(myDrive.KnownBeltWidth.Width, LengthUnitType.inch);
             }
             else  //not a known belt design, add products lines
             {

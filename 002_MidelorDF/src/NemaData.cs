@@ -88,84 +88,84 @@ namespace Midelor.DF
 
             //        FrameType(double HP, double RPM, double ShaftDia, double ShaftLen, string Frame)
             // NEMA, 0.5hp--50K
-            m_NemaFrames.Add(new FrameType(0.5, 870, 7.0 / 8.0, 2.25, "143T", LoadUnitType.HorsePower, LengthUnitType.Inch));
+            m_NemaFrames.Add(new FrameType(0.5, 870, 7.0 / 8.0, 2.25, "143T", LoadUnitType.hp, LengthUnitType.inch));
             // Columns are power in hp, speed in rpm, shaft diameter and shaft length in inches,
             // and the frame designation. 7.0 / 8.0 is 0.875 in. Each horsepower is listed from the
             // highest speed downward; GetFrame does not rely on that order except when two rows
             // tie.
-            m_NemaFrames.Add(new FrameType(0.75, 1160, 7.0 / 8.0, 2.25, "143T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(0.75, 870, 7.0 / 8.0, 2.25, "145T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(1, 1750, 7.0 / 8.0, 2.25, "143T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(1, 1160, 7.0 / 8.0, 2.25, "145T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(1, 870, 1.125, 2.75, "182T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(1.5, 3450, 7.0 / 8.0, 2.25, "143T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(1.5, 1750, 7.0 / 8.0, 2.25, "145T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(1.5, 1160, 1.125, 2.75, "182T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(1.5, 870, 1.125, 2.75, "184T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(2, 3450, 7.0 / 8.0, 2.25, "145T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(2, 1750, 7.0 / 8.0, 2.25, "145T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(2, 1160, 1.125, 2.75, "184T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(2, 870, 1.375, 3.38, "213T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(3, 3450, 7.0 / 8.0, 2.25, "145T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(3, 1750, 1.125, 2.75, "182T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(3, 1160, 1.375, 3.38, "213T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(3, 870, 1.375, 3.38, "215T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(5, 3450, 1.125, 2.75, "184T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(5, 1750, 1.125, 2.75, "184T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(5, 1160, 1.375, 3.38, "215T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(5, 870, 1.625, 4.0, "254T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(7.5, 3450, 1.125, 2.75, "184T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(7.5, 1750, 1.375, 3.38, "213T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(7.5, 1160, 1.625, 4.0, "254T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(7.5, 870, 1.625, 4.0, "256T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(10, 3450, 1.375, 3.38, "213T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(10, 1750, 1.375, 3.38, "215T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(10, 1160, 1.625, 4.0, "256T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(10, 870, 1.875, 4.62, "284T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(15, 3450, 1.375, 3.38, "215T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(15, 1750, 1.625, 4.0, "254T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(15, 1160, 1.875, 4.62, "284T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(15, 870, 1.875, 4.62, "286T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(20, 3450, 1.625, 4.0, "254T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(20, 1750, 1.625, 4.0, "256T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(20, 1160, 1.875, 4.62, "286T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(20, 870, 2.125, 5.25, "324T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(25, 3450, 1.625, 4.0, "256T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(25, 1750, 1.875, 4.62, "284T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(25, 1160, 2.125, 5.25, "324T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(25, 870, 2.125, 5.25, "326T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(30, 3450, 1.875, 4.62, "284T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(30, 1750, 1.875, 4.62, "286T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(30, 1160, 2.125, 5.25, "326T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(30, 870, 2.375, 5.88, "364T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(40, 3450, 1.875, 4.62, "286T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(40, 1750, 2.125, 5.25, "324T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(40, 1160, 2.375, 5.88, "364T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(40, 870, 2.375, 5.88, "365T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(50, 3450, 2.125, 5.25, "324T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(50, 1750, 2.125, 5.25, "326T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(50, 1160, 2.375, 5.88, "365T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(50, 870, 2.875, 7.25, "404T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(60, 3450, 2.125, 5.25, "326T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(60, 1750, 2.375, 5.88, "364T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(60, 1160, 2.875, 7.25, "404T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(60, 870, 2.875, 7.25, "405T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(75, 3450, 2.375, 5.88, "364T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(75, 1750, 2.375, 5.88, "365T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(75, 1160, 2.875, 7.25, "405T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(75, 870, 3.375, 8.5, "444T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(100, 3450, 2.375, 5.88, "365T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(100, 1750, 2.875, 7.25, "404T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(100, 1160, 3.375, 8.5, "444T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(100, 870, 3.375, 8.5, "445T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(125, 3450, 2.875, 7.25, "404T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(125, 1750, 2.875, 7.25, "405T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(125, 1160, 3.375, 8.5, "445T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(150, 3450, 2.875, 7.25, "405T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(150, 1750, 3.375, 8.5, "444T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(200, 3450, 3.375, 8.5, "444T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(200, 1750, 3.375, 8.5, "445T", LoadUnitType.HorsePower, LengthUnitType.Inch));
-            m_NemaFrames.Add(new FrameType(250, 3450, 3.375, 8.5, "445T", LoadUnitType.HorsePower, LengthUnitType.Inch));
+            m_NemaFrames.Add(new FrameType(0.75, 1160, 7.0 / 8.0, 2.25, "143T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(0.75, 870, 7.0 / 8.0, 2.25, "145T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(1, 1750, 7.0 / 8.0, 2.25, "143T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(1, 1160, 7.0 / 8.0, 2.25, "145T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(1, 870, 1.125, 2.75, "182T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(1.5, 3450, 7.0 / 8.0, 2.25, "143T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(1.5, 1750, 7.0 / 8.0, 2.25, "145T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(1.5, 1160, 1.125, 2.75, "182T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(1.5, 870, 1.125, 2.75, "184T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(2, 3450, 7.0 / 8.0, 2.25, "145T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(2, 1750, 7.0 / 8.0, 2.25, "145T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(2, 1160, 1.125, 2.75, "184T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(2, 870, 1.375, 3.38, "213T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(3, 3450, 7.0 / 8.0, 2.25, "145T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(3, 1750, 1.125, 2.75, "182T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(3, 1160, 1.375, 3.38, "213T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(3, 870, 1.375, 3.38, "215T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(5, 3450, 1.125, 2.75, "184T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(5, 1750, 1.125, 2.75, "184T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(5, 1160, 1.375, 3.38, "215T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(5, 870, 1.625, 4.0, "254T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(7.5, 3450, 1.125, 2.75, "184T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(7.5, 1750, 1.375, 3.38, "213T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(7.5, 1160, 1.625, 4.0, "254T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(7.5, 870, 1.625, 4.0, "256T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(10, 3450, 1.375, 3.38, "213T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(10, 1750, 1.375, 3.38, "215T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(10, 1160, 1.625, 4.0, "256T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(10, 870, 1.875, 4.62, "284T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(15, 3450, 1.375, 3.38, "215T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(15, 1750, 1.625, 4.0, "254T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(15, 1160, 1.875, 4.62, "284T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(15, 870, 1.875, 4.62, "286T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(20, 3450, 1.625, 4.0, "254T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(20, 1750, 1.625, 4.0, "256T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(20, 1160, 1.875, 4.62, "286T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(20, 870, 2.125, 5.25, "324T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(25, 3450, 1.625, 4.0, "256T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(25, 1750, 1.875, 4.62, "284T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(25, 1160, 2.125, 5.25, "324T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(25, 870, 2.125, 5.25, "326T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(30, 3450, 1.875, 4.62, "284T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(30, 1750, 1.875, 4.62, "286T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(30, 1160, 2.125, 5.25, "326T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(30, 870, 2.375, 5.88, "364T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(40, 3450, 1.875, 4.62, "286T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(40, 1750, 2.125, 5.25, "324T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(40, 1160, 2.375, 5.88, "364T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(40, 870, 2.375, 5.88, "365T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(50, 3450, 2.125, 5.25, "324T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(50, 1750, 2.125, 5.25, "326T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(50, 1160, 2.375, 5.88, "365T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(50, 870, 2.875, 7.25, "404T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(60, 3450, 2.125, 5.25, "326T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(60, 1750, 2.375, 5.88, "364T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(60, 1160, 2.875, 7.25, "404T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(60, 870, 2.875, 7.25, "405T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(75, 3450, 2.375, 5.88, "364T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(75, 1750, 2.375, 5.88, "365T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(75, 1160, 2.875, 7.25, "405T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(75, 870, 3.375, 8.5, "444T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(100, 3450, 2.375, 5.88, "365T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(100, 1750, 2.875, 7.25, "404T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(100, 1160, 3.375, 8.5, "444T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(100, 870, 3.375, 8.5, "445T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(125, 3450, 2.875, 7.25, "404T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(125, 1750, 2.875, 7.25, "405T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(125, 1160, 3.375, 8.5, "445T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(150, 3450, 2.875, 7.25, "405T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(150, 1750, 3.375, 8.5, "444T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(200, 3450, 3.375, 8.5, "444T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(200, 1750, 3.375, 8.5, "445T", LoadUnitType.hp, LengthUnitType.inch));
+            m_NemaFrames.Add(new FrameType(250, 3450, 3.375, 8.5, "445T", LoadUnitType.hp, LengthUnitType.inch));
 
             // Arguments are horsepower, then the high-efficiency rating, then the standard rating,
             // as fractions of 1. The horsepower values mirror m_NemaHPList, and 300 hp has a
@@ -201,83 +201,83 @@ namespace Midelor.DF
             // Columns are power in kW, speed in rpm, shaft diameter and shaft length in mm, and
             // then the frame designation. Row order is not sorted by power or speed, and lookups
             // return the first match, so order matters.
-            m_DinExternallyCooledFrames.Add(new FrameType(0.75, 3000, 19.0, 40.0, "90L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(1.1, 3000, 19.0, 40.0, "90L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.55, 1500, 19.0, 40.0, "90L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.75, 1500, 19.0, 40.0, "90L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.37, 1000, 19.0, 40.0, "90L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.55, 1000, 19.0, 40.0, "90L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(1.1, 1500, 24.0, 50.0, "100L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.75, 1000, 24.0, 50.0, "100L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(2.2, 3000, 24.0, 50.0, "112M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(1.5, 1500, 24.0, 50.0, "112M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(1.1, 1000, 24.0, 50.0, "112M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(3.0, 3000, 28.0, 60.0, "132S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(2.2, 1500, 28.0, 60.0, "132S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(.75, 750, 28.0, 60.0, "132S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(3.0, 1500, 28.0, 60.0, "132S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(1.1, 750, 28.0, 60.0, "132S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(1.5, 1000, 28.0, 60.0, "132S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(4.0, 3000, 28.0, 60.0, "132M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(4.0, 1500, 28.0, 60.0, "132M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(2.2, 1000, 28.0, 60.0, "132M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(1.5, 750, 28.0, 60.0, "132M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(5.5, 3000, 38.0, 80.0, "160M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(7.5, 3000, 38.0, 80.0, "160L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(5.5, 1500, 38.0, 80.0, "160M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(3.0, 1000, 38.0, 80.0, "160M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(2.2, 750, 38.0, 80.0, "160M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(7.5, 1500, 38.0, 80.0, "160L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(4.0, 1000, 38.0, 80.0, "160L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(5.5, 1000, 38.0, 80.0, "160L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(3.0, 750, 38.0, 80.0, "160L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(11.0, 3000, 42.0, 110.0, "180M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(11.0, 1500, 42.0, 110.0, "180M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(7.5, 1000, 42.0, 110.0, "180M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(4.0, 750, 42.0, 110.0, "180M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(5.5, 750, 42.0, 110.0, "180M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(15.0, 1500, 42.0, 110.0, "180L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(11.0, 1000, 42.0, 110.0, "180L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(7.5, 750, 42.0, 110.0, "180L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(22.0, 3000, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(18.5, 1500, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(22.0, 1500, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(15.0, 1000, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(11.0, 750, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(15.0, 750, 55.0, 110.0, "225S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(18.5, 750, 60.0, 140.0, "225M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(45.0, 1500, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(22.0, 750, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(55.0, 1500, 65.0, 140.0, "250M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(37.0, 1000, 65.0, 140.0, "250M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(30.0, 750, 65.0, 140.0, "250M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(1.5, 3000, 24.0, 50.0, "100L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(15.0, 3000, 42.0, 110.0, "180M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(18.5, 3000, 42.0, 110.0, "180L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(30.0, 3000, 55.0, 110.0, "225S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(37.0, 3000, 55.0, 110.0, "225M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(18.5, 1000, 55.0, 110.0, "225S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(22.0, 1000, 55.0, 110.0, "225M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(45, 3000, 55.0, 110.0, "250SB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(37.0, 1500, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(30.0, 1500, 60.0, 140.0, "250SB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(55.0, 3000, 65.0, 140.0, "250M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(45.0, 1000, 75.0, 140.0, "280S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(37.0, 750, 75.0, 140.0, "280S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(90.0, 1500, 75.0, 140.0, "280M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(55.0, 1000, 75.0, 140.0, "280M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(45.0, 750, 75.0, 140.0, "280M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(90.0, 3000, 65.0, 140.0, "280M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(110.0, 1500, 80.0, 170.0, "315S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(75.0, 1000, 80.0, 170.0, "315S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(55.0, 750, 80.0, 170.0, "315S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(110.0, 3000, 65.0, 140.0, "315M/MA/MB", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(132.0, 1500, 80.0, 170.0, "315M/MA/MB", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(90.0, 1000, 80.0, 170.0, "315M/MA/MB", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(75.0, 750, 80.0, 170.0, "315MB", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(132.0, 3000, 65.0, 140.0, "315L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(75.0, 3000, 65.0, 140.0, "280L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(75.0, 1500, 75.0, 140.0, "280L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.75, 3000, 19.0, 40.0, "90L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(1.1, 3000, 19.0, 40.0, "90L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.55, 1500, 19.0, 40.0, "90L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.75, 1500, 19.0, 40.0, "90L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.37, 1000, 19.0, 40.0, "90L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.55, 1000, 19.0, 40.0, "90L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(1.1, 1500, 24.0, 50.0, "100L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.75, 1000, 24.0, 50.0, "100L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(2.2, 3000, 24.0, 50.0, "112M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(1.5, 1500, 24.0, 50.0, "112M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(1.1, 1000, 24.0, 50.0, "112M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(3.0, 3000, 28.0, 60.0, "132S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(2.2, 1500, 28.0, 60.0, "132S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(.75, 750, 28.0, 60.0, "132S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(3.0, 1500, 28.0, 60.0, "132S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(1.1, 750, 28.0, 60.0, "132S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(1.5, 1000, 28.0, 60.0, "132S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(4.0, 3000, 28.0, 60.0, "132M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(4.0, 1500, 28.0, 60.0, "132M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(2.2, 1000, 28.0, 60.0, "132M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(1.5, 750, 28.0, 60.0, "132M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(5.5, 3000, 38.0, 80.0, "160M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(7.5, 3000, 38.0, 80.0, "160L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(5.5, 1500, 38.0, 80.0, "160M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(3.0, 1000, 38.0, 80.0, "160M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(2.2, 750, 38.0, 80.0, "160M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(7.5, 1500, 38.0, 80.0, "160L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(4.0, 1000, 38.0, 80.0, "160L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(5.5, 1000, 38.0, 80.0, "160L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(3.0, 750, 38.0, 80.0, "160L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(11.0, 3000, 42.0, 110.0, "180M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(11.0, 1500, 42.0, 110.0, "180M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(7.5, 1000, 42.0, 110.0, "180M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(4.0, 750, 42.0, 110.0, "180M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(5.5, 750, 42.0, 110.0, "180M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(15.0, 1500, 42.0, 110.0, "180L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(11.0, 1000, 42.0, 110.0, "180L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(7.5, 750, 42.0, 110.0, "180L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(22.0, 3000, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(18.5, 1500, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(22.0, 1500, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(15.0, 1000, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(11.0, 750, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(15.0, 750, 55.0, 110.0, "225S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(18.5, 750, 60.0, 140.0, "225M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(45.0, 1500, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(22.0, 750, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(55.0, 1500, 65.0, 140.0, "250M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(37.0, 1000, 65.0, 140.0, "250M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(30.0, 750, 65.0, 140.0, "250M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(1.5, 3000, 24.0, 50.0, "100L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(15.0, 3000, 42.0, 110.0, "180M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(18.5, 3000, 42.0, 110.0, "180L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(30.0, 3000, 55.0, 110.0, "225S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(37.0, 3000, 55.0, 110.0, "225M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(18.5, 1000, 55.0, 110.0, "225S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(22.0, 1000, 55.0, 110.0, "225M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(45, 3000, 55.0, 110.0, "250SB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(37.0, 1500, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(30.0, 1500, 60.0, 140.0, "250SB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(55.0, 3000, 65.0, 140.0, "250M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(45.0, 1000, 75.0, 140.0, "280S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(37.0, 750, 75.0, 140.0, "280S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(90.0, 1500, 75.0, 140.0, "280M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(55.0, 1000, 75.0, 140.0, "280M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(45.0, 750, 75.0, 140.0, "280M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(90.0, 3000, 65.0, 140.0, "280M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(110.0, 1500, 80.0, 170.0, "315S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(75.0, 1000, 80.0, 170.0, "315S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(55.0, 750, 80.0, 170.0, "315S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(110.0, 3000, 65.0, 140.0, "315M/MA/MB", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(132.0, 1500, 80.0, 170.0, "315M/MA/MB", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(90.0, 1000, 80.0, 170.0, "315M/MA/MB", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(75.0, 750, 80.0, 170.0, "315MB", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(132.0, 3000, 65.0, 140.0, "315L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(75.0, 3000, 65.0, 140.0, "280L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(75.0, 1500, 75.0, 140.0, "280L", LoadUnitType.kw, LengthUnitType.mm));
 
             #endregion // Dim_#01ExternallyCooled
 
@@ -285,18 +285,18 @@ namespace Midelor.DF
 
             // These small frames go into the externally cooled list too, so they take part in
             // externally cooled lookups and power lists.
-            m_DinExternallyCooledFrames.Add(new FrameType(0.09, 3000, 9.0, 20.0, "71A", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.12, 3000, 9.0, 20.0, "71B", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.06, 1500, 9.0, 20.0, "71A", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.09, 1500, 9.0, 20.0, "71B", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.18, 3000, 11.0, 23.0, "80 A,B", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.25, 3000, 11.0, 23.0, "80 A,B", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.12, 1500, 11.0, 23.0, "80 A,B", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.18, 1500, 11.0, 23.0, "80 A,B", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.37, 3000, 14.0, 30.0, "90L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.5, 3000, 14.0, 30.0, "90L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.25, 1500, 14.0, 30.0, "90L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinExternallyCooledFrames.Add(new FrameType(0.37, 1500, 14.0, 30.0, "90L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.09, 3000, 9.0, 20.0, "71A", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.12, 3000, 9.0, 20.0, "71B", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.06, 1500, 9.0, 20.0, "71A", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.09, 1500, 9.0, 20.0, "71B", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.18, 3000, 11.0, 23.0, "80 A,B", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.25, 3000, 11.0, 23.0, "80 A,B", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.12, 1500, 11.0, 23.0, "80 A,B", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.18, 1500, 11.0, 23.0, "80 A,B", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.37, 3000, 14.0, 30.0, "90L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.5, 3000, 14.0, 30.0, "90L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.25, 1500, 14.0, 30.0, "90L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinExternallyCooledFrames.Add(new FrameType(0.37, 1500, 14.0, 30.0, "90L", LoadUnitType.kw, LengthUnitType.mm));
 
             #endregion // MotorFrames.xls
 
@@ -305,60 +305,60 @@ namespace Midelor.DF
             // Some power and speed pairs appear more than once in this table, for example 45 kW at
             // 3000 rpm and 160 kW at 3000 rpm. GetFrame returns the earlier row, and the later
             // rows only add repeated entries to m_MotorFrames.
-            m_DinInternallyCooledFrames.Add(new FrameType(5.5, 750, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(7.5, 750, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(15.0, 1500, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(22.0, 1500, 55.0, 110.0, "225M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(15.0, 1000, 55.0, 110.0, "225M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(30.0, 3000, 55.0, 110.0, "225M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(45.0, 3000, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(45.0, 1500, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(30.0, 1000, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(22.0, 750, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(55.0, 3000, 60.0, 140.0, "250SB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(55.0, 1500, 65.0, 140.0, "250M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(30.0, 750, 65.0, 140.0, "250M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(7.5, 1000, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(11.0, 1500, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(15.0, 3000, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(11.0, 1000, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(22.0, 3000, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(18.5, 3000, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(18.5, 1500, 48.0, 110.0, "200L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(37.0, 3000, 55.0, 110.0, "225S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(45.0, 3000, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(18.5, 750, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(11.0, 750, 55.0, 110.0, "225S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(30.0, 1500, 55.0, 110.0, "225S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(18.5, 1000, 55.0, 110.0, "225S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(15.0, 750, 55.0, 110.0, "225S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(37.0, 1500, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(22.0, 1000, 60.0, 140.0, "250S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(37.0, 1000, 65.0, 140.0, "250M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(75.0, 3000, 60.0, 140.0, "250M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(90.0, 3000, 65.0, 140.0, "280S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(75.0, 1500, 75.0, 140.0, "280S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(45.0, 1000, 75.0, 140.0, "280S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(37.0, 750, 75.0, 140.0, "280S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(110.0, 3000, 65.0, 140.0, "280M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(90.0, 1500, 75.0, 140.0, "280M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(55.0, 1000, 75.0, 140.0, "280M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(45.0, 750, 75.0, 140.0, "280M", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(110.0, 1500, 80.0, 170.0, "315S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(75.0, 1000, 80.0, 170.0, "315S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(55.0, 750, 80.0, 170.0, "315S", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(132.0, 1500, 80.0, 170.0, "315SB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(90.0, 1000, 80.0, 170.0, "315SB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(75.0, 750, 80.0, 170.0, "315SB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(132.0, 3000, 65.0, 140.0, "315SB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(160.0, 1500, 90.0, 170.0, "315MB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(110.0, 1000, 90.0, 170.0, "315MB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(90.0, 750, 90.0, 170.0, "315MB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(160.0, 3000, 70.0, 140.0, "315MB35", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(200.0, 1500, 90.0, 170.0, "315L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(132.0, 1000, 90.0, 170.0, "315L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(110.0, 750, 90.0, 170.0, "315L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
-            m_DinInternallyCooledFrames.Add(new FrameType(160.0, 3000, 70.0, 140.0, "315L", LoadUnitType.Kilowatt, LengthUnitType.Millimeters));
+            m_DinInternallyCooledFrames.Add(new FrameType(5.5, 750, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(7.5, 750, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(15.0, 1500, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(22.0, 1500, 55.0, 110.0, "225M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(15.0, 1000, 55.0, 110.0, "225M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(30.0, 3000, 55.0, 110.0, "225M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(45.0, 3000, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(45.0, 1500, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(30.0, 1000, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(22.0, 750, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(55.0, 3000, 60.0, 140.0, "250SB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(55.0, 1500, 65.0, 140.0, "250M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(30.0, 750, 65.0, 140.0, "250M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(7.5, 1000, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(11.0, 1500, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(15.0, 3000, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(11.0, 1000, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(22.0, 3000, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(18.5, 3000, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(18.5, 1500, 48.0, 110.0, "200L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(37.0, 3000, 55.0, 110.0, "225S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(45.0, 3000, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(18.5, 750, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(11.0, 750, 55.0, 110.0, "225S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(30.0, 1500, 55.0, 110.0, "225S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(18.5, 1000, 55.0, 110.0, "225S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(15.0, 750, 55.0, 110.0, "225S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(37.0, 1500, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(22.0, 1000, 60.0, 140.0, "250S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(37.0, 1000, 65.0, 140.0, "250M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(75.0, 3000, 60.0, 140.0, "250M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(90.0, 3000, 65.0, 140.0, "280S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(75.0, 1500, 75.0, 140.0, "280S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(45.0, 1000, 75.0, 140.0, "280S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(37.0, 750, 75.0, 140.0, "280S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(110.0, 3000, 65.0, 140.0, "280M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(90.0, 1500, 75.0, 140.0, "280M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(55.0, 1000, 75.0, 140.0, "280M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(45.0, 750, 75.0, 140.0, "280M", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(110.0, 1500, 80.0, 170.0, "315S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(75.0, 1000, 80.0, 170.0, "315S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(55.0, 750, 80.0, 170.0, "315S", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(132.0, 1500, 80.0, 170.0, "315SB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(90.0, 1000, 80.0, 170.0, "315SB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(75.0, 750, 80.0, 170.0, "315SB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(132.0, 3000, 65.0, 140.0, "315SB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(160.0, 1500, 90.0, 170.0, "315MB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(110.0, 1000, 90.0, 170.0, "315MB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(90.0, 750, 90.0, 170.0, "315MB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(160.0, 3000, 70.0, 140.0, "315MB35", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(200.0, 1500, 90.0, 170.0, "315L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(132.0, 1000, 90.0, 170.0, "315L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(110.0, 750, 90.0, 170.0, "315L", LoadUnitType.kw, LengthUnitType.mm));
+            m_DinInternallyCooledFrames.Add(new FrameType(160.0, 3000, 70.0, 140.0, "315L", LoadUnitType.kw, LengthUnitType.mm));
 
             #endregion // Dim_#02InternallyCooled
 
@@ -411,7 +411,7 @@ namespace Midelor.DF
                 // kW and hp frames land in a single list in one unit. ShowUnits is switched off on
                 // the stored copy only; the frame's own Load is untouched because a new Load is
                 // built from it.
-                aLoad.SetUnitsTo(LoadUnitType.HorsePower, aFT.RPM);
+                aLoad.SetUnitsTo(LoadUnitType.hp, aFT.RPM);
                 aLoad.ShowUnits = false;
                 // Duplicate detection relies on Load's own equality, so two frames with the same
                 // power appear once. The same check in the DIN loops merges DIN powers that equal
@@ -431,17 +431,11 @@ namespace Midelor.DF
 
                 // Build the motor power value list
                 Load aLoad = new Load(aFT.Load);
-                aLoad.SetUnitsTo(LoadUnitType.HorsePower, aFT.RPM);
+                aLoad.SetUnitsTo(LoadUnitType.hp, aFT.RPM);
                 aLoad.ShowUnits = false;
                 if (!m_PowerValues.Contains(aLoad))
                 {
                     m_PowerValues.Add(aLoad);
-                }
-
-                // Build the motor RPM value list
-                if (!m_NemaRPMList.Contains(aFT.RPM))
-                {
-                    m_NemaRPMList.Add(aFT.RPM);
                 }
             }
 
@@ -451,17 +445,11 @@ namespace Midelor.DF
 
                 // Build the motor power value list
                 Load aLoad = new Load(aFT.Load);
-                aLoad.SetUnitsTo(LoadUnitType.HorsePower, aFT.RPM);
+                aLoad.SetUnitsTo(LoadUnitType.hp, aFT.RPM);
                 aLoad.ShowUnits = false;
                 if (!m_PowerValues.Contains(aLoad))
                 {
                     m_PowerValues.Add(aLoad);
-                }
-
-                // Build the motor RPM value list
-                if (!m_NemaRPMList.Contains(aFT.RPM))
-                {
-                    m_NemaRPMList.Add(aFT.RPM);
                 }
             }
 
@@ -489,8 +477,6 @@ namespace Midelor.DF
                 return retval;
             });
 
-            // The sort runs after the DIN speeds are appended, so the combined list is ascending:
-            // 575, 690, 750, 870, 1000, ...
             m_NemaRPMList.Sort();
             // The horsepower values are already entered in ascending order; the sort keeps that
             // order guaranteed if rows are added out of order.
@@ -693,8 +679,7 @@ namespace Midelor.DF
         public static List<double> GetNemaRPMs()
         {
             // This returns the shared static list itself. Any change made by a caller alters the
-            // result for every later caller and for GetRPMs. It also includes the DIN speeds
-            // merged in by the static constructor.
+            // result for every later caller and for GetRPMs.
             return NemaData.m_NemaRPMList;
         }
 
@@ -746,9 +731,8 @@ namespace Midelor.DF
             List<double> rpms = new List<double>();
             if (motorType == ElectricMotorStandardType.Nema)
             {
-                // For Nema, every known speed is returned regardless of powerValue, including the
-                // DIN speeds merged at start-up. For DIN, only speeds that have a frame at exactly
-                // that power are returned.
+                // For Nema, every NEMA speed is returned regardless of powerValue. For DIN, only
+                // speeds that have a frame at exactly that power are returned.
                 rpms.AddRange(GetNemaRPMs());
             }
             else

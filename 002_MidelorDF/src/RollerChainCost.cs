@@ -100,9 +100,8 @@ namespace Midelor.DF
           return;
 
         this.myParent = value;
-        // When not overriding, the values are copied and SetUsingBeltCFT clears myParent, so the
-        // check below finds null and attaches no handler. A handler is attached only while
-        // overriding.
+        // When not overriding, the values are copied now; the handler keeps them following the
+        // parent.
         if (!this.mybOverrideParentValues)
         {
           this.SetUsingBeltCFT(this.myParent);
@@ -147,7 +146,6 @@ namespace Midelor.DF
         this.myLostProd = parentCFT.LostProd;
         this.myMaintCost = parentCFT.MaintCost;
         this.myMaintHrsPerYr = parentCFT.MaintHrsPerYr;
-        this.myParent = null; // Break link to parent, no need to continue propagation
         this.Modified = true;
       }
     }

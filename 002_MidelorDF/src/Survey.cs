@@ -568,13 +568,9 @@ namespace Midelor.DF
             }
             else
             {
-                // A failure on this path is swallowed and returns early, so Modified stays set and
-                // the survey still reads as unsaved. The suppressed-header path lets the exception
-                // propagate.
-                try 
-	            { serializer.Serialize(fs, this); }
-                catch (Exception)
-                { return; }
+                // A failure propagates, as on the suppressed-header path, so Modified stays set and
+                // the caller does not report the survey saved.
+                serializer.Serialize(fs, this);
             }
 
             // Runs only after a successful write, clearing the flags on the survey, its drives and
@@ -618,7 +614,7 @@ namespace Midelor.DF
             // Tries the XML format first, then the old comma-separated format on the same stream.
             // The old reader rewinds to position 0 itself. Returns null when both fail, and then
             // FileName and ModifiedDate are not set.
-            FileStream fs = new FileStream(filename, FileMode.Open);
+            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
             Survey Survey = null;
             try
             {

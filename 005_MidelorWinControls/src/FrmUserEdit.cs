@@ -179,7 +179,7 @@ namespace Midelor.WinControls
                     "SOUTH GEORGIA AND THE SOUTH SANDWICH ISLANDS KKK", nationCombo);
                 string nationString = defaultNation.EnglishName;
 
-                while (TextRenderer.MeasureText(nationString, nationCombo).Width < stringSize.Width)
+                while (TextRenderer.MeasureText(nationString + "|", nationCombo).Width < stringSize.Width)
                 {
                     nationString += " ";
                 }
@@ -222,13 +222,14 @@ namespace Midelor.WinControls
 
             // The country is selected by text, so the string must be built exactly as the combo's
             // items are. The English name is padded with spaces until it is at least as wide as
-            // the reference string in this font, and then the display name is appended.
+            // the reference string in this font (measured with a mark after it, as NationList does,
+            // since Mono leaves out trailing spaces), and then the display name is appended.
             string nationString = Usr.ContactInfo.Country.EnglishName;
             Font nationCombo = new Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular,
                 System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             Size stringSize = TextRenderer.MeasureText(
                 "SOUTH GEORGIA AND THE SOUTH SANDWICH ISLANDS KKK", nationCombo);
-            while (TextRenderer.MeasureText(nationString, nationCombo).Width < stringSize.Width)
+            while (TextRenderer.MeasureText(nationString + "|", nationCombo).Width < stringSize.Width)
             {
                 nationString += " ";
             }
@@ -334,6 +335,7 @@ namespace Midelor.WinControls
             }
             Usr.ContactInfo.ZipCode = txtZipCode.Text;
             nat = Midelor.Shared.Region.NationList.FindNationBoth(((string)cboCountry.SelectedItem));
+            Usr.ContactInfo.Country = nat;
             Usr.EnergyUsage = ConverterTools.ToDouble(txtEnergyUsage.Text);
             // Negative energy costs are clamped to zero.
             if (Usr.EnergyUsage < 0) Usr.EnergyUsage = 0;
@@ -600,16 +602,13 @@ namespace Midelor.WinControls
 
             ProductMarkets pmarket = (ProductMarkets)cboProductMarket.GetSelectedValue;
             string tmptext;
-            // Asia uses the euro sign, and any unlisted market falls back to the dollar sign.
+            // Any unlisted market falls back to the dollar sign.
             switch (pmarket)
             {
                 case ProductMarkets.NorthAmerica:
                     tmptext = "$";
                     break;
                 case ProductMarkets.Europe:
-                    tmptext = "€";
-                    break;
-                case ProductMarkets.Asia:
                     tmptext = "€";
                     break;
                 default:

@@ -42,6 +42,11 @@ namespace Midelor.WinControls
         private System.Windows.Forms.ToolTip tipMain;
         private System.Windows.Forms.CheckBox chkDefaultUser;
         private System.Windows.Forms.ToolStripMenuItem mnuClearDefault;
+        /// <summary>
+        /// Set while the selection change syncs chkDefaultUser, so the sync does not set or clear
+        /// the default user.
+        /// </summary>
+        private bool bSyncingDefault;
 
             /// <summary>
             /// Lists the name and width in inches of every control with non-empty text, recursing
@@ -365,9 +370,11 @@ namespace Midelor.WinControls
                 this.cmdSelectUser.Enabled = true;
                 this.cmdSetDefaultUser.Enabled = !((clsUser)lstUsers.SelectedItem).DefaultUser;
                 chkDefaultUser.Enabled = true;
-                // Assigning Checked raises chkDefaultUser_CheckedChanged when the value changes,
-                // which sets or clears the default user.
+                // The box only shows the selected user's flag here; bSyncingDefault keeps
+                // chkDefaultUser_CheckedChanged from setting or clearing the default.
+                bSyncingDefault = true;
                 chkDefaultUser.Checked = ((clsUser)lstUsers.SelectedItem).DefaultUser;
+                bSyncingDefault = false;
             }
             else
             {
@@ -375,7 +382,9 @@ namespace Midelor.WinControls
                 this.cmdEditUser.Enabled = false;
                 this.cmdSelectUser.Enabled = false;
                 cmdSetDefaultUser.Enabled = false;
+                bSyncingDefault = true;
                 this.chkDefaultUser.Checked = false;
+                bSyncingDefault = false;
                 this.chkDefaultUser.Enabled = false;
             }
         }
@@ -434,6 +443,8 @@ namespace Midelor.WinControls
 
         private void chkDefaultUser_CheckedChanged(object sender, EventArgs e)
         {
+            if (bSyncingDefault)
+                return;
             if (chkDefaultUser.Checked)
                 SetDefaultUser();
             else

@@ -13,10 +13,9 @@ namespace Midelor.WinControls {
         /// </summary>
         private static string regexD = @"^{0}(([0-9]+[\.\,])|([0-9]*[\.\,]?[0-9]+))([eE][+-]?[0-9]+)?$";
         /// <summary>
-        /// The {0} placeholder takes the sign pattern. Digits may be followed by at most one
-        /// further character of any kind.
+        /// The {0} placeholder takes the sign pattern. Digits may be followed by one '.'.
         /// </summary>
-        private static string regexI = @"^{0}[0-9]+.?$";
+        private static string regexI = @"^{0}[0-9]+\.?$";
         private static string regexNeg = @"-?";
 
         private ToolTip tipError;
@@ -85,8 +84,9 @@ namespace Midelor.WinControls {
             get {
                 if( !hasError ) {
                     string exp = CalculateExpression();
+                    // ',' and '.' are both decimal marks (see regexD), whatever the culture.
                     if( !string.IsNullOrEmpty(exp) )
-                        return double.Parse(CalculateExpression());
+                        return double.Parse(exp.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                     else
                         return double.NaN;
                 } else

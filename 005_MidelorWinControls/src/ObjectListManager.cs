@@ -297,13 +297,17 @@ namespace Midelor.WinControls
         /// <summary>
         /// Needs at least one item in the collection, and that item's type needs a public
         /// parameterless constructor. The new object is only held in selectedObj and is not added
-        /// to the collection here.
+        /// to the collection here; the list selection is cleared so that Save appends it.
         /// </summary>
         protected virtual void NewObject()
         {
             // Create a blank item of the same type as the first item in the list
             Type objType = ((IList)myobjs)[0].GetType();
             selectedObj = Activator.CreateInstance(objType);
+            if (myListType == ObjectListManagerType.ComboBox)
+                cboItems.SelectedIndex = -1;
+            else
+                lstItems.SelectedIndex = -1;
         }
 
         protected virtual void EditObject()

@@ -416,10 +416,9 @@ namespace Midelor.WinControls
             // 
             // txtProxyPassword
             // 
-            this.txtProxyPassword.Font = new System.Drawing.Font("Wingdings", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtProxyPassword.Location = new System.Drawing.Point(105, 75);
             this.txtProxyPassword.Name = "txtProxyPassword";
-            this.txtProxyPassword.PasswordChar = 'l';
+            this.txtProxyPassword.UseSystemPasswordChar = true;
             this.txtProxyPassword.Size = new System.Drawing.Size(219, 20);
             this.txtProxyPassword.TabIndex = 2;
             // 
@@ -564,7 +563,7 @@ namespace Midelor.WinControls
             // 
             // lstFlags
             // 
-            this.lstFlags.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("lstFlags.ImageStream")));
+            this.lstFlags.Images.AddRange(new System.Drawing.Image[] { Resource.tick, Resource.error });
             this.lstFlags.TransparentColor = System.Drawing.Color.Transparent;
             this.lstFlags.Images.SetKeyName(0, "ok");
             this.lstFlags.Images.SetKeyName(1, "error");

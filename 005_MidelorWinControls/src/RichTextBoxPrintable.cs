@@ -61,9 +61,36 @@ namespace Midelor.WinControls
         [DllImport("USER32.dll")]
         static extern System.IntPtr SendMessage(System.IntPtr hWnd, int msg, System.IntPtr wp, System.IntPtr lp);
 
+        /// <summary>
+        /// Mono has no USER32 and so no EM_FORMATRANGE: there the text is laid out with GDI+ in
+        /// the box's font (Print_Managed).
+        /// </summary>
+        private static readonly bool noUser32 = System.Type.GetType("Mono.Runtime") != null;
+
+        private int Print_Managed(int charFrom, int charTo, PrintPageEventArgs e)
+        {
+            string text = Text;
+            if (charFrom >= text.Length)
+                return charTo;
+            string rest = text.Substring(charFrom, System.Math.Min(charTo, text.Length) - charFrom);
+            int chars, lines;
+            using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
+            using (SolidBrush brush = new SolidBrush(ForeColor))
+            {
+                format.Trimming = StringTrimming.Word;
+                e.Graphics.MeasureString(rest, Font, e.MarginBounds.Size, format, out chars, out lines);
+                // At least one character per page, so printing always ends.
+                chars = System.Math.Max(1, chars);
+                e.Graphics.DrawString(rest.Substring(0, chars), Font, brush, e.MarginBounds, format);
+            }
+            return charFrom + chars == text.Length ? charTo : charFrom + chars;
+        }
+
         private int Print_Internal(int charFrom, int charTo,
             PrintPageEventArgs e)
         {
+            if (noUser32)
+                return Print_Managed(charFrom, charTo, e);
             RECT rcPage;
             RECT rc;
             rc.Top = (int)(e.MarginBounds.Top * anInch);

@@ -219,9 +219,8 @@ namespace Midelor.WinControls
         
 		public double PhysY(double yPos)
         {
-            // PhysY does not apply the orientation multiplier to yPos. The draw methods do that
-            // themselves before the same subtraction.
-            return ((yPos - (int)YOrientation*ScaleTop) / ScaleFactor);
+            // The inverse of ScaleY, orientation included, as in the draw methods.
+            return (((int)YOrientation*yPos - (int)YOrientation*ScaleTop) / ScaleFactor);
         }
 			
 		/// <summary>

@@ -221,12 +221,11 @@ namespace Midelor.WinControls
               comboBox3.ToolTipStrings.Add(preString + String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_LightLoadsDescription.Split(splitter, StringSplitOptions.RemoveEmptyEntries)));
               comboBox3.ToolTipStrings.Add(preString + String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_UniformLoadsDescription.Split(splitter, StringSplitOptions.RemoveEmptyEntries)));
               comboBox3.ToolTipStrings.Add(preString + String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_LightShockLoadsDescription.Split(splitter, StringSplitOptions.RemoveEmptyEntries)));
-              // The two parts are joined with no line break between them, so the last entry of the
-              // first part and the first entry of the second part share a line.
-              comboBox3.ToolTipStrings.Add(preString + String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_MedShockLoadsDescription1.Split(splitter, StringSplitOptions.RemoveEmptyEntries)) +
+              // The two parts are joined with a line break between them, as in the grid form.
+              comboBox3.ToolTipStrings.Add(preString + String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_MedShockLoadsDescription1.Split(splitter, StringSplitOptions.RemoveEmptyEntries)) + System.Environment.NewLine +
                                                        String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_MedShockLoadsDescription2.Split(splitter, StringSplitOptions.RemoveEmptyEntries)));
               comboBox3.ToolTipStrings.Add(preString + String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_ModerateShockLoadsDescription.Split(splitter, StringSplitOptions.RemoveEmptyEntries)));
-              comboBox3.ToolTipStrings.Add(preString + String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_HighTorqueDescription.Split(splitter, StringSplitOptions.RemoveEmptyEntries)));
+              comboBox3.ToolTipStrings.Add(preString + String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_HeavyShockLoadsDescription.Split(splitter, StringSplitOptions.RemoveEmptyEntries)));
               comboBox3.ToolTipStrings.Add(preString + String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_SevereShockLoadsDescription.Split(splitter, StringSplitOptions.RemoveEmptyEntries)));
               comboBox3.ToolTipStrings.Add(preString + String.Join(System.Environment.NewLine, SharedResources.ServiceFactor_ExtremeShockLoadsDescription.Split(splitter, StringSplitOptions.RemoveEmptyEntries)));
         }

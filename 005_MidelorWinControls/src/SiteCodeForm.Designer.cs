@@ -197,7 +197,7 @@ namespace Midelor.WinControls
       // 
       // lstFlags
       // 
-      this.lstFlags.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("lstFlags.ImageStream")));
+      this.lstFlags.Images.AddRange(new System.Drawing.Image[] { Resource.tick, Resource.error });
       this.lstFlags.TransparentColor = System.Drawing.Color.Transparent;
       this.lstFlags.Images.SetKeyName(0, "ok");
       this.lstFlags.Images.SetKeyName(1, "error");

@@ -153,10 +153,12 @@ namespace Midelor.WinControls
       UpdateVersions();
 
       // Filling the text boxes above raises their TextChanged handlers, which set the change
-      // flags. These two are cleared after the filling, so they report only edits the user makes
+      // flags. They are cleared after the filling, so they report only edits the user makes
       // later.
+      bInstallCodeChanged = false;
       bSiteCodeChanged = false;
       bUserNameChanged = false;
+      bEmailChanged = false;
     }
 
     private void SiteCodeForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -293,7 +295,7 @@ namespace Midelor.WinControls
     {
       // The download check is needed here as well as the internet and service checks. DNS is not
       // checked.
-      if (!(pInfo.InternetWorks && pInfo.WebServiceWorks) || (!pInfo.WebDownloadWorks))
+      if (proxy == null || !(pInfo.InternetWorks && pInfo.WebServiceWorks) || (!pInfo.WebDownloadWorks))
       {
         if (pInfo.ConnectivityErrorMsg != null && pInfo.ConnectivityErrorMsg != "")
         {
@@ -369,7 +371,7 @@ namespace Midelor.WinControls
       string Versions = "Installed Version: " + verInstalled.Major.ToString("0") + "." + verInstalled.Minor.ToString("00");
       if (pInfo.UseInternet)
       {
-        if (pInfo.InternetWorks && pInfo.WebServiceWorks)
+        if (proxy != null && pInfo.InternetWorks && pInfo.WebServiceWorks)
         {
           Midelor.Shared.wsregistration.WSRegistration WS = new Midelor.Shared.wsregistration.WSRegistration();
           WS.Proxy = proxy;

@@ -68,6 +68,12 @@ namespace Midelor.WinControls
         /// </summary>
         private bool toolTipShowing;
 
+        /// <summary>
+        /// Mono has no user32 and no native list window to hook. There the list is owner-drawn and
+        /// the item drawn highlighted while the list is open gets the tip (OnDrawItem).
+        /// </summary>
+        private static readonly bool noUser32 = Type.GetType("Mono.Runtime") != null;
+
         private const int LB_GETCARETINDEX = 0x019F;
         private const int LB_GETITEMRECT = 0x0198;
         private const int LB_ERR = -1;
@@ -76,6 +82,25 @@ namespace Midelor.WinControls
         {
             this.myToolTip = new ToolTip();
             this.myToolTip.Popup += delegate(object obj, PopupEventArgs evt) { this.toolTipShowing = true; };
+            if (noUser32)
+                this.DrawMode = DrawMode.OwnerDrawFixed;
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            base.OnDrawItem(e);
+            if (!noUser32 || e.Index < 0)
+                return;
+            e.DrawBackground();
+            TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor,
+                TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            e.DrawFocusRectangle();
+            // Same placement as ListEventHandler: the item rect moved below the edit part.
+            if (DroppedDown && (e.State & DrawItemState.Selected) != 0 && e.Index != indexBackup)
+            {
+                indexBackup = e.Index;
+                ShowToolTip(new Point(e.Bounds.Right, e.Bounds.Bottom + this.ClientRectangle.Height), e.Index);
+            }
         }
 
         ~ToolTipCombo()
@@ -166,7 +191,7 @@ namespace Midelor.WinControls
 
             // The first call only hooks the list box and returns -1 without a tip. Later calls use
             // the selected item.
-            if ((Util.IsNull(mySubClasser)) || (!mySubClasser.SubClassed))
+            if (!noUser32 && ((Util.IsNull(mySubClasser)) || (!mySubClasser.SubClassed)))
             {
                 ComboBoxInfo boxInfo = new ComboBoxInfo();
                 // Windows rejects GetComboBoxInfo unless cbSize equals the structure size.
@@ -229,7 +254,7 @@ namespace Midelor.WinControls
             InitializeComponent();
         }
 
-        public UnitSchemeMgmt(UnitSchemeCollection usc, UnitScheme us) : this(usc, us, ProductMarkets.NONE) { }
+        public UnitSchemeMgmt(UnitSchemeCollection usc, UnitScheme us) : this(usc, us, ProductMarkets.NorthAmerica) { }
         public UnitSchemeMgmt(UnitSchemeCollection usc, UnitScheme us, ProductMarkets market)
         {
             InitializeComponent();
@@ -237,17 +262,16 @@ namespace Midelor.WinControls
             curScheme = us;
             mkt = market;
         }
-        ProductMarkets mkt = ProductMarkets.NONE;
+        ProductMarkets mkt = ProductMarkets.NorthAmerica;
         UnitScheme curScheme = null;
 
 
         private void UnitSchemeMgmt_Load(object sender, EventArgs e)
         {
-            // With no starting scheme, METRIC gets SI. Every other market, NONE included, gets US
-            // customary.
+            // With no starting scheme, Europe gets SI. Every other market gets US customary.
             if (curScheme == null)
             {
-                if (mkt == ProductMarkets.METRIC)
+                if (mkt == ProductMarkets.Europe)
                     curScheme = new UnitScheme(true, SharedResources.UnitScheme_SI);
                 else
                     curScheme = new UnitScheme(false, SharedResources.UnitScheme_USCustomary);

@@ -20,9 +20,6 @@ namespace Midelor.DF.Files
 		[DllImport("dfiifileloader.dll")]
 		private static extern int ReadDFFile(string strFileName, int nSize, byte[] byteBuffer);
 
-		[DllImport("dfiifileloader.dll")]
-		private static extern int ReadDFFile(string strFileName, int nSize, StringBuilder outSB);
-
 		[DllImport("shell32.dll")]
 		static extern long FindExecutable(string lpFile, string lpDirectory,
 				System.Text.StringBuilder lpResult);
@@ -31,11 +28,6 @@ namespace Midelor.DF.Files
 		/// Path on the desktop to save the surveys.
 		/// </summary>
 		private static string myDesktopFolder = string.Empty;
-
-        [DllImport("Shlwapi.dll", CharSet = CharSet.Unicode, SetLastError = true)]        
-        private static extern uint AssocQueryString(AssocF flags, AssocStr str, 
-            string pszAssoc, string pszExtra, [Out] StringBuilder pszOut, 
-            [In][Out] ref uint pcchOut);
 
         /// <summary>
         /// Given a file extension, gets the association for it (ex: ".txt').
@@ -326,8 +318,8 @@ namespace Midelor.DF.Files
                             }
                         }
                     }
-                    fsSurvey.Close();
                 }
+                fsSurvey.Close();
                 if (s != null)
                 {
                     s.FileName = filename;
@@ -597,7 +589,7 @@ namespace Midelor.DF.Files
                 if (product == string.Empty)
                     product = Application.ProductName;
 
-                string defaultPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + product;
+                string defaultPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), product);
                 // Until a folder is chosen, the default is a product-named folder under the user's
                 // documents, whether or not it exists.
                 if (myDesktopFolder.Length == 0)

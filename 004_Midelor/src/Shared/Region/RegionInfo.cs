@@ -300,7 +300,8 @@ namespace Midelor.Shared.Region
 			foreach ( Nation n in Nations )
 			{
 				string cname = n.EnglishName;
-				while ( (TextRenderer.MeasureText( cname, f ).Width < sz.Width) )
+				// Measured with a mark after it: Mono's MeasureText leaves out trailing spaces.
+				while ( (TextRenderer.MeasureText( cname + "|", f ).Width < sz.Width) )
 					cname += " ";	// keep adding spaces till it matches
 				cname += n.DisplayName;
 
