@@ -267,6 +267,9 @@ namespace DFPro.Tests.Controls
 				box.AllowNegative = false;
 				box.Text = "-2";
 				Assert.True(double.IsNaN(box.TextAsDouble));
+				box.EnableCalculation = true;
+				box.Text = "2*3.5+1";
+				Assert.Equal(8.0, box.TextAsDouble);
 			}
 			finally { Thread.CurrentThread.CurrentCulture = old; }
 		}

@@ -32,7 +32,7 @@ namespace Midelor.Shared
 		public CSharpScript (string[] scriptText) {
 			scripts = new List<string>();
 			scripts.AddRange(scriptText);
-			assemblies = new List<string>(new string[] { "System.dll", "System.Data.dll", "System.Linq.dll" });
+			assemblies = new List<string>(new string[] { "System.dll", "System.Data.dll", "System.Core.dll" });
 		}
 		
 		public CSharpScript (string[] scriptText, string[] includedAssemblies)
