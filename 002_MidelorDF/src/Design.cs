@@ -56,7 +56,8 @@ namespace Midelor.DF
         /// the user.
         /// </summary>
         [Browsable(false)]
-        KnownSizes
+        KnownSizes,
+        Specific
     }
 
     /// <summary>
@@ -88,7 +89,8 @@ namespace Midelor.DF
         MinPlusTol,
         MaxMinusTol,
         [Browsable(false)]
-        KnownDriveComponents
+        KnownDriveComponents,
+        Specific
     }
 
     #region From GearBox.cs
@@ -106,7 +108,8 @@ namespace Midelor.DF
         Nema,
         DinExternallyCooled,
         DinInternallyCooled,
-        Din42
+        Din42,
+        NonNEMA, Ems2007, MotorStandards56C, MotorStandardsAll
     }
 
     /// <summary>
@@ -254,6 +257,7 @@ namespace Midelor.DF.Notes
     [Serializable, Flags]
     public enum DrCriticalFlag : int
     {
+        None = 0,
         /// <summary>
         /// The bit order must match the order of the note texts, since a note's index follows from
         /// its bit.
@@ -276,6 +280,7 @@ namespace Midelor.DF.Notes
     [Serializable, Flags]
     public enum DrNonCriticalFlag: ulong
     {
+        None = 0,
         /// <summary>
         /// Each value is one bit. 2048 is skipped, so the bits after it do not follow their
         /// neighbours without a gap.
@@ -304,7 +309,8 @@ namespace Midelor.DF.Notes
         NonMetricBushing = 524288,
         PulleyNeedsFlange = 1048576,
         MTO = 2097152,
-        MTOMinReqd = 4194304
+        MTOMinReqd = 4194304,
+        CH_DR_Chain_Conversion = 8388608
     }
 
     /// <summary>
@@ -313,6 +319,7 @@ namespace Midelor.DF.Notes
     [Serializable, Flags]
     public enum DnCriticalFlag : int
     {
+        None = 0,
         /// <summary>
         /// Same bit layout as DrCriticalFlag, and the order must match the note texts.
         /// </summary>
@@ -334,6 +341,7 @@ namespace Midelor.DF.Notes
     [Serializable, Flags]
     public enum DnNonCriticalFlag : ulong
     {
+        None = 0,
         RequiresBoring = 1,
         SpecialOrder = 2,
         ShallowKeyway = 4,
@@ -358,7 +366,8 @@ namespace Midelor.DF.Notes
         NonMetricBushing = 524288,
         PulleyNeedsFlange = 1048576,
         MTO = 2097152,
-        MTOMinReqd = 4194304
+        MTOMinReqd = 4194304,
+        CH_DN_Chain_Conversion = 8388608
     }
 }
 
@@ -381,7 +390,8 @@ namespace Midelor.DF
         CNBelt,
         CNMotor,
         CNDrive,
-        CNPulley
+        CNPulley,
+        All
     }
 
     /// <summary>
@@ -417,7 +427,8 @@ namespace Midelor.DF
         RollerChain,
         CompetitiveSync,
         LightPowerAndPrecision,
-        Unknown
+        Unknown,
+        Cog_Belt
     }
 
     /// <summary>
@@ -536,7 +547,8 @@ namespace Midelor.DF
         AppUseMediumDutyPulleys = 1UL << 52,    // 4503599627370496
         AppBatchProcessMode = 1UL << 53,      // 9007199254740992
         AppBETAmode = 1UL << 54,              // 18014398509481984
-        AppKnownDrive = 1UL << 55              // 36028797018963968
+        AppKnownDrive = 1UL << 55,              // 36028797018963968
+        IsDoneCalculating = 1UL << 58
     }
 
     [Serializable, Flags]
@@ -578,6 +590,9 @@ namespace Midelor.DF
         /// Only calculate roller chain hp replacement for a conventional belt drive
         /// </summary>
         CalcRollerChainReplacement = 1UL << 9, 
+
+        Synchronous = 1UL << 56, FirstTimeDesign = 1UL << 57,   // free bits: 10-55 are DriveProblemFlags in ProblemFlags
+        Standard = 1UL << 59, BandVBelt = 1UL << 60,
 
         /// <summary>
         /// Covers bits 0, 2, 3, 4 and 5, which is 1+4+8+16+32 = 61. KnownDrive (bit 1) and bits 6

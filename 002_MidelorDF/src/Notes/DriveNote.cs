@@ -51,7 +51,9 @@ namespace Midelor.DF.Notes
 		NoNemaInfo					= 0x0000001000000000,
 		AllignmentCritical			= 0x0000002000000000,
 		MTO							= 0x0000004000000000,
-		MTOMinReqd					= 0x0000008000000000
+		MTOMinReqd					= 0x0000008000000000,
+		ExcessiveBeltWidth			= 0x0000010000000000,
+		CH_InvalidMinAllowedCenterDistanceFlag_active = 0x0000020000000000
 	}
 
 	/// <summary>

@@ -824,6 +824,11 @@ namespace Midelor.Shared
                         list.RemoveAt(i);
                         break;
                     }
+            // The members after Texrope (POWERGrip..., Industrial, DYNAMIC) are product lines the code
+            // tests as markets; they are not offered as a market.
+            foreach (Enum t in Enum.GetValues(typeof(ProductMarkets)))
+                if ((ProductMarkets)t > ProductMarkets.Texrope)
+                    list.Remove((String)base.ConvertTo(t, typeof(String)));
             return list;
         }
     }

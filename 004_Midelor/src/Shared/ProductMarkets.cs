@@ -13,6 +13,16 @@ namespace Midelor.Shared
         [InvariantName("European")]
         Europe = 1,
         [InvariantName("TexRope")]
-        Texrope
+        Texrope,
+        [InvariantName("POWERGrip")]
+        POWERGrip,
+        [InvariantName("POWERGrip GT2")]
+        POWERGrip_GT2,
+        [InvariantName("POWERGrip HTD")]
+        POWERGrip_HTD,
+        [InvariantName("Industrial")]
+        Industrial,
+        [InvariantName("DYNAMIC")]
+        DYNAMIC
     }
 }

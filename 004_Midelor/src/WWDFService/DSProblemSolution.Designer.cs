@@ -4557,7 +4557,7 @@ namespace Midelor.WWDFService {
         }
         
         [System.Diagnostics.DebuggerStepThrough()]
-        public class DriveSolutionsRow : System.Data.DataRow {
+        public partial class DriveSolutionsRow : System.Data.DataRow {
             
             private DriveSolutionsDataTable tableDriveSolutions;
             

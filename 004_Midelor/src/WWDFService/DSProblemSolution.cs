@@ -17,5 +17,23 @@ namespace Midelor.WWDFService
             uiPF_ForceADjDr = 1UL << 46,        // DriveProblemFlags.AppDRUseABSheaves
             uiPF_ForceADjDn = 1UL << 47         // DriveProblemFlags.AppDNUseABSheaves
         }
+
+        public partial class DriveSolutionsRow
+        {
+            /// <summary>
+            /// The problem this solution answers (the DriveProblems row of the same iProblemNumber),
+            /// or null.
+            /// </summary>
+            public DriveProblemsRow DriveProblemsRow
+            {
+                get
+                {
+                    foreach (DriveProblemsRow p in ((DSProblemSolution)Table.DataSet).DriveProblems)
+                        if (p.iProblemNumber == iProblemNumber)
+                            return p;
+                    return null;
+                }
+            }
+        }
     }
 }

@@ -97,10 +97,10 @@ namespace DrasaRel.Models
             RC2CryptoServiceProvider RC2 = new RC2CryptoServiceProvider();
             MD5CryptoServiceProvider MD5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
             RC2.KeySize = 40;
-            PasswordDeriveBytes pderive = new PasswordDeriveBytes(System.Text.Encoding.ASCII.GetBytes(encryptionKey), new byte[0]);
-            byte[] Key;
+            byte[] Key = new byte[5];
 
-            Key = pderive.CryptDeriveKey("RC2", "MD5", 40, new byte[8]);
+            // CryptDeriveKey("RC2", "MD5", 40): the first 40 bits of the MD5 hash of the key text (Mono has no CryptDeriveKey).
+            Array.Copy(MD5.ComputeHash(System.Text.Encoding.ASCII.GetBytes(encryptionKey)), Key, Key.Length);
 
             System.Security.Cryptography.ICryptoTransform icrypttran = RC2.CreateEncryptor(Key, new byte[8]);
             MemoryStream memstrm = new MemoryStream();
@@ -121,10 +121,10 @@ namespace DrasaRel.Models
             MD5CryptoServiceProvider MD5 = new MD5CryptoServiceProvider();
             RC2CryptoServiceProvider RC2 = new RC2CryptoServiceProvider();
             RC2.KeySize = 40;
-            PasswordDeriveBytes pderive = new PasswordDeriveBytes(System.Text.Encoding.ASCII.GetBytes(decryptionKey), new byte[0]);
-            byte[] Key;
+            byte[] Key = new byte[5];
 
-            Key = pderive.CryptDeriveKey("RC2", "MD5", 40, new byte[8]);
+            // CryptDeriveKey("RC2", "MD5", 40): the first 40 bits of the MD5 hash of the key text (Mono has no CryptDeriveKey).
+            Array.Copy(MD5.ComputeHash(System.Text.Encoding.ASCII.GetBytes(decryptionKey)), Key, Key.Length);
 
             System.Security.Cryptography.ICryptoTransform icrypttran = RC2.CreateDecryptor(Key, new byte[8]);
             System.Security.Cryptography.RC2CryptoServiceProvider RC = new RC2CryptoServiceProvider();

@@ -17,7 +17,6 @@ using Midelor.DF.Files;
 using Midelor.DF.Notes;
 using Midelor.WinControls;
 
-using PrintPreview;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
 namespace Midelor.DFUI
@@ -371,7 +370,7 @@ namespace Midelor.DFUI
         {
             OpenFileDialog openExcelDlg = new OpenFileDialog();
             string tempPath = FileManager.DocumentFolder;
-            openExcelDlg.Filter = "Excel Worksheets|*.xls|" + SharedResources.FileTypesFilter;
+            openExcelDlg.Filter = "Excel Worksheets|*.xls;*.xlsx|" + SharedResources.FileTypesFilter;
             openExcelDlg.InitialDirectory = tempPath;
             openExcelDlg.RestoreDirectory = true;
 
@@ -379,10 +378,7 @@ namespace Midelor.DFUI
             {
                 DocumentFolder = openExcelDlg.FileName;
                 ReadBatchFromExcel(openExcelDlg.FileName);
-                return;
             }
-
-            openExcelDlg.ShowDialog();
         }
 
         private string DocumentFolder
@@ -394,7 +390,7 @@ namespace Midelor.DFUI
                 string folder = OemBrandingResources.BrandingFileExists ? OemBrandingResources.GetString("FolderName") : "";
                 if (folder == "")
                     folder = Application.ProductName;
-                folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\" + folder;
+                folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), folder);
 
                 if (mostRecentDocPath.Length == 0)
                     return folder;
@@ -418,9 +414,13 @@ namespace Midelor.DFUI
         {
             try
             {
-                mySurvey = FileManager.OpenSurvey(Midelor.DF.Files.FileManager.DocumentFolder, true);
-
-                myHasBatchFile = true;
+                Survey opened = FileManager.OpenSurvey(Midelor.DF.Files.FileManager.DocumentFolder, true);
+                // OpenSurvey gives null when the user cancels: the loaded batch stays.
+                if (opened != null)
+                {
+                    mySurvey = opened;
+                    myHasBatchFile = true;
+                }
             }
             catch(Exception ex)
             {
@@ -441,6 +441,209 @@ namespace Midelor.DFUI
             return theWorkbook;
         }
 
+
+        /// <summary>
+        /// Reads a batch workbook into a new survey: the Info sheet (when there is one) gives the
+        /// header, and each drive sheet (Vbelt, Synch) gives drives. Drives are numbered in the
+        /// order they are read, which is the order of the survey's drive list. The drives are then
+        /// designed (ProcessBatch; "Re-Process Batch" designs them again).
+        /// </summary>
+        public void ReadBatchFromExcel(string fileName)
+        {
+            Excel.Application excelApp = new Excel.Application();
+            try
+            {
+                Excel.Workbook workbook = ReadExcelFile(fileName, excelApp);
+                object[,] header = null;
+                List<object[,]> driveSheets = new List<object[,]>();
+                foreach (Excel.Worksheet sheet in workbook.Sheets)
+                {
+                    if (sheet.Name == "Info")
+                    {
+                        header = sheet.UsedRange.Value2 as object[,];
+                    }
+                    else if (sheet.Name == "Vbelt" || sheet.Name == "Synch")
+                    {
+                        object[,] values = sheet.UsedRange.Value2 as object[,];
+                        if (values != null)
+                        {
+                            driveSheets.Add(values);
+                        }
+                    }
+                }
+                ((Excel._Workbook)workbook).Close(false, Type.Missing, Type.Missing);
+
+                mySurvey = new Survey();
+                if (header != null)
+                {
+                    fillHeader(header);
+                }
+                foreach (object[,] problems in driveSheets)
+                {
+                    CopyExcelDataToSurvey(problems);
+                }
+                for (int i = 0; i < mySurvey.DriveList.Count; i++)
+                {
+                    mySurvey.DriveList[i].ProblemNumber = i;
+                    mySurvey.DriveList[i].Modified = false;
+                }
+                mySurvey.FileName = Path.GetFullPath(fileName);
+                if (mySurvey.Name.Length == 0)
+                {
+                    mySurvey.Name = Path.GetFileNameWithoutExtension(fileName);
+                }
+                myHasBatchFile = mySurvey.DriveList.Count > 0;
+                if (!myHasBatchFile)
+                {
+                    MessageBox.Show("No drives found in " + fileName);
+                }
+                else
+                {
+                    ProcessBatch();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("could not read batch file " + fileName + "\n" + ex.Message);
+            }
+            finally
+            {
+                excelApp.Quit();
+            }
+        }
+
+        /// <summary>
+        /// Asks for a file name and saves the batch results there (see the overload).
+        /// </summary>
+        public bool SaveBatchFileExcel(Survey survey)
+        {
+            if (!myHasBatchFile || survey == null)
+            {
+                MessageBox.Show("No batch file loaded");
+                return false;
+            }
+            SaveFileDialog saveDlg = new SaveFileDialog();
+            saveDlg.InitialDirectory = DocumentFolder;
+            saveDlg.DefaultExt = "xlsx";
+            saveDlg.Filter = "Excel Workbook|*.xlsx|" + SharedResources.FileTypesFilter;
+            saveDlg.FileName = survey.Name + " results";
+            if (saveDlg.ShowDialog() != DialogResult.OK)
+            {
+                return false;
+            }
+            DocumentFolder = saveDlg.FileName;
+            return SaveBatchFileExcel(survey, saveDlg.FileName);
+        }
+
+        /// <summary>
+        /// Writes the results workbook: the header row of BuildExcelResultsHeader, then one row per
+        /// drive from its first selected solution, each cell under the header that names it.
+        /// Drives without a selected solution get their number, ID and "No solution selected".
+        /// </summary>
+        public bool SaveBatchFileExcel(Survey survey, string fileName)
+        {
+            Excel.Application excelApp = new Excel.Application();
+            try
+            {
+                Excel.Workbook workbook = excelApp.Workbooks.Add(Type.Missing);
+                Excel.Worksheet sheet = workbook.Sheets[1];
+                sheet.Name = "Results";
+                BuildExcelResultsHeader(sheet, survey);
+                WriteExcelResults(sheet, survey, FormatFrequencyRange);
+                sheet.Columns.AutoFit();
+                workbook.SaveAs(fileName, Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+                    Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                ((Excel._Workbook)workbook).Close(false, Type.Missing, Type.Missing);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("could not save batch results to " + fileName + "\n" + ex.Message);
+                return false;
+            }
+            finally
+            {
+                excelApp.Quit();
+            }
+        }
+
+        /// <summary>
+        /// Fills rows 2 on of a results sheet whose row 1 holds the column names, one row per drive
+        /// (Batch and BatchPowerTest write their headers in different orders).
+        /// </summary>
+        internal static void WriteExcelResults(Excel.Worksheet sheet, Survey survey, Func<int, int, string> formatFrequencyRange)
+        {
+            List<string> columns = new List<string>();
+            for (int col = 1; sheet.Cells[1, col].Value != null; col++)
+            {
+                columns.Add(sheet.Cells[1, col].Value.ToString());
+            }
+            int row = 2;
+            foreach (DriveProblemBase drv in survey.DriveList)
+            {
+                WWDFService.DSProblemSolution.DriveSolutionsRow soln = null;
+                if (drv.DSProblemSolution != null && drv.SelectedSolutions != null && drv.SelectedSolutions.Count > 0)
+                {
+                    soln = drv.DSProblemSolution.DriveSolutions.Cast<WWDFService.DSProblemSolution.DriveSolutionsRow>().FirstOrDefault(r => r.iSolutionNumber == drv.SelectedSolutions[0]);
+                }
+                for (int col = 0; col < columns.Count; col++)
+                {
+                    sheet.Cells[row, col + 1] = ExcelResultValue(columns[col], drv, soln, formatFrequencyRange);
+                }
+                row++;
+            }
+        }
+
+        private static object ExcelResultValue(string column, DriveProblemBase drv, WWDFService.DSProblemSolution.DriveSolutionsRow soln, Func<int, int, string> formatFrequencyRange)
+        {
+            switch (column)
+            {
+                case "Drive #":
+                case "Test #":
+                    return drv.ProblemNumber + 1;
+                case "Drive ID":
+                    return drv.DriveID;
+                case "Total Solutions":
+                    return drv.DSProblemSolution != null ? drv.DSProblemSolution.DriveSolutions.Count : 0;
+            }
+            if (soln == null)
+            {
+                return column == "Product line" ? "No solution selected" : null;
+            }
+            switch (column)
+            {
+                case "Product line": return soln.sProductLine;
+                case "Freq New": return formatFrequencyRange(soln.iSTM1NewMinHz, soln.iSTM1NewMaxHz);
+                case "Freq Used": return formatFrequencyRange(soln.iSTM1UsedMinHz, soln.iSTM1UsedMaxHz);
+                case "Belt Pull New": return String.Format(SharedResources.RangeOfValues, Math.Round(soln.dNewMinStaticBeltPull, 1), Math.Round(soln.dNewMaxStaticBeltPull, 1));
+                case "Belt Pull Used": return String.Format(SharedResources.RangeOfValues, Math.Round(soln.dUsedMinStaticBeltPull, 1), Math.Round(soln.dUsedMaxStaticBeltPull, 1));
+                case "Rib/Strand Deflection Force New": return String.Format(SharedResources.RangeOfValues, Math.Round(soln.dNewMinInstDeflForce, 2), Math.Round(soln.dNewMaxInstDeflForce, 2));
+                case "Rib/Strand Deflection Force Used": return String.Format(SharedResources.RangeOfValues, Math.Round(soln.dUsedMinInstDeflForce, 2), Math.Round(soln.dUsedMaxInstDeflForce, 2));
+                case "Deflection Distance": return Math.Round(soln.dDeflectionDistance, 3);
+                case "Belt Weight": return soln.CatalogHeaderRowBySelectedBeltOne != null ? (object)(soln.CatalogHeaderRowBySelectedBeltOne.dTotalWeight * soln.iNumberofBeltsOne) : null;
+                // The free span between the pulleys: sqrt(C² - ((D - d) / 2)²).
+                case "Belt Span": return Math.Round(Math.Sqrt(Math.Max(0, soln.dActualCenterDistance * soln.dActualCenterDistance - soln.dDminusd * soln.dDminusd / 4)), 3);
+                case "DriveR Part#": return PartNumber(soln.CatalogHeaderRowBySelectedDRPulley);
+                case "DriveR Product#": return soln.sSelectedDRPulley;
+                case "DriveR Bushing Part#": return PartNumber(soln.CatalogHeaderRowBySelectedDRBushing);
+                case "DriveR Bushing Product#": return soln.sSelectedDRBushing;
+                case "DriveN Part#": return PartNumber(soln.CatalogHeaderRowBySelectedDNPulley);
+                case "DriveN Product#": return soln.sSelectedDNPulley;
+                case "DriveN Bushing Part#": return PartNumber(soln.CatalogHeaderRowBySelectedDNBushing);
+                case "DriveN Bushing Product#": return soln.sSelectedDNBushing;
+                case "Belt Part#": return (soln.iNumberofBeltsOne > 1 ? soln.iNumberofBeltsOne + "-" : "") + PartNumber(soln.CatalogHeaderRowBySelectedBeltOne);
+                case "Belt Product#": return soln.sSelectedBeltOne;
+                case "CD": return Math.Round(soln.dActualCenterDistance, 3);
+                case "Power Rating": return Math.Round(soln.dActualHP, 2);
+                case "Output Speed": return Math.Round(soln.dDNRPM, 1);
+            }
+            return null;
+        }
+
+        private static string PartNumber(WWDFService.DSProblemSolution.CatalogHeaderRow part)
+        {
+            return part != null ? part.sPartNumber : "";
+        }
 
         private void CopyExcelDataToSurvey(object[,] headerValueArray, object[,] problemValueArray)
         {
@@ -467,10 +670,10 @@ namespace Midelor.DFUI
             string[] itemArray = new string[myValueArray.GetLength(1) * myValueArray.GetLength(0)];
             int offset = 1;
             int itemCount = 0;
-            for (int i = 1; i < myValueArray.GetLength(0); i++)
+            for (int i = 1; i <= myValueArray.GetLength(0); i++)
             {
 
-                for (int j = 1; j < myValueArray.GetLength(1); j++)
+                for (int j = 1; j <= myValueArray.GetLength(1); j++)
                 {
                  
                         if (myValueArray[i, j] != null)
@@ -679,12 +882,12 @@ namespace Midelor.DFUI
         /// </summary>
         private void fillDriveProblems3(object[,] myValueArray)
         {
-            string[] itemArray = new string[myValueArray.GetLength(1)];
+            string[] itemArray = new string[myValueArray.GetLength(1) + 1];
             int offset = 1;
             int itemCount = 0;
             // Only header row 1 is captured. Each column title is stored at its own column index,
             // so the indexes found below can be used directly as array columns.
-            for (int i = 1; i < myValueArray.GetLength(1); i++)
+            for (int i = 1; i <= myValueArray.GetLength(1); i++)
             {
                 if (offset == 1)
                 {       //Skip First Row
@@ -758,7 +961,7 @@ namespace Midelor.DFUI
             // Data starts on the row after the header.
             offset = 2;
             int Count = 0;
-            while (offset < myValueArray.GetLength(0))
+            while (offset <= myValueArray.GetLength(0))
             {
                 DriveProblemBase driveProb = new DriveProblemBase();
                 driveProb.ProblemNumber = (Count);
@@ -946,7 +1149,7 @@ namespace Midelor.DFUI
                             // empty cell, is treated as non-NEMA.
                             if (myValueArray[offset, NEMAIndex].ToString() == "yes")
                             {
-                                driveProb.MotorStandards = ElectricMotorStandardType.NEMA;
+                                driveProb.MotorStandards = ElectricMotorStandardType.Nema;
                             }
                             else
                             {
@@ -1212,7 +1415,7 @@ namespace Midelor.DFUI
                                                             // The known length is compared in inches, rounded to
                                                             // 2 decimals, and the cell value is taken as inches
                                                             // despite the variable's name.
-                                                            if (Math.Round(new Length(beltLengthmm, LengthUnitType.Inch).ConvertTo(LengthUnitType.Inch), 2) == Math.Round(bLen.Len.ConvertTo(LengthUnitType.Inch), 2))
+                                                            if (Math.Round(new Length(beltLengthmm, LengthUnitType.inch).ConvertTo(LengthUnitType.inch), 2) == Math.Round(bLen.Len.ConvertTo(LengthUnitType.inch), 2))
                                                             {
                                                                 driveProb.KnownBeltLength = bLen;
                                                                 foundLength = true;
@@ -1223,8 +1426,8 @@ namespace Midelor.DFUI
                                                                     {
                                                                         foreach (BeltWidth bWidth in beltWidths)
                                                                         {
-                                                                            Length tempWidth = new Length(beltWidthmm, LengthUnitType.Inch);
-                                                                            if (Math.Round(bWidth.Width.ConvertTo(LengthUnitType.Inch), 2) == Math.Round(tempWidth.ConvertTo(LengthUnitType.Inch), 2))
+                                                                            Length tempWidth = new Length(beltWidthmm, LengthUnitType.inch);
+                                                                            if (Math.Round(bWidth.Width.ConvertTo(LengthUnitType.inch), 2) == Math.Round(tempWidth.ConvertTo(LengthUnitType.inch), 2))
                                                                             {
                                                                                 driveProb.KnownBeltWidth = bWidth;
                                                                                 foundWidth = true;
@@ -1261,7 +1464,7 @@ namespace Midelor.DFUI
                                     }
                                 }
                             }
-                            else if (p.Type == BeltType.VBelt && productType.Contains("V Belt"))
+                            else if (p.Type == BeltType.V && productType.Contains("V Belt"))
                             {
                                 // V-belt lines must also match the product market exactly and the
                                 // cross section by full name, unlike the substring match used for
@@ -1371,7 +1574,7 @@ namespace Midelor.DFUI
                                                         {
                                                             foreach (BeltLen bLen in Program.BeltData.GetBeltLengths(p.Name, crossSect.Name))
                                                             {
-                                                                if (Math.Round(new Length(beltLengthmm, LengthUnitType.Inch).ConvertTo(LengthUnitType.Inch), 2) == Math.Round(bLen.Len.ConvertTo(LengthUnitType.Inch), 2))
+                                                                if (Math.Round(new Length(beltLengthmm, LengthUnitType.inch).ConvertTo(LengthUnitType.inch), 2) == Math.Round(bLen.Len.ConvertTo(LengthUnitType.inch), 2))
                                                                 {
                                                                     driveProb.KnownBeltLength = bLen;
                                                                     foundLength = true;
@@ -1382,8 +1585,8 @@ namespace Midelor.DFUI
                                                                         {
                                                                             foreach (BeltWidth bWidth in beltWidths)
                                                                             {
-                                                                                Length tempWidth = new Length(beltWidthmm, LengthUnitType.Inch);
-                                                                                if (Math.Round(bWidth.Width.ConvertTo(LengthUnitType.Inch), 2) == Math.Round(tempWidth.ConvertTo(LengthUnitType.Inch), 2))
+                                                                                Length tempWidth = new Length(beltWidthmm, LengthUnitType.inch);
+                                                                                if (Math.Round(bWidth.Width.ConvertTo(LengthUnitType.inch), 2) == Math.Round(tempWidth.ConvertTo(LengthUnitType.inch), 2))
                                                                                 {
                                                                                     driveProb.KnownBeltWidth = bWidth;
                                                                                     foundWidth = true;
@@ -1477,7 +1680,7 @@ namespace Midelor.DFUI
                         if ((double)myValueArray[offset, driveODIndex] > 0)
                         {
                             driveProb.KnownDrSize = true;
-                            driveProb.DRSize.DiaType = Midelor.Shared.Units.DiameterType.PitchDiameter;
+                            driveProb.DRSize.DiaType = Midelor.Shared.Units.DiameterType.pitch;
                             driveProb.DRSize.Dia.Value = ((double)myValueArray[offset, driveODIndex]);
                             tempD = (double)myValueArray[offset, driveODIndex];
                         }
@@ -1507,7 +1710,7 @@ namespace Midelor.DFUI
                         if ((double)myValueArray[offset, drivenODIndex] > 0)
                         {
                             driveProb.KnownDnSize = true;
-                            driveProb.DNSize.DiaType = Midelor.Shared.Units.DiameterType.PitchDiameter;
+                            driveProb.DNSize.DiaType = Midelor.Shared.Units.DiameterType.pitch;
                             driveProb.DNSize.Dia.Value = ((double)myValueArray[offset, drivenODIndex]);
                             tempdVal = (double)myValueArray[offset, drivenODIndex];
                         }
@@ -1717,7 +1920,7 @@ namespace Midelor.DFUI
                                 {
                                     if (myValueArray[row, column++].ToString() == "yes")
                                     {
-                                        myDrive.MotorStandards = ElectricMotorStandardType.NEMA;
+                                        myDrive.MotorStandards = ElectricMotorStandardType.Nema;
                                     }
                                     else
                                     {
@@ -1911,7 +2114,7 @@ namespace Midelor.DFUI
                                                                 {
                                                                     foreach (BeltLen bLen in Program.BeltData.GetBeltLengths(p.Name, crossSect1.Name))
                                                                     {
-                                                                        if (Math.Round(new Length(beltLengthmm, LengthUnitType.Inch).ConvertTo(LengthUnitType.Inch), 2) == Math.Round(bLen.Len.ConvertTo(LengthUnitType.Inch), 2))
+                                                                        if (Math.Round(new Length(beltLengthmm, LengthUnitType.inch).ConvertTo(LengthUnitType.inch), 2) == Math.Round(bLen.Len.ConvertTo(LengthUnitType.inch), 2))
                                                                         {
                                                                             myDrive.KnownBeltLength = bLen;
                                                                             foundLength = true;
@@ -1922,8 +2125,8 @@ namespace Midelor.DFUI
                                                                                 {
                                                                                     foreach (BeltWidth bWidth in beltWidths)
                                                                                     {
-                                                                                        Length tempWidth = new Length(beltWidthmm, LengthUnitType.Inch);
-                                                                                        if (Math.Round(bWidth.Width.ConvertTo(LengthUnitType.Inch), 2) == Math.Round(tempWidth.ConvertTo(LengthUnitType.Inch), 2))
+                                                                                        Length tempWidth = new Length(beltWidthmm, LengthUnitType.inch);
+                                                                                        if (Math.Round(bWidth.Width.ConvertTo(LengthUnitType.inch), 2) == Math.Round(tempWidth.ConvertTo(LengthUnitType.inch), 2))
                                                                                         {
                                                                                             myDrive.KnownBeltWidth = bWidth;
                                                                                             foundWidth = true;
@@ -1956,7 +2159,7 @@ namespace Midelor.DFUI
                                                 }
                                             }
                                         }
-                                        else if (p.Type == BeltType.VBelt && productType.Contains("V Belt"))
+                                        else if (p.Type == BeltType.V && productType.Contains("V Belt"))
                                         {
                                             if (p.ProductMarket.ToString() == productMarket.Trim() && p.Name.Contains(productLine.Trim()))
                                             {
@@ -2058,7 +2261,7 @@ namespace Midelor.DFUI
                                                                     {
                                                                         foreach (BeltLen bLen in Program.BeltData.GetBeltLengths(p.Name, desiredSect.Name))
                                                                         {
-                                                                            if (Math.Round(new Length(beltLengthmm, LengthUnitType.Inch).ConvertTo(LengthUnitType.Inch), 2) == Math.Round(bLen.Len.ConvertTo(LengthUnitType.Inch), 2))
+                                                                            if (Math.Round(new Length(beltLengthmm, LengthUnitType.inch).ConvertTo(LengthUnitType.inch), 2) == Math.Round(bLen.Len.ConvertTo(LengthUnitType.inch), 2))
                                                                             {
                                                                                 myDrive.KnownBeltLength = bLen;
                                                                                 foundLength = true;
@@ -2069,8 +2272,8 @@ namespace Midelor.DFUI
                                                                                     {
                                                                                         foreach (BeltWidth bWidth in beltWidths)
                                                                                         {
-                                                                                            Length tempWidth = new Length(beltWidthmm, LengthUnitType.Inch);
-                                                                                            if (Math.Round(bWidth.Width.ConvertTo(LengthUnitType.Inch), 2) == Math.Round(tempWidth.ConvertTo(LengthUnitType.Inch), 2))
+                                                                                            Length tempWidth = new Length(beltWidthmm, LengthUnitType.inch);
+                                                                                            if (Math.Round(bWidth.Width.ConvertTo(LengthUnitType.inch), 2) == Math.Round(tempWidth.ConvertTo(LengthUnitType.inch), 2))
                                                                                             {
                                                                                                 myDrive.KnownBeltWidth = bWidth;
                                                                                                 foundWidth = true;
@@ -2162,7 +2365,7 @@ namespace Midelor.DFUI
                                     if ((double)myValueArray[row, column] > 0)
                                     {
                                         myDrive.KnownDrSize = true;
-                                        myDrive.DRSize.DiaType = Midelor.Shared.Units.DiameterType.PitchDiameter;
+                                        myDrive.DRSize.DiaType = Midelor.Shared.Units.DiameterType.pitch;
                                         myDrive.DRSize.Dia.Value = ((double)myValueArray[row, column]);
                                         tempD = (double)myValueArray[row, column++];
                                     }
@@ -2211,7 +2414,7 @@ namespace Midelor.DFUI
                                     if ((double)myValueArray[row, column] > 0)
                                     {
                                         myDrive.KnownDnSize = true;
-                                        myDrive.DNSize.DiaType = Midelor.Shared.Units.DiameterType.PitchDiameter;
+                                        myDrive.DNSize.DiaType = Midelor.Shared.Units.DiameterType.pitch;
                                         myDrive.DNSize.Dia.Value = ((double)myValueArray[row, column]);
                                         tempdVal = (double)myValueArray[row, column];
                                         column++;
@@ -2552,14 +2755,17 @@ namespace Midelor.DFUI
                     {
                         return;
                     }
+                    StreamWriter sw = null;
                     try
                     {
-                        StreamWriter sw = new StreamWriter(saveResultsDlg.FileName);
+                        sw = new StreamWriter(saveResultsDlg.FileName);
                         string currentLine = "";
                         while ((currentLine = sr.ReadLine()) != null)
                         {
                             StringBuilder errorBuilder = new StringBuilder();
                             errorOccurred = false;
+                            bestSolution = null;
+                            sortCriteria = "Cost";
                             
                             // One solution set is reused for every line and cleared first, so rows
                             // from the previous drive do not leak into the next design.
@@ -2606,12 +2812,12 @@ namespace Midelor.DFUI
                             }
                             
                             problemRow.dCenterSpeedRatio = problemRow.dSpeedRatio;
-                            problemRow.dDNRPMVariation = (1 - problemRow.dMaxSpeedRatio / problemRow.dSpeedRatio) * 100;
+                            problemRow.dDNRPMVariation = (problemRow.dMaxSpeedRatio / problemRow.dSpeedRatio - 1) * 100;
                             double cdMin = Convert.ToDouble(problem[8]);
                             double cdMax = Convert.ToDouble(problem[9]);
                             // If the maximum center distance is not above the minimum, the minimum
                             // is used as the nominal with ±10 %. Otherwise the midpoint is used,
-                            // so 20 and 30 give 25, with a variation of (1 − 30/25) × 100 = −20.
+                            // so 20 and 30 give 25, with a variation of (30/25 − 1) × 100 = 20.
                             if (cdMax <= cdMin)
                             {
                                 problemRow.dCenterDistance = cdMin;
@@ -2626,7 +2832,7 @@ namespace Midelor.DFUI
                                 problemRow.dCenterCenterDistance = problemRow.dCenterDistance;
                                 problemRow.dMaxCenterDistance = cdMax;
                                 problemRow.dMinCenterDistance = cdMin;
-                                problemRow.dCenterDistanceVariation = (1 - cdMax / problemRow.dCenterDistance) * 100;
+                                problemRow.dCenterDistanceVariation = (cdMax / problemRow.dCenterDistance - 1) * 100;
                             }
                             problemRow.dDRMaxDia = Convert.ToDouble(problem[17]);
                                 // A value longer than two characters is tried as a number first.
@@ -2671,11 +2877,11 @@ namespace Midelor.DFUI
                             problemRow.uiProblemFlags = 0x30E00040000400;
                             if (Convert.ToInt16(problem[10]) == 1)
                             {
-                                problemRow.uiProblemFlags = problemRow.uiProblemFlags | (ulong)DriveProblemFlags.UsePowerBand;
+                                problemRow.uiProblemFlags = problemRow.uiProblemFlags | (ulong)DriveProblemFlags.AppConsiderPowerBand;
                             }
                             if (problemRow.sNEMAFrame.Length > 0)
                             {
-                                problemRow.uiProblemFlags = problemRow.uiProblemFlags | (ulong)DriveProblemFlags.NEMANumber;
+                                problemRow.uiProblemFlags = problemRow.uiProblemFlags | (ulong)DriveProblemFlags.AppUseNEMAFrame;
                             }
                             problemRow.uiProblemFlags = problemRow.uiProblemFlags | (ulong)DriveProblemFlags.IsDoneCalculating;
 
@@ -2686,7 +2892,7 @@ namespace Midelor.DFUI
                                 // Together these two tests keep only synchronous lines when sync
                                 // is set and only V-belt lines when it is not; only production
                                 // lines are offered, with all their cross sections.
-                                if (p.Type != BeltType.VBelt || sync)
+                                if (p.Type != BeltType.V || sync)
                                 {
                                     if (p.Type != BeltType.Sync || !sync)
                                     {
@@ -2720,20 +2926,20 @@ namespace Midelor.DFUI
 
                             if ((problemRow.dDRRPM < 0.001) || (problemRow.dDRRPM > 50000.0))
                             {
-                                errorBuilder.AppendLine(SharedResources.InvalidMotorRPM);
+                                errorBuilder.Append(SharedResources.InvalidMotorRPM);
                                 errorBuilder.Append('\t');
                             }
 
                             if ((problemRow.dSBSF < 0.1) || (problemRow.dSBSF > 19.999))
                             {
-                                errorBuilder.AppendLine(SharedResources.InvalidServiceFactor);
+                                errorBuilder.Append(SharedResources.InvalidServiceFactor);
                                 errorBuilder.Append('\t');
                             }
 
                             if ((problemRow.dDNCenterRPM < 0.00001) || (problemRow.dDNCenterRPM > 50000.0) ||
                                 (problemRow.dSpeedRatio < 0.0001) || (problemRow.dSpeedRatio > 200))
                             {
-                                errorBuilder.AppendLine(SharedResources.InvalidDriveNSpeedOrSpeedRatio);
+                                errorBuilder.Append(SharedResources.InvalidDriveNSpeedOrSpeedRatio);
                                 errorBuilder.Append('\t');
                             }
 
@@ -2741,13 +2947,13 @@ namespace Midelor.DFUI
                         (problemRow.dMaxCenterDistance < problemRow.dCenterDistance) ||
                         (problemRow.dCenterDistance < 0.1) || (problemRow.dCenterDistance > 500.0))
                             {
-                                errorBuilder.AppendLine(SharedResources.InvalidCenterDistance);
+                                errorBuilder.Append(SharedResources.InvalidCenterDistance);
                                 errorBuilder.Append('\t');
                             }
 
                             if (tbSolutionSet.ProblemProductLines.Count == 0)
                             {
-                                errorBuilder.AppendLine("No Belt Lines Selected");
+                                errorBuilder.Append("No Belt Lines Selected");
                                 errorBuilder.Append('\t');
                             }
 
@@ -2816,13 +3022,13 @@ namespace Midelor.DFUI
                                 }
                                 else
                                 {
-                                    errorBuilder.AppendLine("No solutions found");
+                                    errorBuilder.Append("No solutions found");
                                     errorBuilder.Append('\t');
                                     errorOccurred = true;
                                 }
                                 if(bestSolution == null)
                                 {
-                                    errorBuilder.AppendLine("No solutions found");
+                                    errorBuilder.Append("No solutions found");
                                     errorBuilder.Append('\t');
                                     errorOccurred = true;
                                 }
@@ -2933,9 +3139,14 @@ namespace Midelor.DFUI
                         sr.Close();
                         
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                       
+                        // The lines written so far are kept; the run ends at the record that failed.
+                        if (sw != null)
+                        {
+                            sw.Close();
+                        }
+                        MessageBox.Show(ex.Message, openTBWoodsDlg.FileName);
                         return;
                     }
 
@@ -2975,8 +3186,8 @@ namespace Midelor.DFUI
                     // file system path.
                     Uri durl = new Uri(strFilePath);
                     string path = System.IO.Path.GetDirectoryName(durl.LocalPath);
-                    string fill = "\\solutions_" + System.IO.Path.GetFileNameWithoutExtension(durl.LocalPath);
-                    string tempPath = path + fill;
+                    string fill = "solutions_" + System.IO.Path.GetFileNameWithoutExtension(durl.LocalPath);
+                    string tempPath = Path.Combine(path, fill);
                     if (!Directory.Exists(tempPath))
                     {
                         Trace.WriteLine("Creating doc folder");
@@ -2995,7 +3206,7 @@ namespace Midelor.DFUI
                             }
                         }
                     }
-                    strFilePath = tempPath + "\\";
+                    strFilePath = tempPath + Path.DirectorySeparatorChar;
                 }
             }
             catch(Exception e)
@@ -3172,8 +3383,8 @@ namespace Midelor.DFUI
                         
                         Uri durl = new Uri(fName);
                         string path = System.IO.Path.GetDirectoryName(durl.LocalPath);
-                        string fill = "\\solutions_" + System.IO.Path.GetFileNameWithoutExtension(durl.LocalPath);
-                        string tempPath = path + fill;
+                        string fill = "solutions_" + System.IO.Path.GetFileNameWithoutExtension(durl.LocalPath);
+                        string tempPath = Path.Combine(path, fill);
                         if(!Directory.Exists(tempPath))
                         {
                             Trace.WriteLine("Creating doc folder");
@@ -3183,7 +3394,7 @@ namespace Midelor.DFUI
                         {
                             Trace.WriteLine("Doc folder exists");
                         }
-                        fName = tempPath + "\\" + System.IO.Path.GetFileNameWithoutExtension(durl.LocalPath) + ".sdf";
+                        fName = Path.Combine(tempPath, System.IO.Path.GetFileNameWithoutExtension(durl.LocalPath) + ".sdf");
                         string surveyOPath = mySurvey.FileName;
                         using (FileStream fsSource = new FileStream(fName, FileMode.Create, FileAccess.Write))
                         {
@@ -3320,7 +3531,7 @@ namespace Midelor.DFUI
                     outsetco = count;
                 }
 
-                else if (pLine.Type == BeltType.VBelt)
+                else if (pLine.Type == BeltType.V)
                 {
                     outsetline = startVbelt;
                     outsetco = vRow;
@@ -3346,7 +3557,7 @@ namespace Midelor.DFUI
                 {
                     count++;
                 }
-                else if (pLine.Type == BeltType.VBelt)
+                else if (pLine.Type == BeltType.V)
                 {
                     vRow++;
                 }
@@ -3422,9 +3633,6 @@ namespace Midelor.DFUI
                         {
                             ws.Range[startCell, System.Reflection.Missing.Value].set_Value(System.Reflection.Missing.Value, "Synchronous");
                         }
-                        // This second write runs after the sheet check, so every Product Type
-                        // default ends as "Synchronous".
-                        ws.Range[startCell, System.Reflection.Missing.Value].set_Value(System.Reflection.Missing.Value, "Synchronous");
                         ws.Range[startCell, System.Reflection.Missing.Value].Validation.Add(Excel.XlDVType.xlValidateList,
                         Excel.XlDVAlertStyle.xlValidAlertStop, Excel.XlFormatConditionOperator.xlBetween,
                         datavalidateText, datavalidateText);
@@ -3516,11 +3724,11 @@ namespace Midelor.DFUI
         {
             ws.Cells.Style.Font.Size = 12;
             ws.Cells.Style.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
-            ws.Cells[1, 1] = "Survey Name:";
+            ws.Cells[1, 1] = "Survey Name";
             ws.Cells[1, 1].Font.Bold = true;
             ws.Cells[1, 2].Font.Size = 14;
             //user information
-            ws.Cells[3, 1] = "Designed for:";
+            ws.Cells[3, 1] = "Design For:";
             ws.Cells[4, 1] = "Name";
             ws.Cells[5, 1] = "Company";
             ws.Cells[6, 1] = "Phone";
@@ -3535,17 +3743,17 @@ namespace Midelor.DFUI
             ws.Cells[13, 1 + xOffset] = "Market 1";
             ws.Cells[13, 1 + xOffset].Style.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
             ws.Cells[13, 1 + xOffset].Font.Bold = true;
-            ws.Cells[14, 1 + xOffset] = "ProductType  1:";
-            ws.Cells[15, 1 + xOffset] = "ProductLine  1:";
+            ws.Cells[14, 1 + xOffset] = "ProductType 1:";
+            ws.Cells[15, 1 + xOffset] = "ProductLine 1:";
             ws.Cells[16, 1 + xOffset] = "CrossSection 1:";
 
-            ws.Cells[18, 1 + xOffset] = "ProductType  2:";
-            ws.Cells[19, 1 + xOffset] = "ProductLine  2:";
+            ws.Cells[18, 1 + xOffset] = "ProductType 2:";
+            ws.Cells[19, 1 + xOffset] = "ProductLine 2:";
             ws.Cells[20, 1 + xOffset] = "CrossSection 2:";
 
-            ws.Cells[22, 1 + xOffset] = "ProductType  3:";
-            ws.Cells[23, 1 + xOffset] = "ProductLine  3:";
-            ws.Cells[24, 1 + xOffset] = "CrossSection 3:";
+            ws.Cells[22, 1 + xOffset] = "ProductType 3";
+            ws.Cells[23, 1 + xOffset] = "ProductLine 3";
+            ws.Cells[24, 1 + xOffset] = "CrossSection 3";
             ws.Columns.AutoFit();
         }
 

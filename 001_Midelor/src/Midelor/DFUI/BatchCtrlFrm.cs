@@ -52,8 +52,16 @@ namespace Midelor.DFUI
             myBatch.Survey.DriveList[currDrive].SelectedSolutions.AddRange(selections);
         }
 
+        /// <summary>
+        /// Shows the batch's modes in the menus and starts at the first drive.
+        /// </summary>
         private void Init()
         {
+            Tension.Checked = myBatch.IsForTension;
+            Replacement.Checked = myBatch.IsForReplacement;
+            testToolStripMenuItem.Checked = myBatch.IsForTest;
+            autoSelectMenuItem.Checked = myBatch.AutoSelect;
+            currDrive = 0;
         }
 
         private void NextDrive_Click(object sender, EventArgs e)
@@ -100,19 +108,47 @@ namespace Midelor.DFUI
             }            
         }
 
+        /// <summary>
+        /// Shows the current drive: its number in the drive box and, when it has been designed,
+        /// its solution list, and tells the host that the drive changed.
+        /// </summary>
         public void UpdateControl()
         {
+            if (myBatch.Survey == null || myBatch.Survey.DriveList.Count == 0)
+            {
+                DriveSelectionText.Text = "No batch file loaded";
+                return;
+            }
+            if (currDrive < 0 || currDrive >= myBatch.Survey.DriveList.Count)
+            {
+                currDrive = 0;
+            }
+            DriveSelectionText.Text = (currDrive + 1).ToString();
+
+            if (solnSummary != null)
+            {
+                solnSummary.FormClosed -= new FormClosedEventHandler(this.OnSolutionSummaryClosed);
+                solnSummary.Close();
+                solnSummary = null;
+            }
+            DriveProblemBase drive = myBatch.Survey.DriveList[currDrive];
+            if (drive.DSProblemSolution != null && drive.DSProblemSolution.DriveSolutions.Count > 0)
+            {
+                solnSummary = new SolutionSummary(drive.DSProblemSolution, drive, myBatch.Survey, false);
+                solnSummary.FormClosed += new FormClosedEventHandler(this.OnSolutionSummaryClosed);
+                FormTools.ShowDialog(solnSummary, Parent, Modality.NonModal);
+            }
+            OnDriveChangeEventHandler();
         }
 
         private void OnSolutionSummaryClosed(Object sender, FormClosedEventArgs e)
         {
+            solnSummary = null;
         }
 
         private void GotoDrive_Click(object sender, EventArgs e)
         {
-            // Needs more than one drive; with a single drive loaded this branch reports "No batch
-            // file loaded" even though a survey exists.
-            if (myBatch.Survey.DriveList != null && myBatch.Survey.DriveList.Count > 1)
+            if (myBatch.Survey.DriveList != null && myBatch.Survey.DriveList.Count > 0)
             {
                 string inputString = DriveSelectionText.Text;
                 int result = -1;
@@ -155,10 +191,10 @@ namespace Midelor.DFUI
         {
 
             // The survey is cleared before CloseForm is raised, so handlers see an empty survey.
-            // CloseForm must have a subscriber, as an unsubscribed event is null here. Parent must
-            // also still be set for the final remove.
+            // Parent must still be set for the final remove.
             myBatch.Survey.Clear();
-            CloseForm(this, new FormClosedEventArgs(CloseReason.UserClosing));
+            if (CloseForm != null)
+                CloseForm(this, new FormClosedEventArgs(CloseReason.UserClosing));
             Parent.Controls.Remove(this);
         }
 

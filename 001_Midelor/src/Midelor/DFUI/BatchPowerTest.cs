@@ -161,8 +161,7 @@ namespace Midelor.DFUI
         }
 
         /// <summary>
-        /// Cancelling the first dialog shows it once more, but the second result is ignored and
-        /// nothing is read.
+        /// Asks for a workbook and reads it; cancelling reads nothing.
         /// </summary>
         public void OpenBatchFromExcel()
         {
@@ -173,7 +172,7 @@ namespace Midelor.DFUI
             string TmpFolder = Midelor.DF.Files.FileManager.DocumentFolder;
 
             // Configure dialog
-            openFileDialog.Filter = "Excel Worksheets|*.xls|" + SharedResources.FileTypesFilter;
+            openFileDialog.Filter = "Excel Worksheets|*.xls;*.xlsx|" + SharedResources.FileTypesFilter;
             openFileDialog.InitialDirectory = TmpFolder;
             openFileDialog.RestoreDirectory = true;
             DialogResult result = openFileDialog.ShowDialog();
@@ -185,10 +184,6 @@ namespace Midelor.DFUI
                 // The setter keeps only the directory part, and only when that directory exists.
                 DocumentFolder = openFileDialog.FileName;
                 ReadBatchFromExcel(openFileDialog.FileName);
-            }
-            else
-            {
-                openFileDialog.ShowDialog();
             }
 
         }
@@ -215,7 +210,7 @@ namespace Midelor.DFUI
                 string docFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
                 // Add folder name to path
-                string folderPath = docFolder + "\\" + folderName;
+                string folderPath = Path.Combine(docFolder, folderName);
 
                 if (mostRecentDocPath.Length == 0)
                 {
@@ -244,8 +239,13 @@ namespace Midelor.DFUI
         {
             try
             {
-                mySurvey = Midelor.DF.Files.FileManager.OpenSurvey(Midelor.DF.Files.FileManager.DocumentFolder, true);
-                myHasBatchFile = true;
+                Survey opened = Midelor.DF.Files.FileManager.OpenSurvey(Midelor.DF.Files.FileManager.DocumentFolder, true);
+                // OpenSurvey gives null when the user cancels: the loaded batch stays.
+                if (opened != null)
+                {
+                    mySurvey = opened;
+                    myHasBatchFile = true;
+                }
             }
             catch (Exception e)
             {
@@ -264,6 +264,129 @@ namespace Midelor.DFUI
                                         , true, Type.Missing, Type.Missing);
             return book;
         }
+        /// <summary>
+        /// Reads a power-test workbook into a new survey: the Info sheet (when there is one) gives
+        /// the header, and each drive sheet (Vbelt, Synch) gives drives, numbered in the order of
+        /// the survey's drive list. The drives are then designed (ProcessBatch).
+        /// </summary>
+        public void ReadBatchFromExcel(string fileName)
+        {
+            Excel.Application excelApp = new Excel.Application();
+            try
+            {
+                Workbook workbook = ReadExcelFile(fileName, excelApp);
+                object[,] header = null;
+                List<object[,]> driveSheets = new List<object[,]>();
+                foreach (Worksheet sheet in workbook.Sheets)
+                {
+                    if (sheet.Name == "Info")
+                    {
+                        header = sheet.UsedRange.Value2 as object[,];
+                    }
+                    else if (sheet.Name == "Vbelt" || sheet.Name == "Synch")
+                    {
+                        object[,] values = sheet.UsedRange.Value2 as object[,];
+                        if (values != null)
+                        {
+                            driveSheets.Add(values);
+                        }
+                    }
+                }
+                ((Excel._Workbook)workbook).Close(false, Type.Missing, Type.Missing);
+
+                mySurvey = new Survey();
+                if (header != null)
+                {
+                    fillHeader(header);
+                }
+                foreach (object[,] problems in driveSheets)
+                {
+                    CopyExcelDataToSurvey(problems);
+                }
+                for (int i = 0; i < mySurvey.DriveList.Count; i++)
+                {
+                    mySurvey.DriveList[i].ProblemNumber = i;
+                    mySurvey.DriveList[i].Modified = false;
+                }
+                mySurvey.FileName = Path.GetFullPath(fileName);
+                if (mySurvey.Name.Length == 0)
+                {
+                    mySurvey.Name = Path.GetFileNameWithoutExtension(fileName);
+                }
+                myHasBatchFile = mySurvey.DriveList.Count > 0;
+                if (!myHasBatchFile)
+                {
+                    MessageBox.Show("No drives found in " + fileName);
+                }
+                else
+                {
+                    ProcessBatch();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("could not read batch file " + fileName + "\n" + ex.Message);
+            }
+            finally
+            {
+                excelApp.Quit();
+            }
+        }
+
+        /// <summary>
+        /// Asks for a file name and saves the power-test results there (see the overload).
+        /// </summary>
+        public bool SaveBatchFileExcel(Survey survey)
+        {
+            if (!myHasBatchFile || survey == null)
+            {
+                MessageBox.Show("No batch file loaded");
+                return false;
+            }
+            SaveFileDialog saveDlg = new SaveFileDialog();
+            saveDlg.InitialDirectory = DocumentFolder;
+            saveDlg.DefaultExt = "xlsx";
+            saveDlg.Filter = "Excel Workbook|*.xlsx|" + SharedResources.FileTypesFilter;
+            saveDlg.FileName = survey.Name + " results";
+            if (saveDlg.ShowDialog() != DialogResult.OK)
+            {
+                return false;
+            }
+            DocumentFolder = saveDlg.FileName;
+            return SaveBatchFileExcel(survey, saveDlg.FileName);
+        }
+
+        /// <summary>
+        /// Writes the results workbook: the header row of BuildExcelResultsHeader (survey or
+        /// power-test order), then one row per drive from its first selected solution.
+        /// </summary>
+        public bool SaveBatchFileExcel(Survey survey, string fileName)
+        {
+            Excel.Application excelApp = new Excel.Application();
+            try
+            {
+                Workbook workbook = excelApp.Workbooks.Add(Type.Missing);
+                Worksheet sheet = workbook.Sheets[1];
+                sheet.Name = "Results";
+                BuildExcelResultsHeader(sheet, survey);
+                Batch.WriteExcelResults(sheet, survey, FormatFrequencyRange);
+                sheet.Columns.AutoFit();
+                workbook.SaveAs(fileName, XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+                    XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                ((Excel._Workbook)workbook).Close(false, Type.Missing, Type.Missing);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("could not save batch results to " + fileName + "\n" + ex.Message);
+                return false;
+            }
+            finally
+            {
+                excelApp.Quit();
+            }
+        }
+
         private void CopyExcelDataToSurvey(object[,] headerValueArray, object[,] problemValueArray)
         {
             fillHeader(headerValueArray);
@@ -288,12 +411,11 @@ namespace Midelor.DFUI
             int total = 0;
 
 
-            // Starting at 1 and stopping before GetLength skips the last row and column of the
-            // grid, and the array's final slots stay null. A label in the last column therefore
-            // takes its value from the first cell of the next row.
-            for (int j = 1; j < myValueArray.GetLength(0); j++)
+            // The 1-based Excel grid runs from 1 to GetLength in both directions. A label in the
+            // last column takes its value from the first cell of the next row.
+            for (int j = 1; j <= myValueArray.GetLength(0); j++)
             {
-                for (int k = 1; k < myValueArray.GetLength(1); k++)
+                for (int k = 1; k <= myValueArray.GetLength(1); k++)
                 {
                     if (myValueArray[j, k] != null)
                     {
@@ -308,7 +430,7 @@ namespace Midelor.DFUI
 
             // Label matching is exact, including colons and spacing. "ProductType 3", "ProductLine
             // 3" and "CrossSection 3" have no colon, unlike entries 1 and 2. CreateInfoSheet
-            // writes these labels with two spaces ("ProductType  1:"), so they only match when the
+            // writes these labels with two spaces ("ProductType 1:"), so they only match when the
             // sheet is edited to single spacing.
             int iSurveyName = Array.FindIndex(myValues, item => item == "Survey Name");
             int iDesignFor = Array.FindIndex(myValues, item => item == "Design For:");
@@ -490,14 +612,12 @@ namespace Midelor.DFUI
         {
             // myValues[0] stays null, so FindIndex results are real Excel column numbers, usable
             // directly as myValueArray[k, index].
-            string[] myValues = new string[myValueArray.GetLength(1)];
+            string[] myValues = new string[myValueArray.GetLength(1) + 1];
             int total = 0;
             int row = 1;
 
 
-            // The loop stops before GetLength(1), so a title in the very last used column is not
-            // found.
-            for (int k = 1; k < myValueArray.GetLength(1); k++)
+            for (int k = 1; k <= myValueArray.GetLength(1); k++)
             {
                 if (row == 1)
                 {
@@ -543,9 +663,9 @@ namespace Midelor.DFUI
             int iKnowDNTeeth = Array.FindIndex(myValues, item => item == "DriveN Teeth");
             int iKnowDNShaftDia = Array.FindIndex(myValues, item => item == "DriveN Shaft Dia");
 
-            // The loop starts at the first data row under the titles and stops before
-            // GetLength(0), so the last row of the used range is not read.
-            for (int k = 2; k < myValueArray.GetLength(0); k++)
+            // The loop runs from the first data row under the titles to the last row of the used
+            // range.
+            for (int k = 2; k <= myValueArray.GetLength(0); k++)
             {
 
                 // Create DriveProblemBase.... 
@@ -953,7 +1073,7 @@ namespace Midelor.DFUI
                         // from profile controler we use the .xls belt input for building the drive
                         if (myProdLine != null && myXsection != null && myMarket != null)
                         {
-                            if (prodLine.Type == BeltType.Synchronous && myXsection.Contains("Synchronous"))
+                            if (prodLine.Type == BeltType.Sync && myXsection.Contains("Synchronous"))
                             {
 
                                 string sync_prodMkt = myProdLine.Trim();
@@ -985,7 +1105,7 @@ namespace Midelor.DFUI
                                                             // Synchronous lengths must equal a catalog length in
                                                             // millimeters to two decimals: 1200 matches 1200.004
                                                             // but not 1200.01.
-                                                            if (Math.Round(new Length(myLength, LengthUnitType.Millimeters).ConvertTo(LengthUnitType.Millimeters), 2) == Math.Round(blen.Len.ConvertTo(LengthUnitType.Millimeters), 2))
+                                                            if (Math.Round(new Length(myLength, LengthUnitType.mm).ConvertTo(LengthUnitType.mm), 2) == Math.Round(blen.Len.ConvertTo(LengthUnitType.mm), 2))
                                                             {
                                                                 dpr.KnownBeltLength = blen;
                                                                 foundLength = true;
@@ -997,8 +1117,8 @@ namespace Midelor.DFUI
                                                                     {
                                                                         foreach (BeltWidth w in widthList)
                                                                         {
-                                                                            Length myWidthTemp = new Length(myWidth, LengthUnitType.Millimeters);
-                                                                            if (Math.Round(w.Width.ConvertTo(LengthUnitType.Millimeters), 2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.Millimeters), 2))
+                                                                            Length myWidthTemp = new Length(myWidth, LengthUnitType.mm);
+                                                                            if (Math.Round(w.Width.ConvertTo(LengthUnitType.mm), 2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.mm), 2))
                                                                             {
                                                                                 dpr.KnownBeltWidth = w;
                                                                                 foundWidth = true;
@@ -1030,7 +1150,7 @@ namespace Midelor.DFUI
                             }
                             // Runs even when the synchronous branch above applied. A type naming
                             // neither belt kind adds nothing.
-                            if (prodLine.Type == BeltType.VBelt && myXsection.Contains("V Belt"))
+                            if (prodLine.Type == BeltType.V && myXsection.Contains("V Belt"))
                             {
                                 string vbelt_prodMkt = myProdMkt.Trim();
                                 // V-belt lines must also match the drive's product market by name.
@@ -1050,7 +1170,7 @@ namespace Midelor.DFUI
                                                 // the first catalog length always becomes the first
                                                 // candidate.
                                                 oldBelt.Len.Value = 1100000;
-                                                oldBelt.Len.Units = LengthUnitType.Inches;
+                                                oldBelt.Len.Units = LengthUnitType.inch;
 
                                                 foreach (BeltLen bLen in lenList)
                                                 {
@@ -1066,7 +1186,7 @@ namespace Midelor.DFUI
                                                     // so no length is set and the "not found" message
                                                     // appears.
                                                     double BelOld = Math.Abs(myLength - (oldBelt).Len.Value);
-                                                    double BelNew = Math.Abs(myLength - (bLen.Len.ConvertTo(LengthUnitType.Inches)));
+                                                    double BelNew = Math.Abs(myLength - (bLen.Len.ConvertTo(LengthUnitType.inch)));
                                                     if (BelNew < BelOld)
                                                     {
                                                         oldBelt = bLen;
@@ -1084,10 +1204,10 @@ namespace Midelor.DFUI
                                                             {
                                                                 foreach (BeltWidth w in widthList)
                                                                 {
-                                                                    Length myWidthTemp = new Length(myWidth, LengthUnitType.Inches);
+                                                                    Length myWidthTemp = new Length(myWidth, LengthUnitType.inch);
                                                                     // V-belt widths are compared in inches to two
                                                                     // decimals.
-                                                                    if (Math.Round(w.Width.ConvertTo(LengthUnitType.Inches), 2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.Inches), 2))
+                                                                    if (Math.Round(w.Width.ConvertTo(LengthUnitType.inch), 2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.inch), 2))
                                                                     {
                                                                         dpr.KnownBeltWidth = w;
                                                                         foundWidth = true;
@@ -1121,7 +1241,7 @@ namespace Midelor.DFUI
                             // a type has no line or section, so reading those entries throws here.
                             foreach (KeyValuePair<int, string[]> kp in mySurvey.DesiredSurveyBelts)
                             {
-                                if (prodLine.Type == BeltType.Synchronous && kp.Value[0].Contains("Synchronous"))
+                                if (prodLine.Type == BeltType.Sync && kp.Value[0].Contains("Synchronous"))
                                 {
                                     string[] marketString = kp.Value;
                                     string sync_prodMkt = marketString[1].Trim();
@@ -1150,7 +1270,7 @@ namespace Midelor.DFUI
                                                         {
                                                             foreach (BeltLen blen in Program.BeltData.GetBeltLengths(prodLine.Name, xSection.Name))
                                                             {
-                                                                if (Math.Round(new Length(myLength, LengthUnitType.Millimeters).ConvertTo(LengthUnitType.Millimeters), 2) == Math.Round(blen.Len.ConvertTo(LengthUnitType.Millimeters), 2))
+                                                                if (Math.Round(new Length(myLength, LengthUnitType.mm).ConvertTo(LengthUnitType.mm), 2) == Math.Round(blen.Len.ConvertTo(LengthUnitType.mm), 2))
                                                                 {
                                                                     dpr.KnownBeltLength = blen;
                                                                     foundLength = true;
@@ -1162,8 +1282,8 @@ namespace Midelor.DFUI
                                                                         {
                                                                             foreach (BeltWidth w in widthList)
                                                                             {
-                                                                                Length myWidthTemp = new Length(myWidth, LengthUnitType.Millimeters);
-                                                                                if (Math.Round(w.Width.ConvertTo(LengthUnitType.Millimeters), 2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.Millimeters), 2))
+                                                                                Length myWidthTemp = new Length(myWidth, LengthUnitType.mm);
+                                                                                if (Math.Round(w.Width.ConvertTo(LengthUnitType.mm), 2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.mm), 2))
                                                                                 {
                                                                                     dpr.KnownBeltWidth = w;
                                                                                     foundWidth = true;
@@ -1227,7 +1347,7 @@ namespace Midelor.DFUI
                         // A shaft text that cannot be read falls back to 1/16 in.
                         double defaultDia = .0625;
                         double myShaftDia = ConverterTools.ToDouble(myValueArray[k, iKnowDRShaftDia].ToString(), defaultDia);
-                        dpr.DRShaftDia = new Length(myShaftDia, LengthUnitType.Inches);
+                        dpr.DRShaftDia = new Length(myShaftDia, LengthUnitType.inch);
                     }
 
                     if (iKnowDRTeeth != -1 && myValueArray[k, iKnowDRTeeth] != null)
@@ -1250,7 +1370,7 @@ namespace Midelor.DFUI
                     if (iKnowDROD != -1 && myValueArray[k, iKnowDROD] != null && !dpr.KnownDrSize && (double)myValueArray[k, iKnowDROD] > 0)
                     {
                         dpr.KnownDrSize = true;
-                        dpr.DRSize.DiaType = DiameterType.OutsideDiameter;
+                        dpr.DRSize.DiaType = DiameterType.outside;
                         dpr.DRSize.Dia.Value = (double)myValueArray[k, iKnowDROD];
                         driverRTeeth = (double)myValueArray[k, iKnowDROD];
                     }
@@ -1259,7 +1379,7 @@ namespace Midelor.DFUI
                     {
                         double defaultDia = .0625;
                         double myShaftDia = ConverterTools.ToDouble(myValueArray[k, iKnowDNShaftDia].ToString(), defaultDia);
-                        dpr.DNShaftDia = new Length(myShaftDia, LengthUnitType.Inches);
+                        dpr.DNShaftDia = new Length(myShaftDia, LengthUnitType.inch);
                     }
 
 
@@ -1280,7 +1400,7 @@ namespace Midelor.DFUI
                     if (iKnowDNOD != -1 && myValueArray[k, iKnowDNOD] != null && !dpr.KnownDnSize && (double)myValueArray[k, iKnowDNOD] > 0)
                     {
                         dpr.KnownDnSize = true;
-                        dpr.DNSize.DiaType = DiameterType.OutsideDiameter;
+                        dpr.DNSize.DiaType = DiameterType.outside;
                         dpr.DNSize.Dia.Value = (double)myValueArray[k, iKnowDNOD];
                         driverNTeeth = (double)myValueArray[k, iKnowDNOD];
                     }
@@ -1650,7 +1770,7 @@ namespace Midelor.DFUI
                                     // from profile controler we use the .xls belt input for building the drive
                                     if (myProdLine != null && myXsection != null && myMarket != null)
                                     {
-                                        if (prodLine.Type == BeltType.Synchronous && myProdLine.Contains("Synchronous"))
+                                        if (prodLine.Type == BeltType.Sync && myProdLine.Contains("Synchronous"))
                                         {
 
                                             string sync_prodMkt = myProdLine.Trim();
@@ -1676,7 +1796,7 @@ namespace Midelor.DFUI
                                                                 {
                                                                     foreach (BeltLen blen in Program.BeltData.GetBeltLengths(prodLine.Name, xSection.Name))
                                                                     {
-                                                                        if (Math.Round(new Length(myLength, LengthUnitType.Millimeters).ConvertTo(LengthUnitType.Millimeters), 2) == Math.Round(blen.Len.ConvertTo(LengthUnitType.Millimeters), 2))
+                                                                        if (Math.Round(new Length(myLength, LengthUnitType.mm).ConvertTo(LengthUnitType.mm), 2) == Math.Round(blen.Len.ConvertTo(LengthUnitType.mm), 2))
                                                                         {
                                                                             dpr.KnownBeltLength = blen;
                                                                             foundLength = true;
@@ -1688,8 +1808,8 @@ namespace Midelor.DFUI
                                                                                 {
                                                                                     foreach (BeltWidth w in widthList)
                                                                                     {
-                                                                                        Length myWidthTemp = new Length(myWidth, LengthUnitType.Millimeters);
-                                                                                        if (Math.Round(w.Width.ConvertTo(LengthUnitType.Millimeters),2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.Millimeters), 2))
+                                                                                        Length myWidthTemp = new Length(myWidth, LengthUnitType.mm);
+                                                                                        if (Math.Round(w.Width.ConvertTo(LengthUnitType.mm),2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.mm), 2))
                                                                                         {
                                                                                             dpr.KnownBeltWidth = w;
                                                                                             foundWidth = true;
@@ -1718,7 +1838,7 @@ namespace Midelor.DFUI
 
                                             }
                                         }
-                                        else if (prodLine.Type == BeltType.VBelt && myProdLine.Contains("V Belt"))
+                                        else if (prodLine.Type == BeltType.V && myProdLine.Contains("V Belt"))
                                         {
                                             string vbelt_prodMkt = myProdMkt.Trim();
                                             if (prodLine.ProductMarket.ToString() == vbelt_prodMkt && prodLine.Name.Contains(myProdLine.Trim()))
@@ -1734,7 +1854,7 @@ namespace Midelor.DFUI
                                                             List<BeltLen> lenList = Program.BeltData.GetBeltLengths(prodLine.Name, xSection.Name);
                                                             BeltLen oldBelt = new BeltLen();
                                                             oldBelt.Len.Value = 1100000;
-                                                            oldBelt.Len.Units = LengthUnitType.Inches;
+                                                            oldBelt.Len.Units = LengthUnitType.inch;
 
                                                             foreach (BeltLen bLen in lenList)
                                                             {
@@ -1742,7 +1862,7 @@ namespace Midelor.DFUI
                                                                 { break; }
 
                                                                 double BelOld = Math.Abs(myLength - (oldBelt).Len.Value);
-                                                                double BelNew = Math.Abs(myLength - (bLen.Len.ConvertTo(LengthUnitType.Inches)));
+                                                                double BelNew = Math.Abs(myLength - (bLen.Len.ConvertTo(LengthUnitType.inch)));
                                                                 if (BelNew < BelOld)
                                                                 {
                                                                     oldBelt = bLen;
@@ -1760,8 +1880,8 @@ namespace Midelor.DFUI
                                                                         {
                                                                             foreach (BeltWidth w in widthList)
                                                                             {
-                                                                                Length myWidthTemp = new Length(myWidth, LengthUnitType.Inches);
-                                                                                if (Math.Round(w.Width.ConvertTo(LengthUnitType.Inches), 2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.Inches), 2))
+                                                                                Length myWidthTemp = new Length(myWidth, LengthUnitType.inch);
+                                                                                if (Math.Round(w.Width.ConvertTo(LengthUnitType.inch), 2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.inch), 2))
                                                                                 {
                                                                                     dpr.KnownBeltWidth = w;
                                                                                     foundWidth = true;
@@ -1794,7 +1914,7 @@ namespace Midelor.DFUI
                                     {
                                         foreach (KeyValuePair<int, string[]> kp in mySurvey.DesiredSurveyBelts)
                                         {
-                                            if (prodLine.Type == BeltType.Synchronous && kp.Value[0].Contains("Synchronous"))
+                                            if (prodLine.Type == BeltType.Sync && kp.Value[0].Contains("Synchronous"))
                                             {
                                                 string[] marketString = kp.Value;
                                                 string sync_prodMkt = marketString[1].Trim();
@@ -1820,7 +1940,7 @@ namespace Midelor.DFUI
                                                                     {
                                                                         foreach (BeltLen blen in Program.BeltData.GetBeltLengths(prodLine.Name, xSection.Name))
                                                                         {
-                                                                            if (Math.Round(new Length(myLength, LengthUnitType.Millimeters).ConvertTo(LengthUnitType.Millimeters), 2) == Math.Round(blen.Len.ConvertTo(LengthUnitType.Millimeters), 2))
+                                                                            if (Math.Round(new Length(myLength, LengthUnitType.mm).ConvertTo(LengthUnitType.mm), 2) == Math.Round(blen.Len.ConvertTo(LengthUnitType.mm), 2))
                                                                             {
                                                                                 dpr.KnownBeltLength = blen;
                                                                                 foundLength = true;
@@ -1832,8 +1952,8 @@ namespace Midelor.DFUI
                                                                                     {
                                                                                         foreach (BeltWidth w in widthList)
                                                                                         {
-                                                                                            Length myWidthTemp = new Length(myWidth, LengthUnitType.Millimeters);
-                                                                                            if (Math.Round(w.Width.ConvertTo(LengthUnitType.Millimeters), 2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.Millimeters), 2))
+                                                                                            Length myWidthTemp = new Length(myWidth, LengthUnitType.mm);
+                                                                                            if (Math.Round(w.Width.ConvertTo(LengthUnitType.mm), 2) == Math.Round(myWidthTemp.ConvertTo(LengthUnitType.mm), 2))
                                                                                             {
                                                                                                 dpr.KnownBeltWidth = w;
                                                                                                 foundWidth = true;
@@ -1892,7 +2012,7 @@ namespace Midelor.DFUI
                                 {
                                     double defaultDia = .0625;
                                     double myShaftDia = ConverterTools.ToDouble(myValueArray[i, j++].ToString(), defaultDia);
-                                    dpr.DRShaftDia = new Length(myShaftDia, LengthUnitType.Inches);
+                                    dpr.DRShaftDia = new Length(myShaftDia, LengthUnitType.inch);
                                 }
                                 else
                                 {
@@ -1924,7 +2044,7 @@ namespace Midelor.DFUI
                                     if ((double)myValueArray[i, j] > 0)
                                     {
                                         dpr.KnownDrSize = true;
-                                        dpr.DRSize.DiaType = DiameterType.OutsideDiameter;
+                                        dpr.DRSize.DiaType = DiameterType.outside;
                                         dpr.DRSize.Dia.Value = (double)myValueArray[i, j];
                                         driverRTeeth = (double)myValueArray[i, j++];
                                     }
@@ -1944,7 +2064,7 @@ namespace Midelor.DFUI
                                 {
                                     double defaultDia = .0625;
                                     double myShaftDia = ConverterTools.ToDouble(myValueArray[i, j++].ToString(), defaultDia);
-                                    dpr.DNShaftDia = new Length(myShaftDia, LengthUnitType.Inches);
+                                    dpr.DNShaftDia = new Length(myShaftDia, LengthUnitType.inch);
                                 }
                                 else
                                 {
@@ -1975,7 +2095,7 @@ namespace Midelor.DFUI
                                     if ((double)myValueArray[i, j] > 0)
                                     {
                                         dpr.KnownDnSize = true;
-                                        dpr.DNSize.DiaType = DiameterType.OutsideDiameter;
+                                        dpr.DNSize.DiaType = DiameterType.outside;
                                         dpr.DNSize.Dia.Value = (double)myValueArray[i, j];
                                         driverNTeeth = (double)myValueArray[i, j++];
                                     }
@@ -2165,11 +2285,11 @@ namespace Midelor.DFUI
             {
                 foreach (DSProblemSolution dSSol in belt2)
                 {
-                    beltTwoLength = dSSol.DriveSolutions.AsEnumerable().Select(s => s.dBeltLength).FirstOrDefault();
+                    beltTwoLength = dSSol.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().Select(s => s.dBeltLength).FirstOrDefault();
                     {
                         foreach (DSProblemSolution dBsol in belt1)
                         {
-                            beltOneLength = dBsol.DriveSolutions.AsEnumerable().Select(s => s.dBeltLength).FirstOrDefault();
+                            beltOneLength = dBsol.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().Select(s => s.dBeltLength).FirstOrDefault();
                             if (beltTwoLength == beltOneLength || beltTwoLength == beltOneLength + 5 ||
                                 beltTwoLength == beltOneLength - 5)
                             {
@@ -2576,9 +2696,9 @@ namespace Midelor.DFUI
                                     // With the top-only flag, synchronous lines are skipped;
                                     // without it, V-belt lines are skipped. Only production lines
                                     // are added.
-                                    if ((pl.Type != BeltType.VBelt) || bTopOnly)
+                                    if ((pl.Type != BeltType.V) || bTopOnly)
                                     {
-                                        if ((pl.Type != BeltType.Synchronous) || (!bTopOnly))
+                                        if ((pl.Type != BeltType.Sync) || (!bTopOnly))
                                         {
 
                                             if (pl.IsProduction())
@@ -2910,8 +3030,8 @@ namespace Midelor.DFUI
                     // one, which ends in the catch below.
                     Uri path = new Uri(docFolder);
                     string parent = Path.GetDirectoryName(path.LocalPath);
-                    string folderName = "\\solutions_" + Path.GetFileNameWithoutExtension(path.LocalPath);
-                    string folderPath = parent + folderName;
+                    string folderName = "solutions_" + Path.GetFileNameWithoutExtension(path.LocalPath);
+                    string folderPath = Path.Combine(parent, folderName);
 
                     if (!Directory.Exists(folderPath))
                     {
@@ -2931,7 +3051,7 @@ namespace Midelor.DFUI
                             }
                         }
                     }
-                    docFolder = folderPath + '\\';
+                    docFolder = folderPath + Path.DirectorySeparatorChar;
                 }
             }
             catch (Exception e)
@@ -3143,8 +3263,8 @@ namespace Midelor.DFUI
                     {
                         Uri path = new Uri(fileName);
                         string parent = Path.GetDirectoryName(path.LocalPath);
-                        string folderName = "\\solutions_" + Path.GetFileNameWithoutExtension(path.LocalPath);
-                        string folderPath = parent + folderName;
+                        string folderName = "solutions_" + Path.GetFileNameWithoutExtension(path.LocalPath);
+                        string folderPath = Path.Combine(parent, folderName);
 
                         if (!Directory.Exists(folderPath))
                         {
@@ -3158,7 +3278,7 @@ namespace Midelor.DFUI
                         // The survey is saved as "solutions_<name>\<name>.sdf" next to the
                         // original file. The survey's file name then points to this copy, so the
                         // next save nests a further solutions folder.
-                        fileName = folderPath + "\\" + Path.GetFileNameWithoutExtension(path.LocalPath) + ".sdf";
+                        fileName = Path.Combine(folderPath, Path.GetFileNameWithoutExtension(path.LocalPath) + ".sdf");
 
                         // save the solutions created
                         using (FileStream s = new FileStream(fileName, FileMode.Create, FileAccess.Write))
@@ -3297,12 +3417,12 @@ namespace Midelor.DFUI
                 int startRow = 1;
                 int startCol = 1;
                 int incBy = 0;
-                if (SYNprod.Type == BeltType.Synchronous)
+                if (SYNprod.Type == BeltType.Sync)
                 {
                     startRow = firstProduct_row;
                     startCol = SyncMarkRows_row;
                 }
-                else if (SYNprod.Type == BeltType.VBelt)
+                else if (SYNprod.Type == BeltType.V)
                 {
                     startRow = firstVProduct_row;
                     startCol = VMarkRows_row;
@@ -3329,11 +3449,11 @@ namespace Midelor.DFUI
 
                 wb.Names.Add(SYNprodNameFix, ws.Range[cellTopOfSync, cellBottomOfSync], true);
 
-                if (SYNprod.Type == BeltType.Synchronous)
+                if (SYNprod.Type == BeltType.Sync)
                 {
                     SyncMarkRows_row++;
                 }
-                else if (SYNprod.Type == BeltType.VBelt)
+                else if (SYNprod.Type == BeltType.V)
                 {
                     VMarkRows_row++;
                 }
@@ -3505,10 +3625,10 @@ namespace Midelor.DFUI
             ws.Cells.Style.Font.Size = 12;
             ws.Cells.Style.HorizontalAlignment = XlHAlign.xlHAlignCenter;
 
-            ws.Cells[1, 1] = "Survey Name:";
+            ws.Cells[1, 1] = "Survey Name";
             ws.Cells[1, 1].Font.Bold = true;
             ws.Cells[1, 2].Font.Size = 14;
-            ws.Cells[3, 1] = "Designed for:";
+            ws.Cells[3, 1] = "Design For:";
             ws.Cells[4, 1] = "Name";
             ws.Cells[5, 1] = "Company";
             ws.Cells[6, 1] = "Phone";
@@ -3524,15 +3644,15 @@ namespace Midelor.DFUI
             ws.Cells[13, 1 + iFreqColLine] = "Market 1";
             ws.Cells[13, 1 + iFreqColLine].Style.HorizontalAlignment = XlHAlign.xlHAlignLeft;
             ws.Cells[13, 1 + iFreqColLine].Font.Bold = true;
-            ws.Cells[14, 1 + iFreqColLine] = "ProductType  1:";
-            ws.Cells[15, 1 + iFreqColLine] = "ProductLine  1:";
+            ws.Cells[14, 1 + iFreqColLine] = "ProductType 1:";
+            ws.Cells[15, 1 + iFreqColLine] = "ProductLine 1:";
             ws.Cells[16, 1 + iFreqColLine] = "CrossSection 1:";
-            ws.Cells[18, 1 + iFreqColLine] = "ProductType  2:";
-            ws.Cells[19, 1 + iFreqColLine] = "ProductLine  2:";
+            ws.Cells[18, 1 + iFreqColLine] = "ProductType 2:";
+            ws.Cells[19, 1 + iFreqColLine] = "ProductLine 2:";
             ws.Cells[20, 1 + iFreqColLine] = "CrossSection 2:";
-            ws.Cells[22, 1 + iFreqColLine] = "ProductType  3:";
-            ws.Cells[23, 1 + iFreqColLine] = "ProductLine  3:";
-            ws.Cells[24, 1 + iFreqColLine] = "CrossSection 3:";
+            ws.Cells[22, 1 + iFreqColLine] = "ProductType 3";
+            ws.Cells[23, 1 + iFreqColLine] = "ProductLine 3";
+            ws.Cells[24, 1 + iFreqColLine] = "CrossSection 3";
 
             ws.Columns.AutoFit();
         }

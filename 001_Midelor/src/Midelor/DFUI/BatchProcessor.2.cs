@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -208,8 +209,120 @@ namespace Midelor.DFUI
             textBoxAPIResponse.Text = httpresponse.ToString();
         }
 
+        /// <summary>
+        /// The differences found by the last compare, one row per differing value.
+        /// </summary>
+        private DataTable compareResults = null;
+
+        /// <summary>
+        /// Saves the differences of the last compare as a workbook.
+        /// </summary>
         private void buttonExportCompareResults_Click(object sender, EventArgs e)
         {
+            if (compareResults == null)
+            {
+                MessageBox.Show("Compare two output spreadsheets first", "Export Compare Results");
+                return;
+            }
+            SaveFileDialog savedialog = new SaveFileDialog();
+            savedialog.Title = "Compare Results File to Save to";
+            savedialog.InitialDirectory = FileManager.DocumentFolder;
+            savedialog.FileName = "Compare " + DateTime.Now.ToString("yyyy-MM-dd");
+            savedialog.OverwritePrompt = true;
+            savedialog.Filter = "Excel Workbook (*.xlsx)|*.xlsx";
+            if (savedialog.ShowDialog() == DialogResult.Cancel)
+            {
+                return;
+            }
+            using (XLWorkbook wb = new XLWorkbook())
+            {
+                wb.Worksheets.Add(compareResults, "Compare Results").Columns().AdjustToContents();
+                wb.SaveAs(savedialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Compares two output workbooks of the batch import: the product lines of their detailed
+        /// solutions (how many both hold, how many only one holds) and every value of their summary
+        /// sheets, solution by solution (problem and solution number).
+        /// </summary>
+        private DataTable CompareOutputSpreadsheets(string firstFile, string secondFile, out int plsMatched, out int plsNotMatched)
+        {
+            DataTable differences = new DataTable("Compare Results");
+            differences.Columns.Add("iProblemNo", typeof(string));
+            differences.Columns.Add("iSolutionNumber", typeof(string));
+            differences.Columns.Add("Column", typeof(string));
+            differences.Columns.Add(Path.GetFileName(firstFile), typeof(string));
+            differences.Columns.Add(Path.GetFileName(secondFile) + (Path.GetFileName(secondFile) == Path.GetFileName(firstFile) ? " (2)" : ""), typeof(string));
+            System.Collections.Generic.HashSet<string> firstLines, secondLines;
+            System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>> first = ReadOutputSummary(firstFile, out firstLines);
+            System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>> second = ReadOutputSummary(secondFile, out secondLines);
+
+            plsMatched = 0;
+            foreach (string line in firstLines)
+            {
+                if (secondLines.Contains(line)) plsMatched++;
+            }
+            plsNotMatched = firstLines.Count + secondLines.Count - 2 * plsMatched;
+
+            System.Collections.Generic.SortedSet<string> keys = new System.Collections.Generic.SortedSet<string>(first.Keys);
+            keys.UnionWith(second.Keys);
+            foreach (string key in keys)
+            {
+                string[] numbers = key.Split('|');
+                if (!first.ContainsKey(key) || !second.ContainsKey(key))
+                {
+                    differences.Rows.Add(numbers[0], numbers[1], "Solution", first.ContainsKey(key) ? "present" : "missing", second.ContainsKey(key) ? "present" : "missing");
+                    continue;
+                }
+                foreach (System.Collections.Generic.KeyValuePair<string, string> value in first[key])
+                {
+                    string other;
+                    second[key].TryGetValue(value.Key, out other);
+                    if (value.Value != other)
+                    {
+                        differences.Rows.Add(numbers[0], numbers[1], value.Key, value.Value, other);
+                    }
+                }
+            }
+            return differences;
+        }
+
+        /// <summary>
+        /// The "Summary Drive Solutions" rows of an output workbook by "problem|solution" (each row
+        /// as column name and text), and the product lines of its "Detailed Drive Solutions".
+        /// </summary>
+        private static System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>> ReadOutputSummary(string fileName, out System.Collections.Generic.HashSet<string> productLines)
+        {
+            System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>> rows = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>>();
+            productLines = new System.Collections.Generic.HashSet<string>();
+            using (XLWorkbook wb = new XLWorkbook(fileName))
+            {
+                foreach (string sheetName in new string[] { "Summary Drive Solutions", "Detailed Drive Solutions" })
+                {
+                    IXLWorksheet ws = wb.Worksheet(sheetName);
+                    IXLRow header = ws.FirstRowUsed();
+                    int lastColumn = header.LastCellUsed().Address.ColumnNumber;
+                    foreach (IXLRow row in ws.RowsUsed())
+                    {
+                        if (row.RowNumber() == header.RowNumber()) continue;
+                        System.Collections.Generic.Dictionary<string, string> values = new System.Collections.Generic.Dictionary<string, string>();
+                        for (int c = 1; c <= lastColumn; c++)
+                        {
+                            values[header.Cell(c).GetString()] = row.Cell(c).GetFormattedString();
+                        }
+                        if (sheetName == "Summary Drive Solutions")
+                        {
+                            rows[values["iProblemNo"] + "|" + values["iSolutionNumber"]] = values;
+                        }
+                        else if (values.ContainsKey("sProductLine"))
+                        {
+                            productLines.Add(values["sProductLine"]);
+                        }
+                    }
+                }
+            }
+            return rows;
         }
 
         /// <summary>
@@ -287,8 +400,195 @@ namespace Midelor.DFUI
             // way so both boxes show bare file names.
             textBoxInportedSSName.Text = opendialog.SafeFileName;
             textBoxExportedSSName.Text = Path.GetFileName(savedialog.FileName);
+
+            int plsMatched, plsNotMatched;
+            try
+            {
+                compareResults = CompareOutputSpreadsheets(opendialog.FileName, savedialog.FileName, out plsMatched, out plsNotMatched);
+            }
+            catch (Exception ex)
+            {
+                compareResults = null;
+                MessageBox.Show(ex.Message, "Error Reading Spreadsheet");
+                return;
+            }
+            textBoxPLsMatched.Text = plsMatched.ToString();
+            textBoxPLsNotMatched.Text = plsNotMatched.ToString();
+            textBoxNoOfDifferences.Text = compareResults.Rows.Count.ToString();
         }
 
+        #endregion
+
+        #region WebAPI Methods
+        /// <summary>
+        /// Path of the DrasaRel WebAPI on the server; the request kind goes after it.
+        /// </summary>
+        private const string WebAPIRoute = "/api/DrasaRel/";
+
+        /// <summary>
+        /// Posts one request to the WebAPI: the encrypted header of this user (install code, site
+        /// code, e-mail and the request kind) and, for "ProcessBatch", the problem set built by the
+        /// batch import. The answer replaces returnrequest and is shown by DisplayHeader.
+        /// </summary>
+        private async Task DoPost(string apiReq)
+        {
+            WebAPIHeader webapiheader = new WebAPIHeader();
+            webapiheader.InstallCode = Program.ProgramSettings.InstallCode;
+            webapiheader.SiteCode = Program.ProgramSettings.SiteCode;
+            webapiheader.Email = Program.CurrentUser != null ? Program.CurrentUser.ContactInfo.RegistrationEmailAddress : "";
+            webapiheader.APIReq = apiReq;
+
+            WebAPIRequest request = apiReq == "ProcessBatch" && submitRequest != null ? submitRequest : new WebAPIRequest();
+            request.EncryptedHeader = webapiheader.EncryptHeader();
+
+            XmlMediaTypeFormatter formatter = new XmlMediaTypeFormatter();
+            formatter.UseXmlSerializer = true;
+            returnstatus = false;
+            using (HttpClient client = new HttpClient())
+            {
+                client.BaseAddress = new Uri(textBoxURL.Text + textBoxPortAddress.Text);
+                client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
+                try
+                {
+                    httpresponse = await client.PostAsync(WebAPIRoute + apiReq, request, formatter);
+                }
+                catch (HttpRequestException ex)
+                {
+                    // No server at that address: shown like a refused request.
+                    returnreason = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
+                    textBoxOpStatus.Text = apiReq + " failed: " + returnreason;
+                    return;
+                }
+                returnreason = httpresponse.ReasonPhrase;
+                if (httpresponse.IsSuccessStatusCode)
+                {
+                    returnrequest = await httpresponse.Content.ReadAsAsync<WebAPIRequest>(new MediaTypeFormatter[] { formatter });
+                    returnstatus = true;
+                    textBoxOpStatus.Text = apiReq + " " + returnreason;
+                    DisplayHeader();
+                }
+                else
+                {
+                    textBoxOpStatus.Text = apiReq + " failed: " + returnreason;
+                    textBoxAPIResponse.Text = httpresponse.ToString();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the product lines the server answered the status request with; the batch import
+        /// matches each problem's product lines against these.
+        /// </summary>
+        private void SetProductLines()
+        {
+            myproducts = returnrequest.ProblemSolutionSet.ProblemProductLines;
+            dataGridPLBatchs.DataSource = myproducts;
+            textBoxNoProdLines.Text = myproducts.Count.ToString();
+        }
+
+        /// <summary>
+        /// Saves a sample input workbook in the layout the import reads: the contact sheet (values
+        /// in column C, rows 2 to 14) and one problem row with every DriveProblems column, filled
+        /// from a new drive (5 hp at 1750 rpm, speed ratio 2, centre distance 18-24) and the first
+        /// product line the server offers.
+        /// </summary>
+        private void buttonDownloadFullSpreadsheet_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog savedialog = new SaveFileDialog();
+            savedialog.Title = "Sample Batch SpreadSheet";
+            savedialog.InitialDirectory = FileManager.DocumentFolder;
+            savedialog.FileName = "Sample Batch Spreadsheet";
+            savedialog.OverwritePrompt = true;
+            savedialog.Filter = "Excel Workbook (*.xlsx)|*.xlsx";
+            if (savedialog.ShowDialog() == DialogResult.Cancel)
+            {
+                return;
+            }
+            SaveSampleSpreadsheet(savedialog.FileName);
+            textBoxOpStatus.Text = "Sample spreadsheet saved to " + Path.GetFileName(savedialog.FileName);
+        }
+
+        private void SaveSampleSpreadsheet(string fileName)
+        {
+            string[] contactLabels = { "Survey Title", "Full Name", "E-mail", "Company", "Phone", "Fax", "Address 1", "Address 2", "City", "Country", "State", "Zip Code", "Sort Option" };
+            string[] contactValues = { "Sample Survey", "Pat Sample", "pat.sample@example.com", "Sample Company", "555-0100", "", "1 Sample Street", "", "Denver", "UNITED STATES", "CO", "80202", Midelor.Shared.SharedResources.RelCost2 };
+
+            Midelor.WWDFService.DSProblemSolution sample = new Midelor.WWDFService.DSProblemSolution();
+            DrivePropertyManager drive = new DrivePropertyManager(new DriveProblemBase());
+            drive.PowerValueNominal = 5;
+            drive.SetSpeedRatio(2, false, 2);
+            drive.SetCDValues(18, 21, 24);
+            Midelor.WWDFService.DSProblemSolution.DriveProblemsRow problem = drive.AddProblemRow(sample.DriveProblems, sample.ProblemProductLines, DesignTypeFlags.NewDesign);
+            problem.iProblemNumber = 1;
+
+            DataTable problems = new DataTable();
+            foreach (DataColumn column in sample.DriveProblems.Columns)
+            {
+                problems.Columns.Add(column.ColumnName, typeof(string));
+            }
+            problems.Columns.Add("sProductLines", typeof(string));
+            DataRow row = problems.NewRow();
+            foreach (DataColumn column in sample.DriveProblems.Columns)
+            {
+                object value = problem[column];
+                // The flags are read back as the text TRUE or FALSE.
+                row[column.ColumnName] = value is bool ? ((bool)value ? "TRUE" : "FALSE") : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            row["sProductLines"] = myproducts.Count > 0 ? myproducts[0].sProductLine : "";
+            problems.Rows.Add(row);
+
+            using (XLWorkbook wb = new XLWorkbook())
+            {
+                IXLWorksheet contact = wb.Worksheets.Add("Survey Contact Info");
+                for (int i = 0; i < contactLabels.Length; i++)
+                {
+                    contact.Cell(i + 2, 2).Value = contactLabels[i];
+                    contact.Cell(i + 2, 3).Value = contactValues[i];
+                }
+                IXLWorksheet sheet = wb.Worksheets.Add("Batch Problem Data");
+                for (int c = 0; c < problems.Columns.Count; c++)
+                {
+                    sheet.Cell(1, c + 1).Value = problems.Columns[c].ColumnName;
+                    sheet.Cell(2, c + 1).Value = (string)row[c];
+                }
+                contact.Columns().AdjustToContents();
+                sheet.Columns().AdjustToContents();
+                wb.SaveAs(fileName);
+            }
+        }
+
+        private void buttonCancelBatch_Click(object sender, EventArgs e)
+        {
+            bcancelbatch = true;
+        }
+
+        /// <summary>
+        /// Choosing another server shows or hides the URL and port fields and asks the newly chosen
+        /// server for the user's status again.
+        /// </summary>
+        private void radioButtonProdServer_CheckedChanged(object sender, EventArgs e)
+        {
+            ChangeServer((RadioButton)sender);
+        }
+
+        private void radioButtonUseDevServer_CheckedChanged(object sender, EventArgs e)
+        {
+            ChangeServer((RadioButton)sender);
+        }
+
+        private void radioButtonUseDebugServer_CheckedChanged(object sender, EventArgs e)
+        {
+            ChangeServer((RadioButton)sender);
+        }
+
+        private void ChangeServer(RadioButton button)
+        {
+            // Only the button being checked acts; the one being unchecked raises the event too.
+            if (!button.Checked || !Created)
+                return;
+            ClearAllTextBoxes();
+            InitUser();
+        }
         #endregion
     }
 }

@@ -1,18 +1,10 @@
 using ClosedXML.Excel;
-using DataGridViewGen;
 using Midelor.DF.Files;
-using Midelor.DFUI.DataGridViewExport;
-using Midelor.DFUI.ExportResults;
-using Midelor.PDConversions;
 using Midelor.Shared;
-using Midelor.Shared.Collections;
 using Midelor.Shared.Extensions;
 using Midelor.Shared.Region;
-using Midelor.WinControls.Extensions;
 using Midelor.WWDFService;
 using DrasaRel.Models;
-using ALVIRIO.Midelor.DF.Files;
-using SGGrid2Support;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -88,7 +80,7 @@ namespace Midelor.DFUI
             outputfile.InitialDirectory = FileManager.DocumentFolder;
             // The default output name is the input name without ".xlsx" plus today's date. For
             // example, "Plant.xlsx" becomes "Plant yyyy-MM-dd".
-            string outdefaultname = inputfile.SafeFileName.Substring(0, inputfile.SafeFileName.IndexOf(".xlsx")) + " " + DateTime.Now.ToString("yyyy-MM-dd");
+            string outdefaultname = Path.GetFileNameWithoutExtension(inputfile.SafeFileName) + " " + DateTime.Now.ToString("yyyy-MM-dd");
             outputfile.FileName = outdefaultname;
             outputfile.OverwritePrompt = true;
             outputfile.Filter = "Excel Workbook (*.xlsx)|*.xlsx";
@@ -482,12 +474,21 @@ namespace Midelor.DFUI
                 // Awaiting the post keeps the form responsive, so the cancel button can set
                 // bcancelbatch. The result is read from returnrequest after this call.
                 await DoPost("ProcessBatch");
+                // A refused or failed post leaves no answer for this problem: the run stops, and
+                // textBoxOpStatus says why.
+                if (!returnstatus)
+                {
+                    buttonCancelBatch.Visible = false;
+                    textBoxBatchStatus.Visible = false;
+                    labelBatchStatus.Visible = false;
+                    return;
+                }
                 textBoxBatchStatus.Text = "Processing Problem Results for " + problemsRequest.ProblemSolutionSet.DriveProblems[dprownum].iProblemNumber.ToString()
                                             + " of " + icnt.ToString();
                 textBoxBatchStatus.Update();
 
                 // It's a small table, Filter and reorder it to get to sort by CD if so instructed
-                var returnrequest_table = new DSProblemSolution.DriveSolutionsDataTable();
+                var returnrequest_table = new DSProblemSolution().DriveSolutions;
                 if (returnrequest.ProblemSolutionSet.DriveSolutions.Count > 0)
                 {
                     foreach (DSProblemSolution.DriveSolutionsRow row in returnrequest.ProblemSolutionSet.DriveSolutions)
@@ -784,16 +785,15 @@ namespace Midelor.DFUI
                 bushingstable.Columns.Add("sKeyway", typeof(string));
                 primaryKey[0] = bushingstable.Columns[bushingstable.Columns.IndexOf("sProductNumber")];
                 bushingstable.PrimaryKey = primaryKey;
-                // Setup the 0th problem's initial mincost to 10000, there's no need to do it as no one should have drive costs that low unless there's a problem with the solutions anyway
-                List<double> mincost = new List<double>(new double[problemsRequest.ProblemSolutionSet.DriveProblems.Count]);
-                for (int i = 0; i < problemsRequest.ProblemSolutionSet.DriveProblems.Count; i++) { mincost[i] = 10000; }
+                // The lowest OEM price of each problem, by problem number (numbers need not be 0..Count-1).
+                Dictionary<int, double> mincost = new Dictionary<int, double>();
                 // Cull the solutions to those with the minimum cost per problem
                 // Yes it's possible that one problem has two or three solutions that cost the same
                 foreach (DSProblemSolution.DriveSolutionsRow row in problemsRequest.ProblemSolutionSet.DriveSolutions)
                 {
                     // Keeps the lowest OEM price per problem. Ties are allowed, so several
                     // solutions can share the ratio 1.0.
-                    if (mincost[row.iProblemNumber] > row.dTotalOEMPrice) mincost[row.iProblemNumber] = row.dTotalOEMPrice;
+                    if (!mincost.ContainsKey(row.iProblemNumber) || mincost[row.iProblemNumber] > row.dTotalOEMPrice) mincost[row.iProblemNumber] = row.dTotalOEMPrice;
                 }
                 // Setup the part/belt/pulleys/bushings number strings to blank
                 string beltpn1 = "";

@@ -6,13 +6,8 @@ namespace Midelor.DFUI
 	/// <summary>
 	/// Summary description for BatchProcessor.
 	/// </summary>
-	public class BatchProcessor : System.Windows.Forms.Form
+	public partial class BatchProcessor : System.Windows.Forms.Form
 	{
-		/// <summary>
-		/// rounding tolerance to compare to decimal values.
-		/// </summary>
-		public const double RoundingTolerance = 0.0001;
-		private System.ComponentModel.IContainer components;
 
 		/// <summary>
 		/// Overrides the dispose method for the form. Cleans up the objects in the form
@@ -59,10 +54,10 @@ namespace Midelor.DFUI
 				{
 					// Other groups keep the full millimetre value, fraction included.
 					diameter = new Midelor.Shared.Units.Diameter(
-						new Midelor.Shared.Units.Length(pdia, Midelor.Shared.Units.LengthUnitType.Millimeters), Midelor.Shared.Units.DiameterType.Normal);
+						new Midelor.Shared.Units.Length(pdia, Midelor.Shared.Units.LengthUnitType.mm), Midelor.Shared.Units.DiameterType.Normal);
 				}
 
-				line = diameter.ToString(Midelor.Shared.Units.LengthUnitType.Millimeters, true);
+				line = diameter.ToString(Midelor.Shared.Units.LengthUnitType.mm, true);
 			}
 			else
 			{

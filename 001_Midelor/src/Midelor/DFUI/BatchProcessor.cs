@@ -4,7 +4,6 @@ using System.CodeDom.Compiler;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Microsoft.CSharp;
-using DF;
 using System.Xml.Serialization;
 using System.Net.Http;
 
@@ -38,9 +37,9 @@ namespace Midelor.DFUI
         /// </summary>
         private bool returnstatus = false;
         /// <summary>
-        /// Not assigned in the constructor, so it is null until it is filled.
+        /// Empty until the server answers the status request with its product lines.
         /// </summary>
-        private Midelor.WWDFService.DSProblemSolution.ProblemProductLinesDataTable myproducts;
+        private Midelor.WWDFService.DSProblemSolution.ProblemProductLinesDataTable myproducts = new Midelor.WWDFService.DSProblemSolution().ProblemProductLines;
         private Midelor.DF.Survey mySurvey;
         /// <summary>
         /// The default sort option comes from the shared resources rather than a literal, so it

@@ -181,7 +181,7 @@ namespace Midelor.DFUI
 			{
 				if (comboBeltWidth.SelectedIndex < 0)
 				{
-					Length length3 = new Length(ConverterTools.ToDouble(comboBeltWidth.Text), LengthUnitType.Inches);
+					Length length3 = new Length(ConverterTools.ToDouble(comboBeltWidth.Text), LengthUnitType.inch);
 					beltWidth = new BeltWidth(comboBeltWidth.Text, length3);
 				}
 				else
@@ -328,7 +328,7 @@ namespace Midelor.DFUI
 		/// </summary>
 		private void SetKnownBeltline(ProductLine pl)
 		{
-			driveMgr.SuspendChangeNotifications(DriveChangeCaller.DriveUI);
+			driveMgr.SuspendChangeNotifications(DriveChangeCaller.CNBelt);
 			// Reset first so a section from the previous choice cannot remain when nothing is
 			// checked.
 			driveMgr.KnownXSect = new CrossSect();
@@ -370,7 +370,7 @@ namespace Midelor.DFUI
 			}
 			BeltEventArgs e = new BeltEventArgs(isKnownDrive, true, pl);
 			OnBeltLineChanged(e);
-			driveMgr.ResumeChangeNotifications(DriveChangeCaller.DriveUI);
+			driveMgr.ResumeChangeNotifications(DriveChangeCaller.CNBelt);
 		}
 
 		private void treeProdLines_AfterCheck(object sender, TreeViewEventArgs e)
@@ -432,7 +432,7 @@ namespace Midelor.DFUI
             hasbothSinglesAndPBs = false;
 			if (isKnownDrive)
 			{
-				if (driveMgr.KnownXSect.ProdLine.Type == BeltType.AdvV)
+				if (driveMgr.KnownXSect.ProdLine.Type == BeltType.V)
 				{
 					// For this line and section singles are forced on and both checkboxes are
 					// hidden.
@@ -456,7 +456,7 @@ namespace Midelor.DFUI
 				canDoMechatronics = Program.ProgramSettings.CheckUserLevel(UserFlags.RptPrivate) && driveMgr.DesiredCrossSections.Count > 0;
 				foreach (CrossSect current in driveMgr.DesiredCrossSections)
 				{
-					if (current.ProdLine.Type == BeltType.AdvV)
+					if (current.ProdLine.Type == BeltType.V)
 					{
 						canDoMechatronics = false;
                         if (current.HasPowerBands && current.HasSingles)
@@ -607,7 +607,7 @@ namespace Midelor.DFUI
 								driveMgr.DesiredCrossSections.Add(crossSect);
 							}
 						}
-						driveMgr.MotorStandards = ElectricMotorStandardType.None;
+						driveMgr.MotorStandards = ElectricMotorStandardType.Unknown;
 					}
 				}
 				return true;
@@ -661,13 +661,13 @@ namespace Midelor.DFUI
 					{
 						bTobelt = true;
 					}
-					else if (current.Type == BeltType.Synch & sbelt)
+					else if (current.Type == BeltType.Sync & sbelt)
 					{
 						treeNode = treeNode4;
 					}
 					else
 					{
-						if (!(current.Type == BeltType.AdvV & vbelt))
+						if (!(current.Type == BeltType.V & vbelt))
 						{
 							continue;
 						}
@@ -684,11 +684,11 @@ namespace Midelor.DFUI
 						treeNode3 = this.treeProdLines.AddNode(current.Name, treeNode, TriStateTreeView.CheckState.Unchecked);
 						treeNode3.Name = treeNode3.Text;
 						treeNode3.Tag = current;
-						if (current.Type == BeltType.Synch & sbelt)
+						if (current.Type == BeltType.Sync & sbelt)
 						{
 							treeNode = treeNode4;
 						}
-						else if (current.Type == BeltType.AdvV & vbelt)
+						else if (current.Type == BeltType.V & vbelt)
 						{
 							treeNode = treeNode5;
 						}
@@ -958,7 +958,7 @@ namespace Midelor.DFUI
 				{
 					this.timer1.Enabled = true;
 				}
-				if (driveMgr.KnownBeltCategory == BeltType.AdvV || driveMgr.KnownBeltCategory == BeltType.RollerChain)
+				if (driveMgr.KnownBeltCategory == BeltType.V || driveMgr.KnownBeltCategory == BeltType.RollerChain)
 				{
 					this.comboBeltWidth.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
 					this.comboBeltWidth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;

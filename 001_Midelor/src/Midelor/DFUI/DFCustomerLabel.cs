@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Midelor.Shared;
-using Midelor.WWDFService.DSProblemSolution;
+using static Midelor.WWDFService.DSProblemSolution;
 using Midelor.WinControls;
 
 namespace Midelor.DFUI

@@ -29,7 +29,7 @@ namespace Midelor.DFUI
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(DriveDetail));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DriveDetail));
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.cmboZoom = new System.Windows.Forms.ComboBox();
             this.btnClose = new System.Windows.Forms.Button();

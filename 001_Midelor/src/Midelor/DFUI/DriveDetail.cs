@@ -22,7 +22,6 @@ using Midelor.WWDFService;
 using ALVIRIO.PrintPreview;
 using ALVIRIO.Reporting;
 using SimpleMAPIdotNET;
-using ALVIRIO.Reporting.PdfSupport;
 using SELNEDEX;
 
 namespace Midelor.DFUI
@@ -284,7 +283,7 @@ namespace Midelor.DFUI
 
 			// PrintSingle is tested first, so the lookup (null for -1) is skipped for list
 			// reports.
-			this.chkShowDrivePrice.Visible = (this.PrintSingle && ((FindSolutionBySolutionNumber(this.solutionNumber).uiDriveProblemFlags & (ulong)DriveNonCriticalFlag.PriceExceedsTelrevelCommercialLimit) == 0UL || (Program.IsPALevelUser)));
+			this.chkShowDrivePrice.Visible = (this.PrintSingle && ((FindSolutionBySolutionNumber(this.solutionNumber).uiDriveProblemFlags & (ulong)SolutionFlags.DontShowDrivePrice) == 0UL || (Program.IsPALevelUser)));
 			this.chkTensionDetails.Visible = this.PrintSingle && Program.IsPALevelUser;
 			this.chkTensionDetails.Checked = true;
 			bool bSync = this.PrintSingle && (this.FindSolutionBySolutionNumber(this.solutionNumber).bIsSynch) && Program.ProgramSettings.ProductMarket == ProductMarkets.Industrial;
@@ -351,6 +350,8 @@ namespace Midelor.DFUI
 				// Wait until background generation finishes, because the preview has no document
 				// while a report is being built.
 				while (bGeneratingDocument) { Application.DoEvents(); }
+				// Mono's preview leaves its own (preview) controller on the document: print to the queue.
+				Preview.Document.PrintController = new StandardPrintController();
 				Preview.Document.Print();
 			}
 			catch (System.Exception ex) { FormTools.ShowError(ex); }
@@ -364,6 +365,7 @@ namespace Midelor.DFUI
             {
                 try
                 {
+                    Preview.Document.PrintController = new StandardPrintController();
                     Preview.Document.Print();
                 }
                 catch (Exception ex) { FormTools.ShowError(ex); }
@@ -413,6 +415,8 @@ namespace Midelor.DFUI
 		private void createReport(bool bdopopup)
 		{
 			double modelodr = 0;
+			// A generation still running would clear the flag for this one when it ends.
+			while (bGeneratingDocument) { Application.DoEvents(); }
 			bGeneratingDocument = true;
 
 			this.SetNextBeltSizesEnabled();
@@ -542,17 +546,17 @@ namespace Midelor.DFUI
 				Midelor.DF.BeltWidth nextnarrow = new BeltWidth();
 				// 999 inches marks "no wider width found". A button stays disabled while its value
 				// is still at this mark.
-				Midelor.Shared.Units.Length minwidth = new Length(999, LengthUnitType.Inch);
+				Midelor.Shared.Units.Length minwidth = new Length(999, LengthUnitType.inch);
 				Midelor.DF.BeltWidth nextwide = new BeltWidth("", minwidth);
 				Midelor.Shared.Units.Length w = new Length();
 				// Synchronous drives compare belt width. Other drives compare the strand count,
 				// held as an inch length so the same comparisons work.
-				Midelor.Shared.Units.Length solnwidth = new Length((drsRow.bIsSynch) ? drsRow.dBeltWidth : drsRow.iNumberOfStrands, LengthUnitType.Inch);
+				Midelor.Shared.Units.Length solnwidth = new Length((drsRow.bIsSynch) ? drsRow.dBeltWidth : drsRow.iNumberOfStrands, LengthUnitType.inch);
 
 				if (Util.IsNotNull(beltWidths))
 					foreach (Midelor.DF.BeltWidth bw in beltWidths)
 					{
-						w = new Length(bw.Width.ConvertTo(LengthUnitType.Inch), LengthUnitType.Inch);
+						w = new Length(bw.Width.ConvertTo(LengthUnitType.inch), LengthUnitType.inch);
 						if (w.IsSmallerThan(solnwidth) && w.IsGreaterThan(nextnarrow.Width)) { nextnarrow = bw; } 
 						else
 							if (w.IsGreaterThan(solnwidth) && w.IsSmallerThan(nextwide.Width)) { nextwide = bw; }
@@ -578,8 +582,8 @@ namespace Midelor.DFUI
 
 				if (dpProblem.KnownBeltWidth.Width.Value > 0)
 				{
-					if   (drsRow.bIsSynch) { Math.Abs(dpProblem.KnownBeltWidth.Width.Value - drsRow.dBeltWidth); }
-					if (!drsRow.bIsSynch) { Math.Abs(dpProblem.KnownBeltWidth.Width.Value - drsRow.iNumberOfStrands); }
+					if   (drsRow.bIsSynch) { bWidthWarningShown = Math.Abs(dpProblem.KnownBeltWidth.Width.Value - drsRow.dBeltWidth) < 0.001; }
+					if (!drsRow.bIsSynch) { bWidthWarningShown = Math.Abs(dpProblem.KnownBeltWidth.Width.Value - drsRow.iNumberOfStrands) < 0.001; }
 				}
 				if (Program.IsBrateTiaVersion) { btnEnergySav.Visible = Program.IsPALevelUser;}
 				else { btnEnergySav.Visible = drsRow.bIsSynch && this.PrintSingle && Program.ProgramSettings.ShowEnergySavings;}
@@ -644,7 +648,7 @@ namespace Midelor.DFUI
 
 		private void ChangeBelt(Midelor.DF.BeltLen newLength, double newWidth)
 		{
-			ChangeBelt(newLength, new BeltWidth(newWidth.ToString(), new Length(newWidth, LengthUnitType.Inch)));
+			ChangeBelt(newLength, new BeltWidth(newWidth.ToString(), new Length(newWidth, LengthUnitType.inch)));
 		}
 
 		// recompute the drive with the given belt and show the resulting solution
@@ -668,13 +672,13 @@ namespace Midelor.DFUI
 			// keep the pulley sizes of the current solution
 			if (!Problem.KnownDrSize)
 			{
-				if (newProblem.KnownXSect.ProdLine.Type == BeltType.Synchronous) { newProblem.DRSize = new Diameter((int)currentRow.dDRsize); }
-				else { newProblem.DRSize = new Diameter(new Length(currentRow.dDRpdia, LengthUnitType.Inch), DiameterType.Pitch); }
+				if (newProblem.KnownXSect.ProdLine.Type == BeltType.Sync) { newProblem.DRSize = new Diameter((int)currentRow.dDRsize); }
+				else { newProblem.DRSize = new Diameter(new Length(currentRow.dDRpdia, LengthUnitType.inch), DiameterType.pitch); }
 			}
 			if (!Problem.KnownDnSize)
 			{
-				if (newProblem.KnownXSect.ProdLine.Type == BeltType.Synchronous) { newProblem.DNSize = new Diameter((int)currentRow.dDNsize); }
-				else { newProblem.DNSize = new Diameter(new Length(currentRow.dDNpdia, LengthUnitType.Inch), DiameterType.Pitch); }
+				if (newProblem.KnownXSect.ProdLine.Type == BeltType.Sync) { newProblem.DNSize = new Diameter((int)currentRow.dDNsize); }
+				else { newProblem.DNSize = new Diameter(new Length(currentRow.dDNpdia, LengthUnitType.inch), DiameterType.pitch); }
 			}
 
 			// The window changes only when exactly one solution comes back. With none or several,
@@ -1077,9 +1081,10 @@ namespace Midelor.DFUI
 			{
 				if (dlgSaveFile.FilterIndex == 1) { PdfIt(dlgSaveFile.FileName); } else
 				{
-					Bitmap bm = new Bitmap(Preview.Document.Pages[1].Dimensions.Width, Preview.Document.Pages[1].Dimensions.Height, PixelFormat.Format24bppRgb);
-					Rectangle rect = new Rectangle(new Point(0, 0), Preview.Document.Pages[1].Dimensions);
-					Preview.DrawToBitmap(bm, rect);
+					// The page shown in the preview, drawn at one pixel per page unit.
+					PrintPage page = Preview.Document.Pages[Preview.StartPage];
+					Bitmap bm = new Bitmap(page.Dimensions.Width, page.Dimensions.Height, PixelFormat.Format24bppRgb);
+					using (Graphics g = Graphics.FromImage(bm)) { g.Clear(Color.White); page.Render(g); }
 					bm.Save(dlgSaveFile.FileName, ImageFormat.Jpeg);
 				}
 			}
@@ -1101,6 +1106,8 @@ namespace Midelor.DFUI
 			foreach (string code in strLanguages.Split(new char[] { ',', ';' }))
 				if (GetDisplayLanguage().Name.ToLower().StartsWith(code.ToLower().Trim())) { bImgPdf = true; break; }
 
+			// The report being generated decides the paper, so its generation must end first.
+			while (this.bGeneratingDocument) { Application.DoEvents(); }
 			bool bA4paper = rpt.IsA4Paper;
 			// backup paper size
 			PaperSize ps = Preview.Document.DefaultPageSettings.PaperSize;
@@ -1241,7 +1248,6 @@ namespace Midelor.DFUI
 				Midelor.DF.DriveNote note = dlg.DriveNote;
 				addedNotes.Add(note);
 				dpProblem.Notes.Add(note);
-				Problem.Notes.Add(note);
 				SortNotesByDate();
 				LoadNotes();
 				lstUserNotes.SelectedItem = note;

@@ -16,13 +16,9 @@ namespace Midelor.DFUI
   using Midelor.DF;
   using Midelor.DF.Notes;
   using Midelor.DF.Files;
-  using Midelor.DF.Options;
-  using Midelor.DF.Utilities;
 
   using Midelor.Shared;
   using Midelor.Shared.Security;
-  using Midelor.Shared.Config;
-  using Midelor.Shared.Permissions;
   using Midelor.Shared.Update;
   using Midelor.Shared.Users;
   using Midelor.Shared.Units;
@@ -312,8 +308,8 @@ namespace Midelor.DFUI
           driveMgr.DisplayUnits = new UnitScheme(true, SharedResources.UnitScheme_SI);
           Program.ProgramSettings.displayunitscheme = new UnitScheme(true, SharedResources.UnitScheme_SI);
         } else {
-          driveMgr.DisplayUnits = new UnitScheme(true, SharedResources.UnitScheme_USCustomary);
-          Program.ProgramSettings.displayunitscheme = new UnitScheme(true, SharedResources.UnitScheme_USCustomary);
+          driveMgr.DisplayUnits = new UnitScheme(false, SharedResources.UnitScheme_USCustomary);
+          Program.ProgramSettings.displayunitscheme = new UnitScheme(false, SharedResources.UnitScheme_USCustomary);
         }
       }
       if (Util.IsNull(Program.CurrentUser.ProxyInfo)) {
@@ -673,7 +669,7 @@ namespace Midelor.DFUI
       DriveProblemBase drv = new DriveProblemBase(Program.ProgramSettings.displayunitscheme);
       if (Program.ProgramSettings.CheckUserLevel(UserFlags.DesignFlex)) {
         drv.UseDynamicBalanceEquation = true;
-        drv.MaxRimSpeed = new Speed(6500, SpeedUnitType.FeetPerMinute);
+        drv.MaxRimSpeed = new Speed(6500, SpeedUnitType.FeetPerMin);
       }
       drv.DriveID = string.Format(SharedResources.Design_n, mySurvey.DriveList.Count + 1);
       mySurvey.AddDrive(drv);
@@ -802,7 +798,7 @@ namespace Midelor.DFUI
 
         // For the standard setting, branding picks the background: its image first, then its
         // colour, else the built-in screen image.
-        if (Program.ProgramSettings.BackgroundImage == DisplaySettings.BackgroundImageType.StandardGateImage) {
+        if (Program.ProgramSettings.BackgroundImage == DisplaySettings.BackgroundImageType.DesignFlexPro) {
           this.BackgroundImageLayout = ImageLayout.Stretch;
           if (OemBrandingResources.BrandingFileExists) {
             if (OemBrandingResources.GetObject("ScreenBGImage") != null) {
@@ -965,7 +961,7 @@ namespace Midelor.DFUI
         if (err.Length > 0) {
           MessageBox.Show(this, err, SharedResources.IncompleteDataTitle);
         } else {
-          DesignTypeFlags designType = DesignTypeFlags.Standard_Design;
+          DesignTypeFlags designType = DesignTypeFlags.NewDesign;
           driveMgr.dpmDSProblemSolution = this.ProcessProblem(driveMgr, designType);
           if (GetNumberOfViableSolutions(driveMgr.dpmDSProblemSolution, false) == 0) {
             string notes = "";
@@ -1045,8 +1041,8 @@ namespace Midelor.DFUI
               bool origContainsSynch = false;
               bool origContainsPoly = false;
               foreach (CrossSect cs in newmgr.DesiredCrossSections) {
-                if (cs.ProdLine.Type == BeltType.Synchronous) origContainsSynch = true;
-                if (cs.ProdLine.Type == BeltType.Poly_V) origContainsPoly = true;
+                if (cs.ProdLine.Type == BeltType.Sync) origContainsSynch = true;
+                if (cs.ProdLine.Type == BeltType.V) origContainsPoly = true;
               }
             
               newmgr.DesiredCrossSections.Clear();
@@ -1111,7 +1107,7 @@ namespace Midelor.DFUI
             // Clearing solnSummary on close is what lets Design run a new design instead of
             // refocusing a closed window.
             solnSummary.FormClosed += new FormClosedEventHandler(this.OnSolutionSummaryClosed); 
-            FormTools.ShowDialog(solnSummary, this, Modality.Modeless);
+            FormTools.ShowDialog(solnSummary, this, Modality.NonModal);
           }
         } // else (err.Length == 0)
       }
@@ -1133,7 +1129,7 @@ namespace Midelor.DFUI
       DriveProblemBase drvDefault = new DriveProblemBase(Program.ProgramSettings.displayunitscheme);
       if (Program.ProgramSettings.CheckUserLevel(UserFlags.DesignFlex)) {
         drvDefault.UseDynamicBalanceEquation = true;
-        drvDefault.MaxRimSpeed = new Speed(6500, SpeedUnitType.FeetPerMinute);
+        drvDefault.MaxRimSpeed = new Speed(6500, SpeedUnitType.FeetPerMin);
       }
       // Read in Default Parameters
       double dHP = 25, drivenRPM = 1000;
@@ -1141,26 +1137,26 @@ namespace Midelor.DFUI
       double driverRPM = 1750, motorRPM = 1750;
       double cDist = 30;
 
-      Length dShaftDia = new Length((double)1.125, LengthUnitType.Inches);
-      Length dMaxDia = new Length((double)20, LengthUnitType.Inches);
-      Length dWidth = new Length((double)3, LengthUnitType.Inches);
-      Length driveShaftLen = new Length((double)0, LengthUnitType.Inches);
+      Length dShaftDia = new Length((double)1.125, LengthUnitType.inch);
+      Length dMaxDia = new Length((double)20, LengthUnitType.inch);
+      Length dWidth = new Length((double)3, LengthUnitType.inch);
+      Length driveShaftLen = new Length((double)0, LengthUnitType.inch);
 
       //Load all Default Values
  
-      drvDefault.CD = new Length(cDist, LengthUnitType.Inches);
+      drvDefault.CD = new Length(cDist, LengthUnitType.inch);
       // CD 30 in with ±10% gives 27 to 33 in. Driven speed 1000 rpm with ±10% gives 900 to 1100,
       // and the speed ratio is 1750 / 1000 = 1.75.
-      drvDefault.CDMax = new Length(cDist * (1 + (double)10 / 100.0), LengthUnitType.Inches);
-      drvDefault.CDMin = new Length(cDist * (1 - (double)10 / 100.0), LengthUnitType.Inches);
-      drvDefault.CDInputFlags = CDInputMethod.CenterDistance;
+      drvDefault.CDMax = new Length(cDist * (1 + (double)10 / 100.0), LengthUnitType.inch);
+      drvDefault.CDMin = new Length(cDist * (1 - (double)10 / 100.0), LengthUnitType.inch);
+      drvDefault.CDInputFlags = CDInputMethod.NomWithTol;
       drvDefault.CDTolNeg = 10;
       drvDefault.CDTolPos = 10;
       drvDefault.Description = "Drive Description";
       drvDefault.DNShaftDia = dShaftDia;
       drvDefault.DNMaxDia = dMaxDia;
       drvDefault.DNShaftLen = driveShaftLen;
-      drvDefault.DnSpeedInputMethod = SpeedInputMethod.ManualInput;
+      drvDefault.DnSpeedInputMethod = SpeedInputMethod.NomWithTol;
       drvDefault.DNWidth = dWidth;
       drvDefault.DriveID = "Drive 1";
       drvDefault.DrivenRPM = drivenRPM;
@@ -1182,7 +1178,7 @@ namespace Midelor.DFUI
       drvDefault.GBShaftDia = dShaftDia;
       drvDefault.GearBoxMfg = "Dodge";
       drvDefault.GearBoxModel = "GBModel";
-      drvDefault.HP = new Load(dHP, LoadUnitType.Horsepower);
+      drvDefault.HP = new Load(dHP, LoadUnitType.hp);
       drvDefault.KnownBelt = false;
       drvDefault.KnownBeltLength = new BeltLen();
       drvDefault.KnownBeltPitch = dShaftDia;
@@ -1195,11 +1191,11 @@ namespace Midelor.DFUI
       drvDefault.MotorEff = .92;
       drvDefault.MotorRPM = motorRPM;
       drvDefault.MotorStandards = ElectricMotorStandardType.Nema;
-      drvDefault.myiCDInputFlags = CDInputMethod.CenterDistance;
+      drvDefault.myiCDInputFlags = CDInputMethod.NomWithTol;
       drvDefault.NemaFrame = "70T";
       drvDefault.NemaShaftDia = dShaftDia;
       drvDefault.NemaShaftLen = dShaftDia;
-      drvDefault.PulleyMaterialsToConsider = PulleyFlags.CastIron;
+      drvDefault.PulleyMaterialsToConsider = PulleyFlags.Standard;
       drvDefault.SB_SF.ManualSF = redRatio;
       drvDefault.SB_SF.ManualSelection = true;
       drvDefault.SpeedDown = false;
@@ -1215,20 +1211,20 @@ namespace Midelor.DFUI
       pl = new CrossSect();
       pl.Name = "8M";
       pl.ProdLine = new ProductLine("Poly Chain GT2");
-      pl.ProdLine.Type = BeltType.Synchronous;
+      pl.ProdLine.Type = BeltType.Sync;
       pl.ProdLine.ProductMarket = "North America";
       drvDefault.DesiredCrossSections.Add(pl);
       pl = new CrossSect();
       pl.Name = "5V";
       pl.ProdLine = new ProductLine("Super HC");
-      pl.ProdLine.Type = BeltType.Poly_V;
+      pl.ProdLine.Type = BeltType.V;
       pl.ProdLine.ProductMarket = "North America";
       drvDefault.DesiredCrossSections.Add(pl);
 
       if (this.solution == null) {
-        this.solution = ProcessProblem(new DrivePropertyManager(drvDefault), DesignTypeFlags.Standard_Design);
+        this.solution = ProcessProblem(new DrivePropertyManager(drvDefault), DesignTypeFlags.NewDesign);
       }
-      FormTools.ShowDialog(new SolutionSummary(this.solution, drvDefault, this.mySurvey, false), this, Modality.Modeless);
+      FormTools.ShowDialog(new SolutionSummary(this.solution, drvDefault, this.mySurvey, false), this, Modality.NonModal);
     }
 
     private DSProblemSolution ProcessProblem(DrivePropertyManager drive, DesignTypeFlags designType)
@@ -1417,14 +1413,14 @@ namespace Midelor.DFUI
     {
       DriveModifiedEventArgs args = e as DriveModifiedEventArgs;
       if (IsNotNull(args)) {
-        if ((args.Category & DriveChangeCategory.Pulleys) != 0) {
+        if ((args.Category & (DriveChangeCategory.DR | DriveChangeCategory.DN)) != 0) {
           // In pulleyBox1.UpdateControl, cdmin and cd are being changed in order
           // to reduce general belt length.  Any change to the pulleys must trigger
           // the cd update.
           UpdateCalculatedCD();
           // Widening the category lets later readers of these same args treat the centre distance
           // and driven speed as changed too.
-          args.Category |= (DriveChangeCategory.Cd | DriveChangeCategory.DrivenRpm);
+          args.Category |= (DriveChangeCategory.CD | DriveChangeCategory.Speed);
         }
         if ((args.Category & DriveChangeCategory.Notes) != 0) {
           UpdateControlsNotes();
@@ -1453,7 +1449,7 @@ namespace Midelor.DFUI
           driveMgr.LowSpd_SF = new ServiceFactor(0);
           driveMgr.LowSpd_SF.TableSF = 0;
         }
-        driveMgr.AddProblemRow(dsProblemSolution.DriveProblems, dsProblemSolution.ProblemProductLines, DesignTypeFlags.Allow_Synch_and_Poly_V_Design);
+        driveMgr.AddProblemRow(dsProblemSolution.DriveProblems, dsProblemSolution.ProblemProductLines, DesignTypeFlags.FindCD);
         Program.GetDataBaseAccessor().ProcessProblem(dsProblemSolution);
         double cdval = 0.0;
         LengthUnitType displayUnits = driveMgr.CD.Units;
@@ -1461,7 +1457,7 @@ namespace Midelor.DFUI
         if (dsProblemSolution.DriveSolutions.Count > 0) {
           // The database reports inches; the result is converted to the units the CD field already
           // uses.
-          cdval = LengthConverter.Convert(dsProblemSolution.DriveSolutions[0].dActualCenterDistance, LengthUnitType.Inches, displayUnits);
+          cdval = LengthConverter.Convert(dsProblemSolution.DriveSolutions[0].dActualCenterDistance, LengthUnitType.inch, displayUnits);
           tol = 10.0;
         } else {
           // No solution leaves cdval and tol at 0. Unless CD is already 0, the centre distance,
@@ -2049,7 +2045,7 @@ namespace Midelor.DFUI
     }
 
     private void menuBatch_Click(object sender, EventArgs e) {
-
+      FormTools.Show(new BatchProcessor(), this, false);
     }
 
 
@@ -2083,7 +2079,7 @@ namespace Midelor.DFUI
 
           // A drive saved with solutions opens with its solution summary.
           if (Util.IsNotNull(driveMgr.DriveProblem.DSProblemSolution) && driveMgr.DriveProblem.DSProblemSolution.DriveSolutions.Count > 0) {
-            FormTools.ShowDialog(new SolutionSummary(driveMgr.dpmDSProblemSolution, driveMgr.DriveProblem, this.mySurvey, false), this, Modality.Modeless);
+            FormTools.ShowDialog(new SolutionSummary(driveMgr.dpmDSProblemSolution, driveMgr.DriveProblem, this.mySurvey, false), this, Modality.NonModal);
           }
         }
       }
@@ -2411,7 +2407,7 @@ namespace Midelor.DFUI
     private void InitializeComponent()
     {
       this.components = new System.ComponentModel.Container();
-      System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(DriveInput));
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DriveInput));
       this.tabControl1 = new System.Windows.Forms.TabControl();
       this.mainMenu1 = new System.Windows.Forms.MainMenu(this.components);
       this.menuDeleteDrive = new System.Windows.Forms.MenuItem();

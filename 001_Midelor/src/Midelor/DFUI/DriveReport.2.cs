@@ -49,14 +49,14 @@ namespace Midelor.DFUI
 
 			//column headings
 			section.AddPrintObject(
-				new ObjectText(SharedResources.VariablePitchInfo, colStarts[0], y, colWidths[0] + colWidths[1] + interColWidths[1], stdRowHeight, fntHead2, TextColor, sfCenter)
+				new ObjectText(SharedResources.VariablePitchInfo, 0, 0, colWidths[0] + colWidths[1] + interColWidths[1], stdRowHeight, fntHead2, TextColor, sfCenter)
 				, colStarts[0]
 				, y);
 			// Leaves a blank row under the heading before the Min/Max title.
 			y += stdRowHeight * 2;
 
 			section.AddPrintObject( //column titled "Min/Max Values"
-				new ObjectText(SharedResources.MinMax, colStarts[1], y, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter)
+				new ObjectText(SharedResources.MinMax, 0, 0, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter)
 				, colStarts[1]
 				, y);
 			y += stdRowHeight;
@@ -64,7 +64,7 @@ namespace Midelor.DFUI
 			//pitch diameters
 			section.AddPrintObject(new ObjectText(
 				SharedResources.PitchDiameter
-				, colStarts[0], y, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight), colStarts[0], y);            
+				, 0, 0, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight), colStarts[0], y);            
 			// When the driver is the variable-pitch sheave, its pitch diameters are shown.
 			// Otherwise the driven sheave's diameters are shown.
 			if (dpProblem.bDrUsingVP)
@@ -79,21 +79,21 @@ namespace Midelor.DFUI
                        
 			section.AddPrintObject(ObjectTextNoClip(
 				strPD
-				, colStarts[1], y, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
+				, 0, 0, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
 			y += stdRowHeight;                       
 
 			//drive RPM
 			section.AddPrintObject(new ObjectText(
 				SharedResources.RPMPlusColon
-				, colStarts[0], y, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight), colStarts[0], y);
+				, 0, 0, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight), colStarts[0], y);
 			string strRPM = strFromDbl(solution1.dDNRPM,1) + " / " + strFromDbl(solution2.dDNRPM,1);
-			section.AddPrintObject(ObjectTextNoClip(strRPM, colStarts[1], y, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
+			section.AddPrintObject(ObjectTextNoClip(strRPM, 0, 0, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
 			y += stdRowHeight;
 
 			//rated power
 			section.AddPrintObject(new ObjectText(
 				SharedResources.RatedPower
-				, colStarts[0], y, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight), colStarts[0], y);
+				, 0, 0, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight), colStarts[0], y);
 			// Both ratings are formatted at the same speed: the larger of the driver RPM and
 			// solution 2's driven RPM. If solution 2 runs at 2000 and the driver at 1750, both use
 			// 2000.
@@ -101,15 +101,15 @@ namespace Midelor.DFUI
 			if (dpProblem.DriverRPM < solution2.dDNRPM)
 				maxrpm = solution2.dDNRPM;
 			string strRating = Units.FormatRatedPower(solution1.dActualHP,maxrpm) + " / " + Units.FormatRatedPower(solution2.dActualHP,maxrpm);
-			section.AddPrintObject(ObjectTextNoClip(strRating, colStarts[1], y, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
+			section.AddPrintObject(ObjectTextNoClip(strRating, 0, 0, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
 			y += stdRowHeight;					
 
 			//strand count
 			section.AddPrintObject(new ObjectText(
 				SharedResources.NoRibsStrds
-				, colStarts[0], y, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight), colStarts[0], y);
+				, 0, 0, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight), colStarts[0], y);
 			string strStrands = solution1.iNumberOfStrands.ToString() + " / " + solution2.iNumberOfStrands.ToString();
-			section.AddPrintObject(ObjectTextNoClip(strStrands, colStarts[1], y, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
+			section.AddPrintObject(ObjectTextNoClip(strStrands, 0, 0, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
 			y += stdRowHeight;           
 
             //center distance
@@ -117,23 +117,23 @@ namespace Midelor.DFUI
             // The resource text has no colon, so one is added to match the other labels.
             strCenterDist += ":";
             section.AddPrintObject(new ObjectText(strCenterDist
-                    , colStarts[0], y, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight), colStarts[0], y);
+                    , 0, 0, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight), colStarts[0], y);
             // strStrands is reused here as a scratch string for the centre-distance text.
             strStrands = Units.FormatCD(solution1.dActualCenterDistance) + " / " + Units.FormatCD(solution2.dActualCenterDistance);
-            section.AddPrintObject(ObjectTextNoClip(strStrands, colStarts[1], y, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
+            section.AddPrintObject(ObjectTextNoClip(strStrands, 0, 0, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
             y += stdRowHeight;
 
         
 			//adjustment
 			section.AddPrintObject(new ObjectText( //adjustment
 				SharedResources.DriveInput_labelMinMaxCD
-				, colStarts[0], y, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight)
+				, 0, 0, colWidths[0], stdRowHeight, fntContent, TextColor, sfRight)
 				, colStarts[0], y);      
 			// The adjustment range runs from solution 2's take-up distance to solution 1's install
 			// distance. It is separated by " - " rather than " / " because it is a span, not a
 			// min/max pair.
 			strStrands = Units.FormatCD(solution2.dTakeUpCenterDistance) + " - " + Units.FormatCD(solution1.dInstallCenterDistance);
-			section.AddPrintObject(ObjectTextNoClip(strStrands, colStarts[1], y, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
+			section.AddPrintObject(ObjectTextNoClip(strStrands, 0, 0, colWidths[1], stdRowHeight, fntContent, TextColor, sfCenter), colStarts[1], y);
 			y += stdRowHeight;
 
 			return section;

@@ -5,12 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Midelor.DF;
 using Midelor.Shared;
-using Midelor.Shared.Configuration;
-using Midelor.Shared.UserLevelConfig;
 using Midelor.Shared.Units;
-using Midelor.Contractor;
 using Midelor.DFUI;
-using Midelor.Drive;
 using Midelor.WWDFService;
 using SourceLibrary;
 using SourceLibrary.ComponentModel.Converter;
@@ -297,7 +293,7 @@ namespace Midelor.DFUI
                     strText += " / " + strFromDbl(syncSoln.dSFUsed + syncSoln.dSFAddedLowspeed + syncSoln.dSFAddedSpeedup, 1) + ' ' + SharedResources.Adj;
 
                 rptSection.AddPrintObject(
-                    ObjectTextNoClip(SharedResources.ServiceFactor, nLefts[0], nRow, coefs[0], stdRowHeight, fntContent, TextColor, sfRight),
+                    ObjectTextNoClip(SharedResources.ServiceFactor, 0, 0, coefs[0], stdRowHeight, fntContent, TextColor, sfRight),
                     nLefts[0], nRow);
                 rptSection.AddPrintObject(
                     ObjectTextNoClip(strText, 0, 0, coefs[1], stdRowHeight, fntContent, TextColor, sfLeft),
@@ -377,7 +373,7 @@ namespace Midelor.DFUI
                 // other load unit the design power is multiplied by GBRatio.
                 double realGbRatio = Problem.GBRatio;
                 if ((Problem.HP.Units == LoadUnitType.hp) || (Problem.HP.Units == LoadUnitType.ft_lbs_sec) ||
-                    (Problem.HP.Units == LoadUnitType.kW) || (Problem.HP.Units == LoadUnitType.Nm))
+                    (Problem.HP.Units == LoadUnitType.kw) || (Problem.HP.Units == LoadUnitType.Nm))
                     realGbRatio = 1;
 
                 // Rated design power uses the SB factor at driver speed. Peak design power uses
@@ -450,7 +446,7 @@ namespace Midelor.DFUI
             {
                 // A range shows min and max. Units appear only on the max, since the format
                 // already joins them.
-                case CDInputMethod.Range:
+                case CDInputMethod.MinMax:
                     strBeltInfo = String.Format(SharedResources.RangeOfValues,
                                                 dpProblem.CDMin.ToString(2, false),
                                                 dpProblem.CDMax.ToString(2, true));
@@ -606,7 +602,7 @@ namespace Midelor.DFUI
                         nLefts[3], nRow);
                     switch (dpProblem.DnSpeedInputMethod)
                     {
-                        case SpeedInputMethod.Range:
+                        case SpeedInputMethod.MinMax:
                             strText = String.Format(SharedResources.RangeOfValues,
                                                         strFromDbl(dpProblem.DrivenRpmMin, ni, false, true),
                                                         strFromDbl(dpProblem.DrivenRpmMax, ni, false, true));
@@ -675,27 +671,30 @@ namespace Midelor.DFUI
             {
                 //Load Inertia
                 rptSection.AddPrintObject(
-                    ObjectTextNoClip(SharedResources.DriveInput_LoadInertia + ":", nLefts[2], nRow, coefs[2], stdRowHeight, fntContent, TextColor, sfRight),
+                    ObjectTextNoClip(SharedResources.DriveInput_LoadInertia + ":", 0, 0, coefs[2], stdRowHeight, fntContent, TextColor, sfRight),
                     nLefts[2], nRow);
                 rptSection.AddPrintObject(
-                    ObjectTextNoClip(dpProblem.LoadInertia.ToString(Units.InertiaUnits, 6), nLefts[4], nRow, coefs[4], stdRowHeight, fntContent, TextColor, sfCenter),
+                    ObjectTextNoClip(dpProblem.LoadInertia.ToString(Units.InertiaUnits, 6), 0, 0, coefs[4], stdRowHeight, fntContent, TextColor, sfCenter),
                     nLefts[4], nRow);
 
                 nRow += stdRowHeight;
-                //Pulley Inertias
-                Inertia inertR = new Inertia(soln.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dWR2 * 12 / 32.2, InertiaUnitType.lbm_in2);
-                Inertia inertN = new Inertia(soln.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dWR2 * 12 / 32.2, InertiaUnitType.lbm_in2);
-                rptSection.AddPrintObject(
-                    ObjectTextNoClip(SharedResources.DriveReport_PulleyInertia + ":", 0, 0, coefs[2], stdRowHeight, fntContent, TextColor, sfRight),
-                    nLefts[2], nRow);
+                //Pulley Inertias (of the one solution a single-drive report shows)
+                if (PrintSingle)
+                {
+                    Inertia inertR = new Inertia(soln.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dWR2 * 12 / 32.2, InertiaUnitType.lbinss);
+                    Inertia inertN = new Inertia(soln.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dWR2 * 12 / 32.2, InertiaUnitType.lbinss);
+                    rptSection.AddPrintObject(
+                        ObjectTextNoClip(SharedResources.DriveReport_PulleyInertia + ":", 0, 0, coefs[2], stdRowHeight, fntContent, TextColor, sfRight),
+                        nLefts[2], nRow);
 
-                rptSection.AddPrintObject(
-                    ObjectTextNoClip(inertR.ToString(Units.InertiaUnits, 6), 0, 0, coefs[3], stdRowHeight, fntContent, TextColor, sfCenter),
-                    nLefts[3], nRow);
-                rptSection.AddPrintObject(
-                    ObjectTextNoClip(inertN.ToString(Units.InertiaUnits, 6), 0, 0, coefs[4], stdRowHeight, fntContent, TextColor, sfCenter),
-                    nLefts[4], nRow);
-                nRow += stdRowHeight;
+                    rptSection.AddPrintObject(
+                        ObjectTextNoClip(inertR.ToString(Units.InertiaUnits, 6), 0, 0, coefs[3], stdRowHeight, fntContent, TextColor, sfCenter),
+                        nLefts[3], nRow);
+                    rptSection.AddPrintObject(
+                        ObjectTextNoClip(inertN.ToString(Units.InertiaUnits, 6), 0, 0, coefs[4], stdRowHeight, fntContent, TextColor, sfCenter),
+                        nLefts[4], nRow);
+                    nRow += stdRowHeight;
+                }
             }
 
             // Rim speed is shown only for the DYNAMIC market or for users with the extended drive

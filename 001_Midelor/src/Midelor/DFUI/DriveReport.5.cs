@@ -185,7 +185,7 @@ namespace Midelor.DFUI
             height += stdRowHeight;
             // The over-design ratio row is omitted for the European market and for tension-only
             // drives. When it is omitted, the rows below move up.
-            if (Program.ProgramSettings.ProductMarket != Midelor.Shared.ProductMarkets.European)
+            if (Program.ProgramSettings.ProductMarket != Midelor.Shared.ProductMarkets.Europe)
             {
                 if (solution.dActualHP > 0)
                 {
@@ -238,7 +238,7 @@ namespace Midelor.DFUI
             {
                 // Stiffness, Frequency
                 sec.AddPrintObject(ObjectTextNoClip(SharedResources.DriveReport_StiffnessFreq + ":", 0, 0, width[0], stdRowHeight, fntContent, TextColor, sfRight), left[0], height);
-                Units.TorsionalStiffness stiffness = new Midelor.Shared.Units.TorsionalStiffness(solution.dCorrectedTorsionalStiffness, Midelor.Shared.Units.TorsionalStiffnessUnitType.LBFTEUDEGREE);
+                Midelor.Shared.Units.TorsionalStiffness stiffness = new Midelor.Shared.Units.TorsionalStiffness(solution.dCorrectedTorsionalStiffness, Midelor.Shared.Units.TorsionalStiffnessUnitType.inlbperrad);
                 s = stiffness.ToString(Units.TorsionalStiffnessUnits, 4, true) + ", " + strFromDbl(solution.dResonantFrequency) + " " + SharedResources.Frequency_Hz;
                 sec.AddPrintObject(ObjectTextNoClip(s, 0, 0, width[1], stdRowHeight, fntLargeBoldContent, TextColor, sfLeft), left[1], height);
                 height += stdRowHeight;
@@ -267,29 +267,28 @@ namespace Midelor.DFUI
             //Peak Horse Power and Efficiency Values
             if (IsPeakProblem)
             {
-                // The kW argument is taken at DriverRPM for peak problems and at DriverRPMPeak
-                // otherwise. This is the reverse of the pairing used elsewhere in this method.
-                dpProblem.myDEN.mtrpwr = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.KILOWATT, dpProblem.DriverRPM);
+                // The kW is taken at the peak driver speed for peak problems, else at DriverRPM.
+                dpProblem.myDEN.mtrpwr = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.kw, dpProblem.DriverRPMPeak);
             }
             else
             {
-                dpProblem.myDEN.mtrpwr = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.KILOWATT, dpProblem.DriverRPMPeak);
+                dpProblem.myDEN.mtrpwr = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.kw, dpProblem.DriverRPM);
             }
             // Both efficiency bounds start at the motor efficiency. They are replaced only when
             // NEMA data returns a positive value.
             dpProblem.myDEN.MaxDriveEfficiency = dpProblem.MotorEff;
             dpProblem.myDEN.MinDriveEfficiency = dpProblem.MotorEff;
 
-            if (dpProblem.MotorStandards == ElectricMotorStandardType.NEMA && dpProblem.HP.Units == Midelor.Shared.Units.LoadUnitType.HORSEPOWER)
+            if (dpProblem.MotorStandards == ElectricMotorStandardType.Nema && dpProblem.HP.Units == Midelor.Shared.Units.LoadUnitType.hp)
             {
-                double nemaEfficiency = NemaData.NemaEfficiencyHigh(dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.HORSEPOWER, dpProblem.DriverRPM));
+                double nemaEfficiency = NemaData.NemaEfficiencyHigh(dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.hp, dpProblem.DriverRPM));
                 if (nemaEfficiency > 0)
                 {
                     // A NEMA horsepower lookup overwrites dpProblem.MotorEff itself. Reports
                     // generated afterwards see the NEMA high-efficiency value.
                     dpProblem.MotorEff = nemaEfficiency;
                     dpProblem.myDEN.MaxDriveEfficiency = nemaEfficiency;
-                    dpProblem.myDEN.MinDriveEfficiency = NemaData.NemaEfficiencyStd(dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.HORSEPOWER, dpProblem.DriverRPM));
+                    dpProblem.myDEN.MinDriveEfficiency = NemaData.NemaEfficiencyStd(dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.hp, dpProblem.DriverRPM));
                 }
             }
 
@@ -495,11 +494,11 @@ namespace Midelor.DFUI
                 // The bushing product row prints only when both sides have a usable number. A
                 // missing bad-bush column, a set bad-bush flag, or a none/special/placeholder
                 // number blanks that side.
-                if (dsSolutions.DriveSolutions.bDRBadBushColumn == null || (!solution.IsbDRBadBushNull() && solution.bDRBadBush) ||
+                if (dsSolutions.DriveSolutions.Columns["bDRBadBush"] == null || (!solution.IsbDRBadBushNull() && solution.bDRBadBush) ||
                                 (ReportBase.IsNoneOrSpecialOrder(drPartNo) || isFakeProdNum(drPartNo)))
                     drPartNo = "";
                 dnPartNo = solution.CatalogHeaderRowBySelectedDNBushing.sProductNumber;
-                if (dsSolutions.DriveSolutions.bDNBadBushColumn == null || (!solution.IsbDNBadBushNull() && solution.bDNBadBush) ||
+                if (dsSolutions.DriveSolutions.Columns["bDNBadBush"] == null || (!solution.IsbDNBadBushNull() && solution.bDNBadBush) ||
                                 (ReportBase.IsNoneOrSpecialOrder(dnPartNo) || isFakeProdNum(dnPartNo)))
                     dnPartNo = "";
                 if (drPartNo.Length > 0 && dnPartNo.Length > 0)
@@ -523,7 +522,7 @@ namespace Midelor.DFUI
             {
                 s = "--";
             }
-            else if (Midelor.Shared.Util.NearEquals(solution.CatalogHeaderRowBySelectedDRBushing.BushingsTableRow.dBore, dpProblem.DRShaftDia.ConvertTo(Midelor.Shared.Units.LengthUnitType.INCH), 0.0001) )
+            else if (Midelor.Shared.Util.NearEquals(solution.CatalogHeaderRowBySelectedDRBushing.BushingsTableRow.dBore, dpProblem.DRShaftDia.ConvertTo(Midelor.Shared.Units.LengthUnitType.inch), 0.0001) )
             {
                 s = (bIsDRPNOS ? SharedResources.NA : Units.FormatBore(solution.CatalogHeaderRowBySelectedDRBushing.BushingsTableRow.dBore));
             }
@@ -536,7 +535,7 @@ namespace Midelor.DFUI
                 // goes to the short form, then both ends do.
                 if ((int)(document.MeasureString(s, secondColumnFnt).Width) > width[4])
                     s = String.Format("{0} - {1}", FormatBoreA(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMinBore, dpProblem.DRShaftDia.Units),
-                        Units.FormatBore(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMaxBore, Midelor.Shared.Units.LengthUnitType.INCH, dpProblem.DRShaftDia.Units));
+                        Units.FormatBore(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMaxBore, Midelor.Shared.Units.LengthUnitType.inch, dpProblem.DRShaftDia.Units));
                 if ((int)(document.MeasureString(s, secondColumnFnt).Width) > width[4])
                     s = String.Format("{0} - {1}", FormatBoreA(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMinBore, dpProblem.DRShaftDia.Units),
                         FormatBoreA(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMaxBore, dpProblem.DRShaftDia.Units));
@@ -546,7 +545,7 @@ namespace Midelor.DFUI
                 s = (bIsDRPNOS) ? SharedResources.NA : Units.FormatBore(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMinBore, solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMaxBore, dpProblem.DRShaftDia.Units);
                 if ((int)(document.MeasureString(s, secondColumnFnt).Width) > width[4])
                     s = String.Format("{0} - {1}", FormatBoreA(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMinBore, dpProblem.DRShaftDia.Units),
-                        Units.FormatBore(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMaxBore, Midelor.Shared.Units.LengthUnitType.INCH, dpProblem.DRShaftDia.Units));
+                        Units.FormatBore(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMaxBore, Midelor.Shared.Units.LengthUnitType.inch, dpProblem.DRShaftDia.Units));
                 if ((int)(document.MeasureString(s, secondColumnFnt).Width) > width[4])
                     s = String.Format("{0} - {1}", FormatBoreA(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMinBore, dpProblem.DRShaftDia.Units),
                         FormatBoreA(solution.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dMaxBore, dpProblem.DRShaftDia.Units));
@@ -559,7 +558,7 @@ namespace Midelor.DFUI
             {
                 s = "--";
             }
-            else if (Midelor.Shared.Util.NearEquals(solution.CatalogHeaderRowBySelectedDNBushing.BushingsTableRow.dBore, dpProblem.DNShaftDia.ConvertTo(Midelor.Shared.Units.LengthUnitType.INCH), 0.0001))
+            else if (Midelor.Shared.Util.NearEquals(solution.CatalogHeaderRowBySelectedDNBushing.BushingsTableRow.dBore, dpProblem.DNShaftDia.ConvertTo(Midelor.Shared.Units.LengthUnitType.inch), 0.0001))
             {
                 s = (bIsDNPNOS ? SharedResources.NA : Units.FormatBore(solution.CatalogHeaderRowBySelectedDNBushing.BushingsTableRow.dBore));
             }
@@ -573,7 +572,7 @@ namespace Midelor.DFUI
                 // the same.
                 if ((int)(document.MeasureString(s, secondColumnFnt).Width) > width[4])
                    s = String.Format("{0} - {1}", FormatBoreA(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMinBore, dpProblem.DNShaftDia.Units),
-                       Units.FormatBore(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMaxBore, Midelor.Shared.Units.LengthUnitType.INCH, dpProblem.DNShaftDia.Units));
+                       Units.FormatBore(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMaxBore, Midelor.Shared.Units.LengthUnitType.inch, dpProblem.DNShaftDia.Units));
                 if ((int)(document.MeasureString(s, secondColumnFnt).Width) > width[4])
                    s = String.Format("{0} - {1}", FormatBoreA(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMinBore, dpProblem.DNShaftDia.Units),
                         FormatBoreA(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMaxBore, dpProblem.DNShaftDia.Units));
@@ -582,7 +581,7 @@ namespace Midelor.DFUI
                 s = (bIsDNPNOS) ? SharedResources.NA : Units.FormatBore(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMinBore, solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMaxBore, dpProblem.DNShaftDia.Units);
                 if ((int)(document.MeasureString(s, secondColumnFnt).Width) > width[4])
                     s = String.Format("{0} - {1}", FormatBoreA(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMinBore, dpProblem.DNShaftDia.Units),
-                        Units.FormatBore(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMaxBore, Midelor.Shared.Units.LengthUnitType.INCH, dpProblem.DNShaftDia.Units));
+                        Units.FormatBore(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMaxBore, Midelor.Shared.Units.LengthUnitType.inch, dpProblem.DNShaftDia.Units));
                 if ((int)(document.MeasureString(s, secondColumnFnt).Width) > width[4])
                     s = String.Format("{0} - {1}", FormatBoreA(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMinBore, dpProblem.DNShaftDia.Units),  
                         FormatBoreA(solution.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dMaxBore, dpProblem.DNShaftDia.Units));
@@ -590,7 +589,7 @@ namespace Midelor.DFUI
             sec.AddPrintObject(ObjectTextNoClip(s, 0, 0, width[5], stdRowHeight, secondColumnFnt, secondColumnColor, sfCenter), left[5], height);
             height += stdRowHeight;
             // Bolt Torque
-            if (dsSolutions.BushingsTable.dBoltTorqueColumn != null)
+            if (dsSolutions.BushingsTable.Columns["dBoltTorque"] != null)
             {
                 secondColumnFnt = fntContent;
                 secondColumnColor = TextColor;
@@ -620,11 +619,11 @@ namespace Midelor.DFUI
                 // Torque at each bushing comes from the load at that pulley's speed. Peak problems
                 // recompute the driveR side as hp × 63025 / peak RPM, which gives inch-pounds.
                 // Example: 10 hp at 1750 RPM gives about 360 in-lb.
-                dDRBshgTorque = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.INCHLBS, dpProblem.DriverRPM);
-                dDNBshgTorque = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.INCHLBS, solution.dDNRPM);
+                dDRBshgTorque = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.LbIn, dpProblem.DriverRPM);
+                dDNBshgTorque = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.LbIn, solution.dDNRPM);
                 if (IsPeakProblem)
                 {
-                    dDRBshgTorque = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.HORSEPOWER) * 63025 / dpProblem.DriverRPMPeak;
+                    dDRBshgTorque = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.hp) * 63025 / dpProblem.DriverRPMPeak;
                 }
                 drTorqueAtBushing = Units.FormatBoltTorque(dDRBshgTorque);
                 dnTorqueAtBushing = Units.FormatBoltTorque(dDNBshgTorque);

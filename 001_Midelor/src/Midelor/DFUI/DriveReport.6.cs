@@ -2,14 +2,11 @@ using System;
 using ALVIRIO.Reporting;
 using ALVIRIO.PrintPreview;
 using System.Windows.Forms;
-using Midelor.DFAccess;
 using Midelor.Shared;
 using Midelor.Shared.Units;
-using Midelor.GEI;
 using Midelor.WWDFService;
 using Midelor.WinControls;
 using System.Net.Http;
-using Midelor.Shared.Misc;
 using System.Reflection.Emit;
 
 namespace Midelor.DFUI
@@ -22,7 +19,7 @@ namespace Midelor.DFUI
             // unit keeps 0 to 1.
             int mindigits;
             int maxdigits;
-            if (displayUnits == LengthUnitType.Units_in)
+            if (displayUnits == LengthUnitType.inch)
             {
                 mindigits = 1;
                 maxdigits = 4;
@@ -32,7 +29,7 @@ namespace Midelor.DFUI
                 mindigits = 0;
                 maxdigits = 1;
             }
-            return Length.Format(value, LengthUnitType.Units_in, displayUnits,
+            return Length.Format(value, LengthUnitType.inch, displayUnits,
                                      mindigits, maxdigits, false, true);
         }
 
@@ -296,12 +293,12 @@ namespace Midelor.DFUI
             }
 
             // Check for valid Power Band Mult, or else displays Not available
-            if ((!solution.bIsSynch &&
+            if (!solution.bIsSynch &&
                   solution.iNumberOfStrands > 1 &&
-                  solution.dNewMinPBMult > 1) ||
+                  (solution.dNewMinPBMult > 1 ||
                         solution.dNewMaxPBMult > 1 ||
                         solution.dUsedMinPBMult > 1 ||
-                        solution.dUsedMaxPBMult > 1
+                        solution.dUsedMaxPBMult > 1)
                 )
             {
                 section.AddPrintObject(

@@ -399,7 +399,6 @@ namespace Midelor.DFUI
           Results.AddPrintObject(new ObjectText(beltPN, 0, 0, ColWidth[8], stdRowHeight, tFont, bgColor, sfCenterMiddle), x, y);
         }
 
-        Results.AddPrintObject(new ObjectText(beltPN, 0, 0, ColWidth[8], stdRowHeight, tFont, bgColor, sfCenterMiddle), x, y);
         x += ColWidth[8];
         Results.AddPrintObject(new ObjectText(convertLength(Units.CDUnits, SolutionRow.dActualCenterDistance, false, true, true),
           0, 0, ColWidth[9], stdRowHeight, fntSmallContent, TextColor, sfCenterMiddle), x, y);
@@ -442,7 +441,7 @@ namespace Midelor.DFUI
           x += ColWidth[16];
 
           Results.AddPrintObject(new ObjectText(strFromDbl(SolutionRow.dResonantFrequency, 2),
-            0, 0, ColWidth[16], stdRowHeight, fntSmallContent, TextColor, sfCenterMiddle), x, y);
+            0, 0, ColWidth[17], stdRowHeight, fntSmallContent, TextColor, sfCenterMiddle), x, y);
         }
         else
         {
@@ -715,6 +714,11 @@ namespace Midelor.DFUI
       return ConverterTools.PositiveDblToString(dblIn, precision, true, true);
     }
 
+    private string strFromDbl(double dblIn, int precision, bool showZeroAsUnspecified)
+    {
+      return strFromDbl(dblIn, precision, showZeroAsUnspecified, true);
+    }
+
     private string strFromDbl(double dblIn, int precision, bool showZeroAsUnspecified, bool showTrailingZeroes)
     {
       return ConverterTools.PositiveDblToString(dblIn, precision, showZeroAsUnspecified, showTrailingZeroes);
@@ -724,15 +728,15 @@ namespace Midelor.DFUI
     {
       // The input is always in inches. When no section is given, the string is the unconverted
       // linear-model diameter.
-      Diameter dia2 = new Diameter(new Length(datumDiaInInches, LengthUnitType.Inch), DiameterType.LinearModel);
+      Diameter dia2 = new Diameter(new Length(datumDiaInInches, LengthUnitType.inch), DiameterType.datum);
 
       if (Util.IsNotNull(section))
       {
         // The section decides the shown diameter: datum if it uses datum diameters, otherwise
         // preferred pitch, otherwise effective. The value is then converted to the report's pitch
         // diameter units.
-        DiameterType diaType = (section.UseDatumDiameters ? DiameterType.LinearModel :
-          (section.UsePitchAsPreferredDiameter ? DiameterType.PreferredPitch : DiameterType.Effective));
+        DiameterType diaType = (section.UseDatumDiameters ? DiameterType.datum :
+          (section.UsePitchAsPreferredDiameter ? DiameterType.pitch : DiameterType.outside));
 
         Diameter dia1 = new Diameter(new Length(dia2.ConvertTo(Units.PitchDiameterUnits, diaType, section.DiaConstants), Units.PitchDiameterUnits), diaType);
 
@@ -768,7 +772,7 @@ namespace Midelor.DFUI
     {
       // The stored power is always in horsepower and is shown in the problem's chosen power units
       // with one decimal.
-      return new Load(dblIn, LoadUnitType.HP).ToString(dpProblem.HP.Units, 0.0, 1, appendUnits, showZeroAsUnspecified);
+      return new Load(dblIn, LoadUnitType.hp).ToString(dpProblem.HP.Units, 0.0, 1, appendUnits, showZeroAsUnspecified);
     }
 
     private string convertLength(double dblIn)

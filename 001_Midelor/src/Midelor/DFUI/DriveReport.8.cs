@@ -2,12 +2,10 @@ using Midelor.Shared;
 using Midelor.WWDFService;
 using ALVIRIO.PrintPreview;
 using Midelor.WinControls;
-using static Midelor.DFES.HelperObjects.HelperObject;
 
 namespace Midelor.DFUI
 {
     using D = DSProblemSolution;
-    using DSE = DSDriveEnergy;
     internal partial class DriveReport : ReportBase
     {
         #region Energy Savings
@@ -42,9 +40,9 @@ namespace Midelor.DFUI
 
 
             if (IsPeakProblem)
-                dpProblem.myDEN.mtrpwr = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.HP, dpProblem.DriverRPM);
+                dpProblem.myDEN.mtrpwr = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.kw, dpProblem.DriverRPMPeak);
             else
-                dpProblem.myDEN.mtrpwr = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.HP, dpProblem.DriverRPM);
+                dpProblem.myDEN.mtrpwr = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.kw, dpProblem.DriverRPM);
 
 
             // Energy figures only apply to a belt drive with an electric motor. Otherwise the

@@ -8,7 +8,6 @@ using Midelor.DF;
 using Midelor.DF.Notes;
 using Midelor.Shared;
 using Midelor.WWDFService;
-using Midelor.Reporting;
 
 using ALVIRIO.Reporting;
 

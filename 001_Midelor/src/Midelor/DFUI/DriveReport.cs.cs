@@ -36,7 +36,7 @@ namespace Midelor.DFUI
         {
             // The raw value is always treated as inches; only the output units vary, so callers
             // must pass inch values.
-            Midelor.Shared.Units.Length myLength = new Midelor.Shared.Units.Length(dblIn, Midelor.Shared.Units.LengthUnitType.Inches);
+            Midelor.Shared.Units.Length myLength = new Midelor.Shared.Units.Length(dblIn, Midelor.Shared.Units.LengthUnitType.inch);
             return myLength.ToString(OutputUnits, appendUnits, showZeroAsUnspecified, showTrailingZeroes);
         }
 
@@ -65,12 +65,12 @@ namespace Midelor.DFUI
             }
 
             // Default to units of 'Pounds'
-            return convertForce(Midelor.Shared.Units.ForceUnitType.Pounds, dblIn, appendUnits, showZeroAsUnspecified, showTrailingZeroes);
+            return convertForce(Midelor.Shared.Units.ForceUnitType.lbf, dblIn, appendUnits, showZeroAsUnspecified, showTrailingZeroes);
         }
 
         private string convertForce(Midelor.Shared.Units.ForceUnitType Units, double dblIn, bool appendUnits, bool showZeroAsUnspecified, bool showTrailingZeroes)
         {
-            Midelor.Shared.Units.Force myForce = new Midelor.Shared.Units.Force(dblIn, Midelor.Shared.Units.ForceUnitType.Pounds);
+            Midelor.Shared.Units.Force myForce = new Midelor.Shared.Units.Force(dblIn, Midelor.Shared.Units.ForceUnitType.lbf);
             // The raw value is always treated as pounds; -1 is passed through to Force.ToString as
             // given.
             return myForce.ToString(Units, -1, appendUnits, showZeroAsUnspecified, showTrailingZeroes);
@@ -132,8 +132,8 @@ namespace Midelor.DFUI
             {
                 // The two-count wording is used only when both the synchronous and V-belt design
                 // flags are set together.
-                if ((dpProblem.DesignType & Midelor.DF.DesignType.Synchronous) != 0 &&
-                    (dpProblem.DesignType & Midelor.DF.DesignType.BandVBelt) != 0)
+                if ((dpProblem.DesignType & Midelor.DF.DesignTypeFlags.Synchronous) != 0 &&
+                    (dpProblem.DesignType & Midelor.DF.DesignTypeFlags.BandVBelt) != 0)
                 {
                     txtSummary = string.Format(Midelor.Shared.SharedResources.FormatSummaryTextII, VSolnCount, SyncSolnCount) + "  ";
                 }
@@ -142,39 +142,39 @@ namespace Midelor.DFUI
                     txtSummary = string.Format(Midelor.Shared.SharedResources.FormatSummaryText, VSolnCount, SyncSolnCount) + "  ";
                 }
 
-                // Columns at or below DriverMotor add no "sorted by" text; a sort column past
-                // DriverMotor that has no case here still prints the phrase with an empty column
+                // Columns at or below Notes add no "sorted by" text; a sort column past
+                // Notes that has no case here still prints the phrase with an empty column
                 // name.
-                if (sortColumn > (int)Midelor.DF.SolutionGridColumn.DriverMotor)
+                if (sortColumn > (int)Midelor.DF.SolutionGridColumn.Notes)
                 {
                     string strSortCol = "";
                     switch ((Midelor.DF.SolutionGridColumn)sortColumn)
                     {
-                        case Midelor.DF.SolutionGridColumn.SolutionNumber:
+                        case Midelor.DF.SolutionGridColumn.Belt:
                             strSortCol = Midelor.Shared.SharedResources.Belt;
                             break;
-                        case Midelor.DF.SolutionGridColumn.SolutionNumberII:
+                        case Midelor.DF.SolutionGridColumn.BeltPull:
                             strSortCol = Midelor.Shared.SharedResources.BeltPull2;
                             break;
-                        case Midelor.DF.SolutionGridColumn.CenterDistance:
+                        case Midelor.DF.SolutionGridColumn.CD:
                             strSortCol = Midelor.Shared.SharedResources.CD;
                             break;
-                        case Midelor.DF.SolutionGridColumn.AvailableCD:
+                        case Midelor.DF.SolutionGridColumn.deltaCD:
                             strSortCol = Midelor.Shared.SharedResources.deltaCD;
                             break;
-                        case Midelor.DF.SolutionGridColumn.DeltaRPM:
+                        case Midelor.DF.SolutionGridColumn.deltaRPM:
                             strSortCol = Midelor.Shared.SharedResources.deltaRPM;
                             break;
-                        case Midelor.DF.SolutionGridColumn.DrivenRPM:
+                        case Midelor.DF.SolutionGridColumn.dNRPM:
                             strSortCol = Midelor.Shared.SharedResources.dNRPM;
                             break;
-                        case Midelor.DF.SolutionGridColumn.DriverRPM:
+                        case Midelor.DF.SolutionGridColumn.DriveN:
                             strSortCol = Midelor.Shared.SharedResources.DriveN;
                             break;
-                        case Midelor.DF.SolutionGridColumn.OutputRPM:
+                        case Midelor.DF.SolutionGridColumn.DriveR:
                             strSortCol = Midelor.Shared.SharedResources.DriveR;
                             break;
-                        case Midelor.DF.SolutionGridColumn.Frequency:
+                        case Midelor.DF.SolutionGridColumn.Freq:
                             // With mechatronics on, the frequency column holds resonant frequency,
                             // and the score column holds torsional stiffness instead of noise.
                             if (dpProblem.UseMechatronics)
@@ -186,7 +186,7 @@ namespace Midelor.DFUI
                                 strSortCol = Midelor.Shared.SharedResources.Freq;
                             }
                             break;
-                        case Midelor.DF.SolutionGridColumn.Score:
+                        case Midelor.DF.SolutionGridColumn.Noise:
                             if (dpProblem.UseMechatronics)
                             {
                                 strSortCol = Midelor.Shared.SharedResources.TorsStiff;
@@ -196,13 +196,13 @@ namespace Midelor.DFUI
                                 strSortCol = Midelor.Shared.SharedResources.Noise;
                             }
                             break;
-                        case Midelor.DF.SolutionGridColumn.OutsideDiameterRatio:
+                        case Midelor.DF.SolutionGridColumn.ODR:
                             strSortCol = Midelor.Shared.SharedResources.ODR;
                             break;
-                        case Midelor.DF.SolutionGridColumn.ProductLine:
+                        case Midelor.DF.SolutionGridColumn.ProdLine:
                             strSortCol = Midelor.Shared.SharedResources.ProdLine;
                             break;
-                        case Midelor.DF.SolutionGridColumn.RelativeCost:
+                        case Midelor.DF.SolutionGridColumn.RelCost:
                             strSortCol = Midelor.Shared.SharedResources.RelCost2;
                             break;
                         case Midelor.DF.SolutionGridColumn.Width:
@@ -406,7 +406,7 @@ namespace Midelor.DFUI
             {
                 // Chain power is converted to horsepower at the chain's own driver speed before
                 // formatting.
-                DrivesSection.AddText(Units.FormatRatedPower(vDrive.HP.ConvertTo(Shared.Units.LoadUnitType.HorsePower, vDrive.DriverRPM), vDrive.DriverRPM), 4, ReportBase.FontType.Normal, ReportBase.AlignType.Left);
+                DrivesSection.AddText(Units.FormatRatedPower(vDrive.HP.ConvertTo(Shared.Units.LoadUnitType.hp, vDrive.DriverRPM), vDrive.DriverRPM), 4, ReportBase.FontType.Normal, ReportBase.AlignType.Left);
             }
             else if (Shared.Util.IsNotNull(vSoln))
             {
@@ -418,10 +418,9 @@ namespace Midelor.DFUI
             DrivesSection.AddText(Midelor.Shared.SharedResources.CenterDist + ":", 0, ReportBase.FontType.Normal, ReportBase.AlignType.Right);
             DrivesSection.AddText(Units.FormatCD(syncSoln.dActualCenterDistance), 1, ReportBase.FontType.Normal, ReportBase.AlignType.Left);
 
-            // For roller chain, the synchronous center distance is written into column 1 again; no
-            // separate chain value is shown in column 4.
+            // For roller chain, column 4 shows the chain drive's center distance.
             if (dpProblem.RollerChain == true)
-                DrivesSection.AddText(Units.FormatCD(syncSoln.dActualCenterDistance), 1, ReportBase.FontType.Normal, ReportBase.AlignType.Left);
+                DrivesSection.AddText(Units.FormatCD(vDrive.CD.ConvertTo(Midelor.Shared.Units.LengthUnitType.inch)), 4, ReportBase.FontType.Normal, ReportBase.AlignType.Left);
             else if (Shared.Util.IsNotNull(vSoln))
                 DrivesSection.AddText(Units.FormatCD(vSoln.dActualCenterDistance), 4, ReportBase.FontType.Normal, ReportBase.AlignType.Left);
 

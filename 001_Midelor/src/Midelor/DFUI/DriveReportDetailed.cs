@@ -5,14 +5,8 @@ namespace Midelor.DFUI
     using System.Data;
     using System.Drawing;
     using System.Text;
-    using Midelor.DFUI.NoteSystem;
     using Midelor.DF.Notes;
-    using Midelor.DF.NumberOfDriver;
     using Midelor.Shared;
-    using Midelor.Shared.BKSetCalculations;
-    using Midelor.Shared.Dimensions;
-    using Midelor.Shared.Engines.DN;
-    using Midelor.Shared.Pulleys;
     using Midelor.Shared.Units;
     using Midelor.WWDFService;
     using ALVIRIO.PrintPreview;
@@ -91,7 +85,7 @@ namespace Midelor.DFUI
                         // These are yearly running hours, as hours per day times days per week
                         // times weeks per year. For example, 8 × 5 × 50 = 2000.
                         double studiesPerYear = dpProblem.myDEN.HrsPerDay * dpProblem.myDEN.DaysPerWk * dpProblem.myDEN.WksPerYr;
-                        double co2saved = (dpProblem.HP.ConvertTo(LoadUnitType.Kilowatts, dpProblem.DriverRPM) / dpProblem.MotorEff * studiesPerYear * 0.05) * dpProblem.myDEN.CDRate;
+                        double co2saved = (dpProblem.HP.ConvertTo(LoadUnitType.kw, dpProblem.DriverRPM) / dpProblem.MotorEff * studiesPerYear * 0.05) * dpProblem.myDEN.CDRate;
                         usageNote += Units.FormatWeight(co2saved);
 
                         usageNote += "    " + SharedResources.EnergySavingsWizard_lblCDRate + ": ";
@@ -116,7 +110,7 @@ namespace Midelor.DFUI
                         dmx += bulletWidth;
 
                         Result.AddPrintObject(
-                            new ObjectText(SharedResources.EnergySavingsReport_RPMWarning, dmx, dy, usablePageSize.Width - dmx, stdRowHeight * 3, fntContent, TextColor, sfLeft), dmx, dy);
+                            new ObjectText(SharedResources.EnergySavingsReport_RPMWarning, 0, 0, usablePageSize.Width - dmx, stdRowHeight * 3, fntContent, TextColor, sfLeft), dmx, dy);
 
                         dy += (int)(document.MeasureString(SharedResources.EnergySavingsReport_RPMWarning, fntContent, usablePageSize.Width - dmx, sfLeft).Height);
                     }
@@ -199,9 +193,9 @@ namespace Midelor.DFUI
                             thisNote.NoteID.Equals(DriveNoteFlag.CH_InvalidMinAllowedCenterDistanceFlag_active))
                         {
                             Mass minAllowableCenterDist =
-                                Units.WeightUnits == MassUnitType.Pounds
-                                ? new Mass(50, MassUnitType.Pounds)
-                                : new Mass(20, MassUnitType.Kilograms);
+                                Units.WeightUnits == MassUnitType.lb
+                                ? new Mass(50, MassUnitType.lb)
+                                : new Mass(20, MassUnitType.kg);
 
                             noteText = string.Format(noteText, minAllowableCenterDist.ToString());
                         }
@@ -280,9 +274,9 @@ namespace Midelor.DFUI
                             thisNote.NoteID.Equals(DriveNoteFlag.CH_InvalidMinAllowedCenterDistanceFlag_active))
                         {
                             Mass minAllowableCenterDist =
-                                Units.WeightUnits == MassUnitType.Pounds
-                                ? new Mass(50, MassUnitType.Pounds)
-                                : new Mass(20, MassUnitType.Kilograms);
+                                Units.WeightUnits == MassUnitType.lb
+                                ? new Mass(50, MassUnitType.lb)
+                                : new Mass(20, MassUnitType.kg);
 
                             noteText = string.Format(noteText, minAllowableCenterDist.ToString());
                         }

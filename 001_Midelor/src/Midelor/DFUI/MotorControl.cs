@@ -132,7 +132,7 @@ namespace Midelor.DFUI {
               driveMgr.HPNominal.Units != LoadUnitType.edgeKw &&
               driveMgr.HPNominal.Units != LoadUnitType.W &&
               driveMgr.HPNominal.Units != LoadUnitType.hp) {
-            if (driveMgr.DisplayUnits.RatedPowerUnits == LoadUnitType.kW) {
+            if (driveMgr.DisplayUnits.RatedPowerUnits == LoadUnitType.kw) {
               driveMgr.HPNominal.SetUnitsTo(LoadUnitType.edgeKw, driveMgr.MotorRPMNominal);
               }
             else {
@@ -186,7 +186,7 @@ namespace Midelor.DFUI {
         // When the alternate life choice is hidden, target life is forced to 25K before the combo
         // selection is set.
         if (driveMgr.DriveProblem.ShowAlternateLife() == false) {
-          driveMgr.DriveProblem.TargetLife= DesignLife._25K;
+          driveMgr.DriveProblem.TargetLife= DesignLife.Life25K;
           }
         comboRequestedLife.SelectedItem = driveMgr.DriveProblem.TargetLifeString();
 
@@ -265,9 +265,9 @@ namespace Midelor.DFUI {
         comboFrames.SelectedItem = driveMgr.NemaFrame;
         }
       else {
-        driveMgr.MotorStandards = ElectricMotorStandardType.other;
-        driveMgr.NemaShaftDia = new Length(0, LengthUnitType.English);
-        driveMgr.NemaShaftLen = new Length(0, LengthUnitType.English);
+        driveMgr.MotorStandards = ElectricMotorStandardType.Unknown;
+        driveMgr.NemaShaftDia = new Length(0, LengthUnitType.inch);
+        driveMgr.NemaShaftLen = new Length(0, LengthUnitType.inch);
         driveMgr.NemaFrame = "";
         comboFrames.SelectedIndex = 0;
         }
@@ -284,7 +284,7 @@ namespace Midelor.DFUI {
         }
       bnoop = true;
 
-      driveMgr.SuspendChangeNotifications(DriveChangeCaller.Motor);
+      driveMgr.SuspendChangeNotifications(DriveChangeCaller.CNMotor);
 
       if (!driveMgr.UseMechatronics) { 
         // power list
@@ -317,9 +317,9 @@ namespace Midelor.DFUI {
         // This runs after PopulateFrames so the gearbox rule overrides the frame visibility set
         // there.
         if (driveMgr.UseGearBox == true) {
-          driveMgr.MotorStandards = ElectricMotorStandardType.other;
-          driveMgr.NemaShaftDia = new Length(0, LengthUnitType.English);
-          driveMgr.NemaShaftLen = new Length(0, LengthUnitType.English);
+          driveMgr.MotorStandards = ElectricMotorStandardType.Unknown;
+          driveMgr.NemaShaftDia = new Length(0, LengthUnitType.inch);
+          driveMgr.NemaShaftLen = new Length(0, LengthUnitType.inch);
           driveMgr.NemaFrame = "";
           comboFrames.Visible = false;
           }
@@ -359,7 +359,7 @@ namespace Midelor.DFUI {
       driveMgr.DisplayUnits.RatedPowerUnits = driveMgr.HPNominal.Units;
 
       OnMCHPChanged(new EventArgs());
-      driveMgr.ResumeChangeNotifications(DriveChangeCaller.Motor);
+      driveMgr.ResumeChangeNotifications(DriveChangeCaller.CNMotor);
 
       if (set_noop==false) {
         bnoop=false;
@@ -385,7 +385,7 @@ namespace Midelor.DFUI {
 
       bnoop = true;
 
-      driveMgr.SuspendChangeNotifications(DriveChangeCaller.Motor);
+      driveMgr.SuspendChangeNotifications(DriveChangeCaller.CNMotor);
 
       double motorRPM = 0;
       double driverRPM = 0;
@@ -433,9 +433,9 @@ namespace Midelor.DFUI {
       // Only a ratio above 1 counts as a gearbox, and a gearbox clears any chosen motor frame and
       // shaft data. A ratio of exactly 1 turns the gearbox off.
       if (gearRatio > 1) {
-        driveMgr.MotorStandards = ElectricMotorStandardType.other;
-        driveMgr.NemaShaftDia = new Length(0, LengthUnitType.English);
-        driveMgr.NemaShaftLen = new Length(0, LengthUnitType.English);
+        driveMgr.MotorStandards = ElectricMotorStandardType.Unknown;
+        driveMgr.NemaShaftDia = new Length(0, LengthUnitType.inch);
+        driveMgr.NemaShaftLen = new Length(0, LengthUnitType.inch);
         driveMgr.NemaFrame = "";
 
         driveMgr.UseGearBox = true;
@@ -488,7 +488,7 @@ namespace Midelor.DFUI {
 
       bnoop = true;
 
-      driveMgr.SuspendChangeNotifications(DriveChangeCaller.Motor);
+      driveMgr.SuspendChangeNotifications(DriveChangeCaller.CNMotor);
 
       driveMgr.NemaFrame = "";
 
@@ -519,7 +519,7 @@ namespace Midelor.DFUI {
       if (bnoop) { return; }
 
       bnoop = true;
-      driveMgr.SuspendChangeNotifications(DriveChangeCaller.Motor);
+      driveMgr.SuspendChangeNotifications(DriveChangeCaller.CNMotor);
 
       driveMgr.NemaFrame = "";
 
@@ -546,11 +546,11 @@ namespace Midelor.DFUI {
 
       if (comboFrames.SelectedItem == driveMgr.NemaFrame) { return; }
 
-      driveMgr.SuspendChangeNotifications(DriveChangeCaller.Motor);
+      driveMgr.SuspendChangeNotifications(DriveChangeCaller.CNMotor);
 
-      driveMgr.MotorStandards = ElectricMotorStandardType.other;
-      driveMgr.NemaShaftDia = new Length(0, LengthUnitType.English);
-      driveMgr.NemaShaftLen = new Length(0, LengthUnitType.English);
+      driveMgr.MotorStandards = ElectricMotorStandardType.Unknown;
+      driveMgr.NemaShaftDia = new Length(0, LengthUnitType.inch);
+      driveMgr.NemaShaftLen = new Length(0, LengthUnitType.inch);
       driveMgr.NemaFrame = "";
 
       // Frame data was cleared above, so choosing "Unspecified" leaves no frame. SetNema fills it
@@ -559,7 +559,7 @@ namespace Midelor.DFUI {
         SetNema();
         }
 
-      driveMgr.ResumeChangeNotifications(DriveChangeCaller.Motor);
+      driveMgr.ResumeChangeNotifications(DriveChangeCaller.CNMotor);
       }
 
     private void SetNema() {
@@ -572,14 +572,14 @@ namespace Midelor.DFUI {
             driveMgr.NemaShaftDia = FrameList[i].ShaftDia;
             driveMgr.NemaShaftLen = FrameList[i].ShaftLen;
             driveMgr.NemaFrame = FrameList[i].FrameSize;
-            driveMgr.MotorEff = NemaData.NemaEfficiencyHigh(driveMgr.HPNominal.ConvertTo(LoadUnitType.kW, driveMgr.DriverRPM));
+            driveMgr.MotorEff = NemaData.NemaEfficiencyHigh(driveMgr.HPNominal.ConvertTo(LoadUnitType.kw, driveMgr.DriverRPM));
             // The standard is taken from the frame name. Names with neither "NEMA" nor "DIN" keep
             // the value "other".
             if (FrameList[i].FrameSize.Contains("NEMA")) {
-              driveMgr.MotorStandards = ElectricMotorStandardType.nema;
+              driveMgr.MotorStandards = ElectricMotorStandardType.Nema;
               }
             else if (FrameList[i].FrameSize.Contains("DIN")) {
-              driveMgr.MotorStandards = ElectricMotorStandardType.din;
+              driveMgr.MotorStandards = ElectricMotorStandardType.Din42;
               }
 
             driveMgr.DRShaftDia = FrameList[i].ShaftDia;
@@ -687,19 +687,19 @@ namespace Midelor.DFUI {
       // Yearly operating time by service type: intermittent 5×5×50 = 1250 h, standard 10×5×50 =
       // 2500 h, continuous 24×7×50 = 8400 h.
       switch (driveMgr.SFTable.TypeOfService) {
-        case ServiceFactorTable.DriveServiceType.intermittent:
+        case ServiceFactorTable.DriveServiceType.Intermittent:
           driveMgr.DriveProblem.myDEN.HrsPerDay = 5;
           driveMgr.DriveProblem.myDEN.DaysPerWk = 5;
           driveMgr.DriveProblem.myDEN.WksPerYr = 50;
           break;
 
-        case ServiceFactorTable.DriveServiceType.standard:
+        case ServiceFactorTable.DriveServiceType.Normal:
           driveMgr.DriveProblem.myDEN.HrsPerDay = 10;
           driveMgr.DriveProblem.myDEN.DaysPerWk = 5;
           driveMgr.DriveProblem.myDEN.WksPerYr = 50;
           break;
 
-        case ServiceFactorTable.DriveServiceType.continuous:
+        case ServiceFactorTable.DriveServiceType.Continuous:
           driveMgr.DriveProblem.myDEN.HrsPerDay = 24;
           driveMgr.DriveProblem.myDEN.DaysPerWk = 7;
           driveMgr.DriveProblem.myDEN.WksPerYr = 50;
@@ -781,10 +781,10 @@ namespace Midelor.DFUI {
     private void comboRequestedLife_SelectionChangeCommitted(object sender, EventArgs e) {
       string s = (string)comboRequestedLife.SelectedItem;
       switch(s) {
-        case "6000": driveMgr.DriveProblem.TargetLife = DesignLife._6K; break;
-        case "12000": driveMgr.DriveProblem.TargetLife = DesignLife._12K; break;
+        case "6000": driveMgr.DriveProblem.TargetLife = DesignLife.Life6K; break;
+        case "12000": driveMgr.DriveProblem.TargetLife = DesignLife.Life12K; break;
         // Any other text maps to 25K.
-        default: driveMgr.DriveProblem.TargetLife = DesignLife._25K; break;
+        default: driveMgr.DriveProblem.TargetLife = DesignLife.Life25K; break;
         }
       }
 

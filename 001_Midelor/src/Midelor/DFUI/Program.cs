@@ -10,19 +10,17 @@ using System.Data;
 using ALVIRIO.PrintPreview;
 
 using Midelor.AppInfo;
-using Midelor.AdditionalTools;
 using Midelor.Shared;
 using Midelor.Shared.Security;
 using Midelor.Shared.Users;
 using Midelor.WWDFService;
 using Midelor.DF;
 using Midelor.DF.Files;
-using Midelor.DF.Documents;
-using Midelor.DF.Warnings;
 using Midelor.Shared.Pricing;
 using Midelor.Shared.Region;
 
 using Midelor.Shared.SF;
+using Midelor.Shared.Extensions;
 
 namespace Midelor.DFUI
 {
@@ -33,7 +31,7 @@ namespace Midelor.DFUI
         // this is used by many to find support files
         public static string AppPath = System.Windows.Forms.Application.StartupPath + "\\";
         public static string RootUserConfigPath = Util.GetRootApplicationDataPath("Midelor Corporation") + "\\";
-        public static string UserConfigPath = System.Windows.Forms.Application.UserAppDataPath + "\\";
+        public static string UserConfigPath = System.Windows.Forms.Application.UserAppDataPath + Path.DirectorySeparatorChar;
 
         public static string DataPath = DF.Files.FileManager.DocumentFolder + "\\";
         public static AppInfo.BuildInfo AppInfo;
@@ -69,6 +67,9 @@ namespace Midelor.DFUI
         
         public static void LoadProgramSettings()
         {
+            // The shared user folder (users file main.dfu) is the installer's on Windows; a plain copy
+            // of the program makes it here, or the first user is never saved.
+            Directory.CreateDirectory(RootUserConfigPath);
             FileStream fs = null;
             try
             {
@@ -96,7 +97,7 @@ namespace Midelor.DFUI
                             // current one; creation time decides, not version number.
                             if (YongestAtTop == null || fsi.CreationTime > YongestAtTop.CreationTime)
                             {
-                                if (!UserConfigPath.Equals(fsi.FullName + "\\"))
+                                if (!UserConfigPath.Equals(fsi.FullName + Path.DirectorySeparatorChar))
                                 {
                                     YongestAtTop = fsi;
                                 }
@@ -430,7 +431,7 @@ namespace Midelor.DFUI
                         Midelor.Shared.ProxyInfo proxyInfo = new Midelor.Shared.ProxyInfo();
                         if ((proxyInfo.ToWebProxy() != null))
                         {
-                            if (u.PerformUpdateConfirmation(ProgramName,proxyInfo.ToWebProxy()) == Midelor.Shared.Update.UpdateAction.Updated)
+                            if (u.PerformUpdateConfirmation(ProgramName,proxyInfo.ToWebProxy()) == Midelor.Shared.Update.UpdateAction.Update)
                             {
                                 u.PerformUpdateExecute(ProgramName,proxyInfo.ToWebProxy());
                             }
@@ -569,7 +570,7 @@ namespace Midelor.DFUI
                 // First time setup: generate a new install code
                 sec.InstallCode = sec.GenerateInstallCode(false);
 
-                Switch instSw = new Switch();
+                Midelor.Shared.Security.Switch instSw = new Midelor.Shared.Security.Switch();
                 instSw.SwitchNo = 5;
                 instSw.Value = 1;
                 sec.Switches.Add(instSw);
@@ -681,7 +682,7 @@ namespace Midelor.DFUI
 
             // Only a completed update that is marked required closes the program; optional updates
             // let startup continue.
-            if (info.Action == Shared.Update.UpdateAction.Updated && upd.RequiredUpdate)
+            if (info.Action == Shared.Update.UpdateAction.Update && upd.RequiredUpdate)
 					{
 						Splasher.Close();
                 string tts = "User Info: " + currentUser.ContactInfo.RegistrationEmailAddress + "  " + ProgramSettings.InstallCode + "\r\n" + SharedResources.ProgramShuttingDown;
@@ -689,7 +690,7 @@ namespace Midelor.DFUI
 						ShutProgramDown();    
 					}
 
-            if (info.Action == Shared.Update.UpdateAction.Close)
+            if (info.Action == Shared.Update.UpdateAction.Quit)
             {
                 Splasher.Close();
                 ShutProgramDown();    
@@ -721,7 +722,7 @@ namespace Midelor.DFUI
             // from a previous run never carry over.
             sec.Switches = sec.GetSwitchesFromSiteCode(sec.SiteKey);
             userPermissions = UserFlags.UserShiske;
-            foreach (Switch sw in sec.Switches)
+            foreach (Midelor.Shared.Security.Switch sw in sec.Switches)
             {
                 // Switch 0 means no site record was found, and the program is shut down.
                 if (sw.SwitchNo == 0)
@@ -793,6 +794,9 @@ namespace Midelor.DFUI
             ProgramSettings.InstallCode = sec.InstallCode;
             ProgramSettings.SiteCode = sec.SiteKey;
             SaveProgramSettings();
+            // The catalogue was first opened for the countries, before any permissions were known;
+            // the next call opens it again, so that InitDB gets this user's permission tags.
+            isDBInitialized = false;
         }
 
         public static DSProblemSolution ProcessProblem(DrivePropertyManager drive, BushingTypeFlags bushingFlags, DesignTypeFlags designType)

@@ -6,7 +6,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Midelor.DF;
-using Midelor.DF.Config;
 using Midelor.DF.Files;
 using Midelor.DFUI;
 using Midelor.Shared;

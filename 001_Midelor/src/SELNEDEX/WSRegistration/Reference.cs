@@ -4,6 +4,7 @@ namespace SELNEDEX.WSRegistration {
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
     using System.ComponentModel;
+    using Midelor.Shared.wsregistration;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]
     [System.SerializableAttribute()]
@@ -148,4 +149,22 @@ namespace SELNEDEX.WSRegistration {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3190.0")]
     public delegate void WSRegCallCompletedEventHandler(object sender, WSRegCallCompletedEventArgs e);
+    // The EventArgs these delegates name. Those of the same service that 004's client declares come from
+    // Midelor.Shared.wsregistration; the rest carry the call's outcome (nothing here calls the service).
+    public partial class NewInstallationCompletedEventArgs : AsyncCompletedEventArgs { internal NewInstallationCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class NewFIInstallationCompletedEventArgs : AsyncCompletedEventArgs { internal NewFIInstallationCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class UpdateInstallationCompletedEventArgs : AsyncCompletedEventArgs { internal UpdateInstallationCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class UpdateFIInstallationCompletedEventArgs : AsyncCompletedEventArgs { internal UpdateFIInstallationCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class ValidateInstallationCompletedEventArgs : AsyncCompletedEventArgs { internal ValidateInstallationCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class ValidateFIInstallationCompletedEventArgs : AsyncCompletedEventArgs { internal ValidateFIInstallationCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class RenewInstallationCompletedEventArgs : AsyncCompletedEventArgs { internal RenewInstallationCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class RenewFIInstallationCompletedEventArgs : AsyncCompletedEventArgs { internal RenewFIInstallationCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class GetUpdateDescriptionCompletedEventArgs : AsyncCompletedEventArgs { internal GetUpdateDescriptionCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class GetUpdateExecutableCompletedEventArgs : AsyncCompletedEventArgs { internal GetUpdateExecutableCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class GetDBUpdateDescriptionCompletedEventArgs : AsyncCompletedEventArgs { internal GetDBUpdateDescriptionCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class GetPluginUpdateDescriptionCompletedEventArgs : AsyncCompletedEventArgs { internal GetPluginUpdateDescriptionCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class GetPluginUpdateCompletedEventArgs : AsyncCompletedEventArgs { internal GetPluginUpdateCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class GetContactInformationXMLCompletedEventArgs : AsyncCompletedEventArgs { internal GetContactInformationXMLCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class RunSheduledReportsCompletedEventArgs : AsyncCompletedEventArgs { internal RunSheduledReportsCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
+    public partial class WSRegCallCompletedEventArgs : AsyncCompletedEventArgs { internal WSRegCallCompletedEventArgs(Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { } }
 }

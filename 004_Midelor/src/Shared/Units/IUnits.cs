@@ -49,7 +49,12 @@ namespace Midelor.Shared.Units
         LbIn,
         [ListAttribute("TorquePowerList")]
         LbFt,
-        ps
+        ps,
+        [ListAttribute("TorquePowerList")]
+        BHP,
+        [ListAttribute("TorquePowerList")]
+        edgeKw,
+        W_rad_sec, hp_rpm, kW_RPM, hp_100rpm, ft_lbs_sec
     }
 
     [Serializable]
@@ -128,7 +133,8 @@ namespace Midelor.Shared.Units
         [ListAttribute("VOutside")]
         pitch = 4,
         [ListAttribute("Sync")]
-        teeth = 8
+        teeth = 8,
+        Normal = 64
     }
 
     /// <summary>

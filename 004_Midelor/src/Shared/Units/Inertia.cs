@@ -146,6 +146,11 @@ namespace Midelor.Shared.Units
             return ToString(this.Units, decimalPlaces, appendUnits, true);
         }
 
+        public string ToString(InertiaUnitType displayUnits, int decimalPlaces)
+        {
+            return ToString(displayUnits, decimalPlaces, mybShowUnits, true);
+        }
+
         public string ToString(InertiaUnitType displayUnits, int decimalPlaces, bool appendUnits)
         {
             return ToString(displayUnits, decimalPlaces, appendUnits, true);

@@ -216,6 +216,10 @@ namespace Midelor.Shared.Units
         {
             return ToString(this.Units, decimalPlaces, true, true, false);
         }
+        public string ToString(int decimalPlaces, bool appendUnits)
+        {
+            return ToString(this.Units, decimalPlaces, appendUnits, true, false);
+        }
         public string ToString(int decimalPlaces, bool appendUnits, bool showTrailingZeroes)
         {
             return ToString(this.Units, decimalPlaces, appendUnits, true, showTrailingZeroes);

@@ -151,10 +151,12 @@ namespace Midelor.Shared.Units
             switch (inputUnits)
             {
                 case LoadUnitType.kw:
+                case LoadUnitType.edgeKw:
                     // The multiplier that turns one of this unit into hp.
                     res = 1.341021858656296;
                     break;
                 case LoadUnitType.hp:
+                case LoadUnitType.BHP:
                     res = 1;
                     break;
                 case LoadUnitType.ps:
@@ -196,7 +198,8 @@ namespace Midelor.Shared.Units
             return !(units == LoadUnitType.hp ||
                 units == LoadUnitType.kw ||
                 units == LoadUnitType.ps ||
-                units == LoadUnitType.W);
+                units == LoadUnitType.W ||
+                units == LoadUnitType.BHP || units == LoadUnitType.edgeKw);
         }
         public static LoadUnitType UnitsFromPowerUnits(PowerUnitType powerUnits)
         {

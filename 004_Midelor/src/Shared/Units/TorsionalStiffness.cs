@@ -144,6 +144,14 @@ namespace Midelor.Shared.Units
 		}
 
 		/// <summary>
+		/// A value in in-lb per rad (the engine's unit).
+		/// </summary>
+		public TorsionalStiffness(double value)
+			: this(value, TorsionalStiffnessUnitType.inlbperrad)
+		{
+		}
+
+		/// <summary>
 		/// Copy constructor
 		/// </summary>
 		/// <param name="src"></param>
@@ -287,6 +295,11 @@ namespace Midelor.Shared.Units
 				decimalPlaces,
 				appendUnits,
 				true);
+		}
+
+        public string ToString(TorsionalStiffnessUnitType displayUnits, int decimalPlaces)
+		{
+			return ToString(displayUnits, decimalPlaces, this.mybShowUnits, true);
 		}
 
         public string ToString(TorsionalStiffnessUnitType displayUnits, int decimalPlaces, bool appendUnits)

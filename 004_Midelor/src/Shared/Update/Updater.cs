@@ -188,11 +188,20 @@ namespace Midelor.Shared.Update
         }
 
         /// <summary>
-        /// The contact registered under the e-mail address, as contact XML.
+        /// The contact registered under the e-mail address, as contact XML; "" when there is none or
+        /// the service can't be reached.
         /// </summary>
         public string GetContactInformationXML(string email, IWebProxy proxy)
         {
-            return CreateService(proxy).CheckContactInformationXML(email);
+            try
+            {
+                return CreateService(proxy).CheckContactInformationXML(email);
+            }
+            catch (Exception ex)
+            {
+                Logging.Log("Contact lookup failed: " + ex.Message);
+                return "";
+            }
         }
     }
 }

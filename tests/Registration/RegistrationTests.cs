@@ -1,0 +1,287 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Midelor.Shared;
+using Midelor.Shared.Region;
+using Midelor.Shared.Security;
+using Midelor.Shared.Update;
+using Midelor.Shared.Users;
+using Midelor.Shared.Users.Registration;
+using Midelor.WinControls;
+using Xunit;
+using Settings = Midelor.Shared.Properties.Settings;
+
+namespace DFPro.Tests.Registration
+{
+	/// <summary>
+	/// The registration service stand-in (stubs/RegistrationService) run on a free loopback port with its own data,
+	/// and the program's service address settings pointed at it while the tests run.
+	/// </summary>
+	public sealed class RegistrationService : IDisposable
+	{
+		public const string Program = "DFPro";
+		public readonly string Data = Path.Combine(Path.GetTempPath(), "dfpro-reg-" + Guid.NewGuid().ToString("N"));
+		public readonly int Port;
+		readonly Process process;
+		readonly string oldAddress, oldDordaNo;
+
+		public RegistrationService()
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(dir, "DFPro.sln")))
+				dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+			string exe = Path.Combine(dir, "stubs", "RegistrationService", "bin", "Debug", "RegistrationService.exe");
+			Assert.True(File.Exists(exe), exe + " is not built");
+			Directory.CreateDirectory(Data);
+			File.WriteAllText(Path.Combine(Data, "releases.xml"), "<releases>" +
+				"<release program='DFPro' version='2.0.0.0' required='false' license='old.rtf' />" +
+				"<release program='DFPro' version='2.1.0.0' required='true' license='license.rtf' changelog='changes.rtf' /></releases>");
+			File.WriteAllText(Path.Combine(Data, "license.rtf"), @"{\rtf1\ansi Licence 2.1: use on one machine.\par}");
+			File.WriteAllText(Path.Combine(Data, "changes.rtf"), @"{\rtf1\ansi 2.1: sync belts added.\par}");
+			File.WriteAllText(Path.Combine(Data, "contacts.xml"), "<contacts><contact FirstName=\"Ann\" LastName=\"Lee\" " +
+				"RegistrationEmailAddress=\"ann@example.com\" DisplayEmailAddress=\"ann@example.com\" Company=\"Acme\" Title=\"\" " +
+				"PhoneNum=\"555\" FaxNum=\"\" Address1=\"1 Main St\" Address2=\"\" City=\"Denver\" ZipCode=\"80202\" CountryCode=\"US\" " +
+				"CountryMarket=\"North America\" DateModified=\"2026-01-01T00:00:00\"/></contacts>");
+
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			Port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " \"" + Data + "\" --until-stdin-closes")
+				{ UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
+			Assert.NotNull(process.StandardOutput.ReadLine());
+
+			oldAddress = Settings.Default.Midelor_Shared_wsregistration_WSRegistration;
+			oldDordaNo = Settings.Default.Midelor_Shared_DordaNo_Design_Flex_Software_Interaction;
+			Point("wsregistration.asmx");
+			Settings.Default["Midelor_Shared_DordaNo_Design_Flex_Software_Interaction"] = "http://127.0.0.1:" + Port + "/gatessoftware.cfc";
+		}
+
+		/// <summary>Points the registration service address at a path of the stand-in (or, with port, elsewhere).</summary>
+		public void Point(string path, int port = 0)
+		{
+			Settings.Default["Midelor_Shared_wsregistration_WSRegistration"] = "http://127.0.0.1:" + (port == 0 ? Port : port) + "/" + path;
+		}
+
+		public void Dispose()
+		{
+			Settings.Default["Midelor_Shared_wsregistration_WSRegistration"] = oldAddress;
+			Settings.Default["Midelor_Shared_DordaNo_Design_Flex_Software_Interaction"] = oldDordaNo;
+			process.StandardInput.Close();
+			if (!process.WaitForExit(5000))
+				process.Kill();
+			process.Dispose();
+			Directory.Delete(Data, true);
+		}
+	}
+
+	public class RegistrationTests : IClassFixture<RegistrationService>
+	{
+		readonly RegistrationService service;
+
+		public RegistrationTests(RegistrationService service)
+		{
+			this.service = service;
+		}
+
+		static T Get<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		/// <summary>Runs the action once on the first dialog of type T (a message box for Form) that the test's click opens.</summary>
+		static Timer OnDialog<T>(Action<T> action) where T : Form
+		{
+			Timer t = new Timer { Interval = 100 };
+			t.Tick += delegate {
+				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (typeof(T) != typeof(Form) || x.GetType().Name.Contains("MessageBox")));
+				if (f != null) { t.Stop(); action(f); }
+			};
+			t.Start();
+			return t;
+		}
+
+		/// <summary>The codes UpdateRegistration makes on a first run: new install code, switch 5, key for one day.</summary>
+		static Security FirstRunCodes()
+		{
+			Security sec = new Security();
+			sec.InstallCode = sec.GenerateInstallCode(false);
+			sec.Switches.Add(new Midelor.Shared.Security.Switch { SwitchNo = 5, Value = 1 });
+			sec.SiteKey = sec.GenerateSiteKey(sec.InstallCode, DateTime.Now.AddDays(1), false, false);
+			return sec;
+		}
+
+		// first start: online registration check, refused
+		[Fact]
+		public void OnlineRegistrationIsRefusedAndTheFirstRunKeyStays()
+		{
+			Security sec = FirstRunCodes();
+			ProxyInfo pInfo = new ProxyInfo();
+			IWebProxy proxy = pInfo.ToWebProxy();
+			Assert.True(pInfo.InternetWorks && pInfo.DNSWorks && pInfo.WebServiceWorks && pInfo.WebDownloadWorks);
+			clsUser user = new clsUser { UserID = "Bo" };
+			user.ContactInfo.RegistrationEmailAddress = "bo@example.com";
+			UpdateInfo info = new Updater().DoTheFIUpdate(RegistrationService.Program, "bo@example.com", user.UserToXML(),
+				sec.InstallCode, "NorthAmerica", new Version(2, 1, 0, 0), proxy);
+			// Program.UpdateRegistration takes the service's codes only when the site code is longer than 6 characters.
+			Assert.True(info.SiteCode.Length <= 6);
+			Assert.False(info.NewVersionAvailable);
+			Assert.Equal(UpdateAction.Continue, info.Action);
+			Assert.Equal(new[] { 5 }, sec.GetSwitchesFromSiteCode(sec.SiteKey).Select(s => s.SwitchNo).ToArray());
+			Assert.Equal(Security.SecErr.SecErrOK, sec.CheckSiteKey(false, false));
+			// the old registration service refuses too, and names the current version
+			Assert.False(RegistrationTools.Register(RegistrationService.Program, 2.0, "bo@example.com", "Bo", "", "", "", "", "", "", "", "US", "", proxy));
+			Assert.True(RegistrationTools.IsConnected);
+			Assert.False(RegistrationTools.IsRegistered("bo@example.com", RegistrationService.Program, 2.0, proxy));
+			Assert.Equal(2.1, RegistrationTools.GetLatestVersion(RegistrationService.Program, proxy));
+		}
+
+		// update check: a newer required version, declined
+		[Fact]
+		public void UpdateCheckFindsTheRequiredNewerVersionAndDecliningItQuits()
+		{
+			Updater upd = new Updater();
+			IWebProxy proxy = new ProxyInfo().ToWebProxy();
+			Assert.False(upd.PerformUpdateAvailabilityCheck(RegistrationService.Program, new Version(2, 1, 0, 0), proxy));
+			Assert.False(upd.PerformUpdateAvailabilityCheck("Other", new Version(1, 0), proxy));
+			Assert.True(upd.PerformUpdateAvailabilityCheck(RegistrationService.Program, new Version(2, 0, 5, 0), proxy));
+			Assert.True(upd.RequiredUpdate);
+			bool shown = false;
+			upd.UpdateScreenDisplayed += delegate { shown = true; };
+			using (Timer t = OnDialog<Form>(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "No").PerformClick()))
+				Assert.Equal(UpdateAction.Quit, upd.PerformUpdateConfirmation(RegistrationService.Program, proxy));
+			Assert.True(shown);
+		}
+
+		// FrmUserEdit: a new user's e-mail is looked up
+		[Fact]
+		public void NewUserEmailLookupFillsTheRegisteredContact()
+		{
+			System.Collections.Generic.List<Nation> nations = NationList.Nations;
+			NationList.Nations = new[] { new Nation("US", "United States", "United States", "North America"), new Nation("DE", "Germany", "Deutschland", "Europe") }
+				.Select(n => { n.StateList = new System.Collections.Generic.List<State>(); return n; }).ToList();
+			try
+			{
+				foreach (string email in new[] { "nobody@example.com", "Ann@Example.com" })
+					using (FrmUserEdit f = new FrmUserEdit(null, false))
+					{
+						f.Show();
+						Assert.False(Get<TextBox>(f, "txtFirstName").Enabled);
+						Get<TextBox>(f, "txtEmailAddress").Text = email;
+						f.GetType().GetMethod("txtEmailAddress_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
+						Assert.True(Get<TextBox>(f, "txtFirstName").Enabled);
+						Assert.Equal(email, f.Usr.ContactInfo.RegistrationEmailAddress, ignoreCase: true);
+						Assert.Equal(email.StartsWith("Ann") ? "Ann" : "", f.Usr.ContactInfo.FirstName);
+						Assert.Equal(email.StartsWith("Ann") ? "Acme" : "", Get<TextBox>(f, "txtCompany").Text);
+					}
+			}
+			finally { NationList.Nations = nations; }
+		}
+
+		// Tools > Registration: codes, versions, refused site code, licence refused, manual proxy
+		[Fact]
+		public void SiteCodeFormShowsCodesAndVersionRefusesANewSiteCodeAndTakesAManualProxy()
+		{
+			Security sec = FirstRunCodes();
+			string installCode = sec.InstallCode, siteKey = sec.SiteKey;
+			// a manual proxy already set (to a port where nothing listens), so the proxy button shows
+			TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+			closed.Start();
+			ProxyInfo pInfo = new ProxyInfo(true, true, "127.0.0.1", ((IPEndPoint)closed.LocalEndpoint).Port, "", "", "", false);
+			closed.Stop();
+			using (SiteCodeForm f = new SiteCodeForm())
+			{
+				f.ShowSiteCodeForm(RegistrationService.Program, "Bo", "bo@example.com", sec, pInfo);
+				Assert.Equal(installCode, Get<TextBox>(f, "txtInstallCode").Text);
+				Assert.Equal(siteKey, Get<TextBox>(f, "txtSiteCode").Text);
+				Assert.Equal(SharedResources.MessageSiteCode_ToUpdate, Get<TextBox>(f, "txtUpdate").Text);
+				Assert.Contains("Current Version: 2.01", Get<Label>(f, "lblVersions").Text);
+				Assert.True(Get<Button>(f, "btnGetNewVersion").Visible);
+
+				using (Timer t = OnDialog<Form>(box => box.Controls.OfType<Button>().First().PerformClick()))
+					Get<Button>(f, "btnUpdateSiteCode").PerformClick();
+				Assert.Equal(SharedResources.MessageSiteCode_ContactMidelor, Get<TextBox>(f, "txtUpdate").Text);
+				Assert.Equal(installCode, sec.InstallCode);
+				Assert.Equal(siteKey, sec.SiteKey);
+
+				// Get New Version: the service refuses the licence agreement, so the licence is shown; Cancel stops there.
+				string licence = null;
+				using (Timer t = OnDialog<UpdateConfirmationForm>(d => { licence = d.Controls.OfType<RichTextBox>().First().Text; d.Close(); }))
+					Get<Button>(f, "btnGetNewVersion").PerformClick();
+				Assert.Contains("Licence 2.1: use on one machine.", licence);
+
+				// the manual proxy changed, tested and confirmed in the proxy dialog
+				using (Timer t = OnDialog<ProxySettings>(p =>
+				{
+					Assert.True(Get<CheckBox>(p, "chkUseProxy").Checked);
+					Get<TextBox>(p, "txtProxyPort").Text = service.Port.ToString();
+					Get<Button>(p, "btnTestProxy").PerformClick();
+					Get<Button>(p, "cmdOK").PerformClick();
+				}))
+					Get<Button>(f, "btnForProxy").PerformClick();
+				Assert.True(pInfo.UseProxy);
+				Assert.Equal(service.Port, pInfo.ProxyPort);
+				Assert.True(pInfo.WebServiceWorks && pInfo.WebDownloadWorks);
+				Assert.True(Get<Button>(f, "btnForProxy").Visible);
+				f.Close();
+			}
+		}
+
+		// ProxySettings: the connection test and its four flags
+		[Fact]
+		public void ProxyConnectionTestReportsTheFourFlags()
+		{
+			ProxyInfo info = new ProxyInfo();
+			using (ProxySettings f = new ProxySettings())
+			{
+				f.ShowProxySettings(ref info);
+				Assert.False(Get<CheckBox>(f, "chkNoInternet").Checked);
+				Get<Button>(f, "btnTestProxy").PerformClick();
+				Assert.Contains("Internet Connections Work", Get<Button>(f, "btnTestProxy").Text);
+				Assert.True(Get<Button>(f, "cmdOK").Enabled);
+
+				// the service gone: internet and DNS work, the service and the download do not
+				TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+				closed.Start();
+				int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+				closed.Stop();
+				service.Point("wsregistration.asmx", port);
+				try
+				{
+					Get<Button>(f, "btnTestProxy").PerformClick();
+					Assert.Contains("Proxy Information Required", Get<Button>(f, "btnTestProxy").Text);
+					Assert.True(Get<CheckBox>(f, "chkUseProxy").Checked);
+					Get<TextBox>(f, "txtProxyAddress").Text = "127.0.0.1";
+					Get<TextBox>(f, "txtProxyPort").Text = port.ToString();
+					Get<Button>(f, "btnTestProxy").PerformClick();
+					Assert.Contains("Bad Proxy Information", Get<Button>(f, "btnTestProxy").Text);
+					Assert.False(Get<Button>(f, "cmdOK").Enabled);
+				}
+				finally { service.Point("wsregistration.asmx"); }
+			}
+		}
+
+		// Help > License and Help > Change Log in the RTF viewer
+		[Fact]
+		public void LicenceAndChangeLogFromTheServiceShowInTheRtfViewer()
+		{
+			Updater upd = new Updater();
+			IWebProxy proxy = new ProxyInfo().ToWebProxy();
+			foreach (string[] text in new[] {
+				new[] { upd.GetLicenseRaw(RegistrationService.Program, proxy), "Licence 2.1: use on one machine." },
+				new[] { upd.GetUpdateDetailRaw(RegistrationService.Program, proxy), "2.1: sync belts added." } })
+				using (RtfViewerForm f = new RtfViewerForm(Encoding.Default.GetBytes(text[0]), SharedResources.ChangeLog))
+				{
+					f.Show();
+					Assert.Equal(text[1], Get<RichTextBoxPrintable>(f, "rtfBox").Text.Trim());
+					Assert.True(Get<ToolStripMenuItem>(f, "mnuSave").Visible);
+				}
+		}
+	}
+}

@@ -1,0 +1,216 @@
+using System;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Midelor.DF;
+using Midelor.DF.Notes;
+using Midelor.DFUI;
+using Midelor.Shared;
+using Midelor.WWDFService;
+using Mono.Data.Sqlite;
+using SourceGrid2.Cells.Real;
+using ColumnHeader = SourceGrid2.Cells.Real.ColumnHeader;
+using Xunit;
+
+// The program keeps its settings, user and catalogue in Program's statics, which several test classes set:
+// they must not run at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DFPro.Tests.Report
+{
+	public class ReportTests : IDisposable
+	{
+		static string catalogue;
+
+		// Program's statics as the test found them, given back afterwards for the other test classes.
+		readonly string appPath = Program.AppPath;
+		readonly DisplaySettings settings = Program.ProgramSettings;
+		readonly Midelor.Shared.Users.clsUser user = Program.CurrentUser;
+		readonly BeltDB beltData = Program.BeltData;
+
+		public void Dispose()
+		{
+			Program.AppPath = appPath;
+			Program.ProgramSettings = settings;
+			Program.CurrentUser = user;
+			Program.BeltData = beltData;
+		}
+
+		// The program's settings, user and catalogue as Program sets them at start; set again for each test, as other
+		// test classes set the same statics.
+		static void StartProgram(UserFlags level)
+		{
+			if (catalogue == null)
+			{
+				string dir = AppDomain.CurrentDomain.BaseDirectory;
+				while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
+					dir = Path.GetDirectoryName(dir);
+				string db = Path.Combine(Path.GetTempPath(), "dfpro-" + Guid.NewGuid().ToString("N"));
+				Directory.CreateDirectory(db);
+				using (var con = new SqliteConnection("Data Source=" + Path.Combine(db, "WWDFDB.DFX")))
+				{
+					con.Open();
+					var cmd = con.CreateCommand();
+					cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + "UPDATE DBInfo SET ExpireDate='2030-01-01';";
+					cmd.ExecuteNonQuery();
+				}
+				catalogue = db;
+			}
+			Program.AppPath = catalogue + "\\";
+			Program.ProgramSettings = new DisplaySettings();
+			Program.ProgramSettings.ProductMarket = ProductMarkets.NorthAmerica;
+			Program.ProgramSettings.MaxUserType = level;
+			Program.ProgramSettings.UserType = level;
+			Program.CurrentUser = new Midelor.Shared.Users.clsUser();
+			Program.LoadBeltDB(ProductMarkets.NorthAmerica);
+		}
+
+		// 5 hp at 1750 rpm, ratio 2 (+-2 %), centre distance 18-24", on Super V B belts, designed by the program.
+		static DrivePropertyManager Design(out DSProblemSolution solutions)
+		{
+			var dpm = new DrivePropertyManager(new DriveProblemBase());
+			dpm.PowerValueNominal = 5;
+			dpm.SetSpeedRatio(2, false, 2);
+			dpm.SetCDValues(18, 21, 24);
+			dpm.DesiredCrossSections.Add(Program.BeltData.FindCrossSect("Super V", "B"));
+			solutions = Program.ProcessProblem(dpm, DesignTypeFlags.NewDesign);
+			return dpm;
+		}
+
+		// Waits for the report the window is generating on its own thread (it reads Program's statics).
+		static void Settle(DriveDetail detail)
+		{
+			FieldInfo generating = typeof(DriveDetail).GetField("bGeneratingDocument", BindingFlags.NonPublic | BindingFlags.Instance);
+			while ((bool)generating.GetValue(detail))
+				Application.DoEvents();
+		}
+
+		static string PdfText(string pdf)
+		{
+			var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+			string text = p.StandardOutput.ReadToEnd();
+			p.WaitForExit();
+			Assert.Equal(0, p.ExitCode);
+			return text;
+		}
+
+		[Fact]
+		public void DesignedDriveIsListedAndItsReportExportedAsPdf()
+		{
+			StartProgram(UserFlags.Standard | UserFlags.UserShiske);
+			var dpm = Design(out DSProblemSolution ds);
+			var survey = new Survey();
+			survey.AddDrive(dpm.DriveProblem);
+			var visible = ds.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().Where(r => SolutionSummary.IsSolutionVisible(r, false)).ToList();
+			Assert.NotEmpty(visible);
+
+			using (var summary = new SolutionSummary(ds, dpm.DriveProblem, survey, false))
+			{
+				Assert.Equal(visible.Select(r => r.iSolutionNumber).OrderBy(n => n), summary.ListedSolutions.OrderBy(n => n));
+				var row = visible.First(r => r.CatalogHeaderRowBySelectedBeltOne.sPartNumber == "B61");
+				int gridRow = summary.ListedSolutions.IndexOf(row.iSolutionNumber) + 1;
+				// Driven rpm at one decimal; relative cost against the cheapest V-belt drive.
+				Assert.Equal(row.dDNRPM.ToString("#,##0.0"), summary.SolutionGrid[gridRow, (int)SolutionGridColumn.dNRPM].DisplayText);
+				Assert.Equal(visible.Min(r => r.dTotalPrice) / row.dTotalPrice, 1.0 / (double)summary.SolutionGrid[gridRow, (int)SolutionGridColumn.RelCost].Value, 6);
+
+				// The delta column sorts by the distance from the target speed, either side.
+				var grid = summary.SolutionGrid;
+				int col = (int)SolutionGridColumn.deltaRPM;
+				grid.SortRangeRows(col, true, ((ColumnHeader)grid[0, col]).SortComparer);
+				var deltas = Enumerable.Range(1, grid.RowsCount - 1).Select(r => Math.Abs((double)grid[r, col].Value)).ToList();
+				Assert.Equal(deltas.OrderBy(d => d), deltas);
+				Assert.Equal(row.dDNRPM - dpm.DriveProblem.DrivenRPM, (double)grid[summary.ListedSolutions.IndexOf(row.iSolutionNumber) + 1, col].Value, 6);
+
+				summary.Show();
+				DriveDetail detail = summary.ShowSolution(row.iSolutionNumber);
+				string pdf = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N") + ".pdf");
+				detail.PDFit(pdf);
+				Settle(detail);
+				string text = PdfText(pdf);
+				Assert.Contains("B61", text);
+				Assert.Contains(row.CatalogHeaderRowBySelectedDRPulley.sPartNumber, text);
+				Assert.Contains(row.CatalogHeaderRowBySelectedDNPulley.sPartNumber, text);
+				summary.btnCloseAll();
+				Assert.True(detail.IsDisposed);
+			}
+		}
+
+		[Fact]
+		public void LongerBeltIsDesignedAndJoinsTheList()
+		{
+			StartProgram(UserFlags.Standard);
+			var dpm = Design(out DSProblemSolution ds);
+			var survey = new Survey();
+			survey.AddDrive(dpm.DriveProblem);
+			using (var summary = new SolutionSummary(ds, dpm.DriveProblem, survey, false))
+			{
+				summary.Show();
+				var row = ds.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().First(r => r.iNumberofBeltsOne == 2 && r.CatalogHeaderRowBySelectedBeltOne.sPartNumber == "B61");
+				DriveDetail detail = summary.ShowSolution(row.iSolutionNumber);
+				var longer = (Button)typeof(DriveDetail).GetField("btnLongerBelt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(detail);
+				Assert.True(longer.Enabled);
+				longer.PerformClick();
+				Settle(detail);
+				// The same pulleys on the next catalogue length: a new solution, shown and listed.
+				var added = ds.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().Single(r => r.iSolutionNumber == detail.SolutionNumber);
+				Assert.NotEqual(row.iSolutionNumber, added.iSolutionNumber);
+				Assert.True(added.dBeltLength > row.dBeltLength);
+				Assert.Equal(row.CatalogHeaderRowBySelectedDRPulley.sPartNumber, added.CatalogHeaderRowBySelectedDRPulley.sPartNumber);
+				Assert.True(added.dActualCenterDistance > row.dActualCenterDistance);
+				Assert.Contains(added.iSolutionNumber, summary.ListedSolutions);
+			}
+		}
+
+		[Fact]
+		public void SolutionsAreListedByTheUsersLevel()
+		{
+			StartProgram(UserFlags.Standard);
+			var s = new DSProblemSolution().DriveSolutions.NewDriveSolutionsRow();
+			s.sSelectedDRPulley = "2B50Q";
+			s.sSelectedDNPulley = "Special Order";
+			s.uiCriticalFlags = 0;
+			s.uiDriveProblemFlags = 1UL << 1;                 // a non-critical note: a standard user sees it
+			Assert.True(SolutionSummary.IsSolutionVisible(s, false));
+			Assert.False(SolutionSummary.IsSolutionVisible(s, true));   // a batch never takes a special-order pulley
+			s.uiCriticalFlags = 1UL << 3;                     // a critical note needs ShowCriticalNotes
+			Assert.False(SolutionSummary.IsSolutionVisible(s, false));
+			s.uiCriticalFlags = 2;                            // the PA note: PA levels only
+			Assert.False(SolutionSummary.IsSolutionVisible(s, false));
+			Program.ProgramSettings.MaxUserType = UserFlags.Standard | UserFlags.PA1Level;
+			Program.ProgramSettings.UserType = UserFlags.Standard | UserFlags.PA1Level;
+			Assert.True(SolutionSummary.IsSolutionVisible(s, false));
+		}
+
+		[Fact]
+		public void ReportPaperIsLetterOrA4()
+		{
+			var a4 = new PaperSize("A4", 827, 1169);
+			var letter = new PaperSize("Letter", 850, 1100);
+			var report = new Probe { paperSize = a4 };
+			Assert.True(report.IsA4Paper);
+			report.paperSize = letter;
+			Assert.False(report.IsA4Paper);
+			report.Measure();
+			Assert.Equal(1.0f, report.Scale, 3);                  // the column layouts are drawn for Letter's 770 usable units
+			report.paperSize = a4;
+			report.Measure();
+			Assert.True(report.Scale < 1.0f);
+		}
+
+		class Probe : ReportBase
+		{
+			public float Scale;
+
+			public override void GenerateDocument() { }
+
+			public void Measure()
+			{
+				Initialize();
+				Scale = paperScaleFactor;
+			}
+		}
+	}
+}
