@@ -620,6 +620,12 @@ namespace Midelor.Shared
 		public static DialogResult ShowDialog(Form frm, Control parent, bool addOKButton, Image backgroundImage, Color backColor, Modality mode)
 		{
 			frm.StartPosition = FormStartPosition.CenterParent;
+			// Windows keeps a dialog centred on its parent inside the screen; Mono can place it past the top left edge.
+			frm.Shown += (s, e) =>
+			{
+				Rectangle area = Screen.FromControl(frm).WorkingArea;
+				frm.Location = new Point(Math.Max(area.Left, Math.Min(frm.Left, area.Right - frm.Width)), Math.Max(area.Top, Math.Min(frm.Top, area.Bottom - frm.Height)));
+			};
 			frm.AutoScroll = false;
 
 			// Inherit parent background image
