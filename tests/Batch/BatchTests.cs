@@ -18,7 +18,7 @@ namespace DFPro.Tests.Batch
 		static bool programReady;
 
 		// The program's settings and catalogue as Program sets them at start, for a user level that may run batches.
-		static void StartProgram()
+		internal static void StartProgram()
 		{
 			lock (ProgramLock)
 			{

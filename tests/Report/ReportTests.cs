@@ -165,9 +165,27 @@ namespace DFPro.Tests.Report
 		}
 
 		[Fact]
+		public void TickedBeltSectionReachesTheDrive()
+		{
+			StartProgram(UserFlags.UserShiske);
+			var dpm = new DrivePropertyManager(new DriveProblemBase());
+			using (var belts = new BeltSelection())
+			{
+				belts.SetDriveMgr(dpm);
+				belts.PopulateBeltLines(true, true, true, true, SelectionMode.MultiExtended);
+				var tree = (Midelor.Controls.TriStateTreeView)typeof(BeltSelection).GetField("treeProdLines", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(belts);
+				TreeNode b = tree.Nodes.Cast<TreeNode>().SelectMany(r => r.Nodes.Cast<TreeNode>()).First(pl => pl.Text == "Super V").Nodes.Cast<TreeNode>().First(n => n.Text == "B");
+				// A click on the box, which selects no node under Mono.
+				typeof(Midelor.Controls.TriStateTreeView).GetMethod("SetChecked", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(tree, new object[] { b, Midelor.Controls.TriStateTreeView.CheckState.Checked, TreeViewAction.ByMouse });
+				Assert.Equal("B", Assert.Single(dpm.DesiredCrossSections).Name);
+			}
+		}
+
+		[Fact]
 		public void SolutionsAreListedByTheUsersLevel()
 		{
-			StartProgram(UserFlags.Standard);
+			StartProgram(UserFlags.UserShiske);               // the lowest level: switch 5 of the one-day key
 			var s = new DSProblemSolution().DriveSolutions.NewDriveSolutionsRow();
 			s.sSelectedDRPulley = "2B50Q";
 			s.sSelectedDNPulley = "Special Order";
@@ -179,8 +197,8 @@ namespace DFPro.Tests.Report
 			Assert.False(SolutionSummary.IsSolutionVisible(s, false));
 			s.uiCriticalFlags = 2;                            // the PA note: PA levels only
 			Assert.False(SolutionSummary.IsSolutionVisible(s, false));
-			Program.ProgramSettings.MaxUserType = UserFlags.Standard | UserFlags.PA1Level;
-			Program.ProgramSettings.UserType = UserFlags.Standard | UserFlags.PA1Level;
+			Program.ProgramSettings.MaxUserType = UserFlags.UserShiske | UserFlags.AllUnlocked;   // switch 3
+			Program.ProgramSettings.UserType = UserFlags.UserShiske | UserFlags.AllUnlocked;
 			Assert.True(SolutionSummary.IsSolutionVisible(s, false));
 		}
 

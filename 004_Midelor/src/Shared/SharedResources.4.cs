@@ -323,6 +323,86 @@ namespace Midelor.Shared
                 return ResourceManagerDesignFlexProResources.GetString("UserFlags_UnlimitedDeveloper", resourceCulture);
             }
         }
+
+        public static string UserFlags_UserShiske
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_UserShiske", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_UserWhiskey
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_UserWhiskey", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_UserVodka
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_UserVodka", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_AllUnlocked
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_AllUnlocked", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_DesignOptions
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_DesignOptions", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_print_ODR
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_print_ODR", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_Dyn
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_Dyn", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_AdvDiag
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_AdvDiag", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_Mach
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_Mach", resourceCulture);
+            }
+        }
+
+        public static string UserFlags_CostEng
+        {
+            get
+            {
+                return ResourceManagerDesignFlexProResources.GetString("UserFlags_CostEng", resourceCulture);
+            }
+        }
     }
     /// <summary>
     /// Serializable list type whose only addition to EnumList is its fixed list name.

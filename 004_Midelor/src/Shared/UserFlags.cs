@@ -42,10 +42,12 @@ namespace Midelor.Shared
         // The site-key switches (Program.SaveRegistrationInfo) set only the ten bits below: the
         // levels of switches 5, 1, 2, 3 and the features of switches 30-34 and 36. Every other
         // member is a mask of them, so CheckUserLevel (all bits present) tests the switches held.
-        UserShiske = 1L << 32,
+        // The lowest level (switch 5) carries the Standard role and the PA level (switch 3) the PA
+        // role, which IsSolutionVisible and the Options grid test.
+        UserShiske = 1L << 32 | Standard,
         UserWhiskey = 1L << 33,
         UserVodka = 1L << 34,
-        AllUnlocked = 1L << 35,
+        AllUnlocked = 1L << 35 | PA,
         DesignOptions = 1L << 36,
         print_ODR = 1L << 37,
         Dyn = 1L << 38,

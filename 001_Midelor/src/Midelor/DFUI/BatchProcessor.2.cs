@@ -23,9 +23,10 @@ namespace Midelor.DFUI
         {
             String str1 = "DF-Pro BatchProcessor";
 
-            // Default port and local URL, used when the debug server option exposes these fields.
-            textBoxPortAddress.Text = "65407";
-            textBoxURL.Text = "http://localhost:";
+            // Port and local URL of the debug server (settings WebAPI_Port/WebAPI_URL; the code's own
+            // "65407" and "http://localhost:" are their defaults), shown when the debug server option is checked.
+            textBoxPortAddress.Text = SELNEDEX.Properties.Settings.Default.WebAPI_Port;
+            textBoxURL.Text = SELNEDEX.Properties.Settings.Default.WebAPI_URL;
 
             // The production and development server choices are neither shown nor selectable.
             radioButtonProdServer.Enabled = false;
@@ -417,6 +418,115 @@ namespace Midelor.DFUI
             textBoxNoOfDifferences.Text = compareResults.Rows.Count.ToString();
         }
 
+        /// <summary>
+        /// The results of the last batch as the program holds designs: a survey (the spreadsheet's title and contact)
+        /// with one drive per problem, each holding its problem, product lines, kept solutions and the parts.
+        /// </summary>
+        private Survey ResultSurvey()
+        {
+            Survey survey = new Survey();
+            survey.Name = surveytitle;
+            if (contactInfo != null)
+            {
+                // The spreadsheet's one e-mail address is the one the reports show too.
+                contactInfo.DisplayEmailAddress = contactInfo.EmailAddress;
+                survey.ContactInfo = contactInfo;
+            }
+            foreach (Midelor.WWDFService.DSProblemSolution.DriveProblemsRow problem in problemsRequest.ProblemSolutionSet.DriveProblems)
+            {
+                Midelor.WWDFService.DSProblemSolution set = (Midelor.WWDFService.DSProblemSolution)problemsRequest.ProblemSolutionSet.Copy();
+                foreach (DataTable table in new DataTable[] { set.DriveSolutions, set.ProblemProductLines, set.DriveProblems })
+                    foreach (DataRow row in table.Select("iProblemNumber <> " + problem.iProblemNumber))
+                        row.Delete();
+                set.AcceptChanges();
+                if (set.DriveSolutions.Count == 0)
+                    continue;
+                // The import keeps no part for a second belt of "None"; the reports look its part number up.
+                if (set.CatalogHeader.Rows.Find("None") == null)
+                {
+                    DataRow none = set.CatalogHeader.NewRow();
+                    foreach (DataColumn column in set.CatalogHeader.Columns)
+                        none[column] = column.DataType == typeof(string) ? (object)"None" : Activator.CreateInstance(column.DataType);
+                    set.CatalogHeader.Rows.Add(none);
+                }
+                DriveProblemBase drive = new DriveProblemBase(set);
+                drive.DSProblemSolution = set;
+                drive.ProblemNumber = problem.iProblemNumber;
+                if (problem.sProblemID.Length > 0)
+                    drive.DriveID = problem.sProblemID;
+                survey.AddDrive(drive);
+            }
+            return survey;
+        }
+
+        /// <summary>
+        /// The solutions selected in the solutions grid (rows with a selected cell).
+        /// </summary>
+        private System.Collections.Generic.List<Midelor.WWDFService.DSProblemSolution.DriveSolutionsRow> SelectedSolutionRows()
+        {
+            System.Collections.Generic.List<Midelor.WWDFService.DSProblemSolution.DriveSolutionsRow> rows = new System.Collections.Generic.List<Midelor.WWDFService.DSProblemSolution.DriveSolutionsRow>();
+            foreach (DataGridViewCell cell in dataGridSolutionsBatch.SelectedCells)
+            {
+                DataRowView view = dataGridSolutionsBatch.Rows[cell.RowIndex].DataBoundItem as DataRowView;
+                if (view != null && !rows.Contains((Midelor.WWDFService.DSProblemSolution.DriveSolutionsRow)view.Row))
+                    rows.Add((Midelor.WWDFService.DSProblemSolution.DriveSolutionsRow)view.Row);
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// Shows the solution list of the problem of the selected solution (the first problem when none is selected)
+        /// in the program's solution summary, from which solutions open in detail.
+        /// </summary>
+        private void buttonViewResultsInDF_Click(object sender, EventArgs e)
+        {
+            mySurvey = ResultSurvey();
+            if (mySurvey.DriveList.Count == 0)
+                return;
+            System.Collections.Generic.List<Midelor.WWDFService.DSProblemSolution.DriveSolutionsRow> selected = SelectedSolutionRows();
+            DriveProblemBase drive = mySurvey.DriveList.Find(d => selected.Count > 0 && d.ProblemNumber == selected[0].iProblemNumber) ?? mySurvey.DriveList[0];
+            Midelor.Shared.FormTools.ShowDialog(new SolutionSummary(drive.DSProblemSolution, drive, mySurvey, false), this, Midelor.Shared.Modality.NonModal);
+        }
+
+        /// <summary>
+        /// Opens the solution list report of each problem of the batch in the program's print preview, one after
+        /// the other (each report is drawn on its own thread; Mono's GDI+ draws one at a time).
+        /// </summary>
+        private void buttonPrintSummaries_Click(object sender, EventArgs e)
+        {
+            mySurvey = ResultSurvey();
+            foreach (DriveProblemBase drive in mySurvey.DriveList)
+            {
+                System.Collections.Generic.List<int> numbers = new System.Collections.Generic.List<int>();
+                foreach (Midelor.WWDFService.DSProblemSolution.DriveSolutionsRow row in drive.DSProblemSolution.DriveSolutions)
+                    numbers.Add(row.iSolutionNumber);
+                DriveDetail detail = new DriveDetail(drive, mySurvey, null, drive.DSProblemSolution, numbers, drive.DriveID);
+                detail.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// Opens the drive report of each solution selected in the solutions grid in the program's print preview, one
+        /// after the other.
+        /// </summary>
+        private void buttonPrintSelectedDrives_Click(object sender, EventArgs e)
+        {
+            System.Collections.Generic.List<Midelor.WWDFService.DSProblemSolution.DriveSolutionsRow> selected = SelectedSolutionRows();
+            if (selected.Count == 0)
+            {
+                MessageBox.Show("Select the solutions to print in the solutions list", "Print Selected Drives");
+                return;
+            }
+            mySurvey = ResultSurvey();
+            foreach (Midelor.WWDFService.DSProblemSolution.DriveSolutionsRow row in selected)
+            {
+                DriveProblemBase drive = mySurvey.DriveList.Find(d => d.ProblemNumber == row.iProblemNumber);
+                Midelor.WWDFService.DSProblemSolution.DriveSolutionsRow solution = drive.DSProblemSolution.DriveSolutions.FindByiProblemNumberiSolutionNumber(row.iProblemNumber, row.iSolutionNumber);
+                DriveDetail detail = new DriveDetail(drive, mySurvey, new Midelor.DF.Notes.NoteList(solution), drive.DSProblemSolution, row.iSolutionNumber, drive.DriveID);
+                detail.ShowDialog(this);
+            }
+        }
+
         #endregion
 
         #region WebAPI Methods
@@ -520,6 +630,11 @@ namespace Midelor.DFUI
             drive.SetCDValues(18, 21, 24);
             Midelor.WWDFService.DSProblemSolution.DriveProblemsRow problem = drive.AddProblemRow(sample.DriveProblems, sample.ProblemProductLines, DesignTypeFlags.NewDesign);
             problem.iProblemNumber = 1;
+            // The import checks the limits against the centre values and their variations (in %), or derives blank
+            // ones from them: the sample gives the variations and leaves the speed limits blank.
+            problem.dDNRPMVariation = 2;
+            problem.dMinSpeedRatio = problem.dMaxSpeedRatio = problem.dDNMinRPM = problem.dDNMaxRPM = 0;
+            problem.dCenterDistanceVariation = 100.0 * 3 / 21;
 
             DataTable problems = new DataTable();
             foreach (DataColumn column in sample.DriveProblems.Columns)

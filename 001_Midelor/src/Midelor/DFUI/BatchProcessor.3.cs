@@ -329,7 +329,7 @@ namespace Midelor.DFUI
                         {
                             if (!NearEquals(newDP.dMinSpeedRatio, newDP.dSpeedRatio * (1 - (newDP.dDNRPMVariation / 100.0))))
                             {
-                                errormessages = AddNewLine(errormessages, "dDNMinRPM does not match data");
+                                errormessages = AddNewLine(errormessages, "dMinSpeedRatio does not match data");
                             }
                         }
                         if (newDP.dDNMaxRPM == 0)
@@ -351,7 +351,7 @@ namespace Midelor.DFUI
                         {
                             if (!NearEquals(newDP.dMaxSpeedRatio, newDP.dSpeedRatio * (1 + (newDP.dDNRPMVariation / 100.0))))
                             {
-                                errormessages = AddNewLine(errormessages, "dDNMaxRPM does not match data");
+                                errormessages = AddNewLine(errormessages, "dMaxSpeedRatio does not match data");
                             }
                         }
                     }
@@ -446,8 +446,7 @@ namespace Midelor.DFUI
             submitRequest = new WebAPIRequest();
             for (int dprownum = 0; dprownum < problemsRequest.ProblemSolutionSet.DriveProblems.Count; dprownum++)
             {
-                // The count shown is one less than the number of problems.
-                int icnt = problemsRequest.ProblemSolutionSet.DriveProblems.Count - 1;
+                int icnt = problemsRequest.ProblemSolutionSet.DriveProblems.Count;
                 textBoxBatchStatus.Text = "Processing Problem " + problemsRequest.ProblemSolutionSet.DriveProblems[dprownum].iProblemNumber.ToString()
                                             + " of " + icnt.ToString();
                 textBoxBatchStatus.Update();
@@ -834,16 +833,14 @@ namespace Midelor.DFUI
                     DataRow pulleyrow2 = pulleystable.NewRow();
                     DataRow bushingrow = bushingstable.NewRow();
                     DataRow bushingrow2 = bushingstable.NewRow();
-                    // Copies catalog header columns 0 to 7 and 10 to 13 into target columns 0 to
-                    // 11. Header columns 8 and 9 are the price columns removed from the clones,
-                    // hence the shift by 2.
-                    for (int i = 0; i < 14; i++)
+                    // Copies each catalog header column into the clone column of the same name
+                    // (target columns 0 to 11); the columns removed from the clones are skipped.
+                    for (int i = 0; i < problemsRequest.ProblemSolutionSet.CatalogHeader.Columns.Count; i++)
                     {
-                        int j = i;
-                        if (i > 7) j = i - 2;
+                        int j = beltstable.Columns.IndexOf(problemsRequest.ProblemSolutionSet.CatalogHeader.Columns[i].ColumnName);
                         // Pulley and bushing rows are filled only for real parts. A bushing is
                         // copied only when its pulley is also a real part.
-                        if (i != 8 && i != 9) //skip the two price columns in Catalog Header
+                        if (j > -1) //skip the columns removed from the clones
                         {
                             beltrow[j] = row.CatalogHeaderRowBySelectedBeltOne[i];
                             if (beltpn2 != "")
@@ -893,23 +890,23 @@ namespace Midelor.DFUI
                     }
                     if (!IsNoneOrSpecialOrder(row.CatalogHeaderRowBySelectedDRPulley.sPartNumber))
                     {
-                        // The source indices follow the order of the columns appended at lines 678
-                        // to 690. That is why 5 comes before 4 and some source columns are
-                        // skipped.
+                        // The source indices are the PulleysTable columns of the columns appended
+                        // above (datum, pitch, outside and flange diameter, grey RPM, bores, top
+                        // width, width, teeth, grooves, flanged, bushing line and section).
                         pulleyrow[12] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[1];
                         pulleyrow[13] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[2];
                         pulleyrow[14] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[3];
-                        pulleyrow[15] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[5];
-                        pulleyrow[16] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[4];
-                        pulleyrow[17] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[6];
-                        pulleyrow[18] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[7];
-                        pulleyrow[19] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[10];
-                        pulleyrow[20] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[11];
-                        pulleyrow[21] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[14];
-                        pulleyrow[22] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[15];
-                        pulleyrow[23] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[16];
-                        pulleyrow[24] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[17];
-                        pulleyrow[25] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[18];
+                        pulleyrow[15] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[7];
+                        pulleyrow[16] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[6];
+                        pulleyrow[17] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[8];
+                        pulleyrow[18] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[9];
+                        pulleyrow[19] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[12];
+                        pulleyrow[20] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[13];
+                        pulleyrow[21] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[17];
+                        pulleyrow[22] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[18];
+                        pulleyrow[23] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[19];
+                        pulleyrow[24] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[20];
+                        pulleyrow[25] = row.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow[21];
                         if (!(pulleystable.Rows.Contains(row.CatalogHeaderRowBySelectedDRPulley.sProductNumber)))
                         {
                             pulleystable.Rows.Add(pulleyrow);
@@ -933,17 +930,17 @@ namespace Midelor.DFUI
                         pulleyrow2[12] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[1];
                         pulleyrow2[13] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[2];
                         pulleyrow2[14] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[3];
-                        pulleyrow2[15] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[5];
-                        pulleyrow2[16] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[4];
-                        pulleyrow2[17] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[6];
-                        pulleyrow2[18] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[7];
-                        pulleyrow2[19] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[10];
-                        pulleyrow2[20] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[11];
-                        pulleyrow2[21] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[14];
-                        pulleyrow2[22] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[15];
-                        pulleyrow2[23] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[16];
-                        pulleyrow2[24] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[17];
-                        pulleyrow2[25] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[18];
+                        pulleyrow2[15] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[7];
+                        pulleyrow2[16] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[6];
+                        pulleyrow2[17] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[8];
+                        pulleyrow2[18] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[9];
+                        pulleyrow2[19] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[12];
+                        pulleyrow2[20] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[13];
+                        pulleyrow2[21] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[17];
+                        pulleyrow2[22] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[18];
+                        pulleyrow2[23] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[19];
+                        pulleyrow2[24] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[20];
+                        pulleyrow2[25] = row.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow[21];
                         if (!(pulleystable.Rows.Contains(row.CatalogHeaderRowBySelectedDNPulley.sProductNumber)))
                         {
                             pulleystable.Rows.Add(pulleyrow2);

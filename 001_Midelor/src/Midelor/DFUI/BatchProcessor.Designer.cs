@@ -1578,6 +1578,9 @@ namespace Midelor.DFUI
             this.buttonExportCompareResults.Click += new System.EventHandler(this.buttonExportCompareResults_Click);
             this.buttonCancelBatch.Click += new System.EventHandler(this.buttonCancelBatch_Click);
             this.buttonDownloadFullSpreadsheet.Click += new System.EventHandler(this.buttonDownloadFullSpreadsheet_Click);
+            this.buttonViewResultsInDF.Click += new System.EventHandler(this.buttonViewResultsInDF_Click);
+            this.buttonPrintSummaries.Click += new System.EventHandler(this.buttonPrintSummaries_Click);
+            this.buttonPrintSelectedDrives.Click += new System.EventHandler(this.buttonPrintSelectedDrives_Click);
             this.radioButtonProdServer.CheckedChanged += new System.EventHandler(this.radioButtonProdServer_CheckedChanged);
             this.radioButtonUseDevServer.CheckedChanged += new System.EventHandler(this.radioButtonUseDevServer_CheckedChanged);
             this.radioButtonUseDebugServer.CheckedChanged += new System.EventHandler(this.radioButtonUseDebugServer_CheckedChanged);

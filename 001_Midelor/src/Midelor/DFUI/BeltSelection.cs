@@ -419,6 +419,10 @@ namespace Midelor.DFUI
 				// checked.
 				this.ClearAllTensionOnlyNodes();
 			}
+			// A click on a box does not select its node under Mono, so the checked sections reach
+			// the drive here as they do on selection.
+			if (Util.IsNotNull(knownPL))
+				SetKnownBeltline(knownPL);
 		}
 
 		/// <summary>

@@ -250,10 +250,11 @@ namespace Midelor.DFUI
             return false;
           }
 
-          SetCurrentUser(user);
+          SetCurrentUser(user, true);
           if (user.ProxyInfo.ToWebProxy() == null) {
             // We don't have a web proxy set, so let's show the Proxy settings dialog
-            FormTools.ShowDialog(new ProxySettings(), this);
+            ProxyInfo pi = user.ProxyInfo;
+            new ProxySettings().ShowProxySettingsDialog(ref pi);
           }
 
         } else {
@@ -283,7 +284,7 @@ namespace Midelor.DFUI
     /// default units and registration. It then reloads the belt database and refreshes the form. A
     /// null user changes nothing.
     /// </summary>
-    private void SetCurrentUser(Midelor.Shared.Users.clsUser user)
+    private void SetCurrentUser(Midelor.Shared.Users.clsUser user, bool pickedInDialog = false)
     {
       if (user == null) return;
       string name = Program.ProgramName;
@@ -301,9 +302,10 @@ namespace Midelor.DFUI
       Program.ProgramSettings.PricingSchemeForEnergySavings = Program.ProgramSettings.PricingSchemes.CurrentScheme;
 	  	    
       Program.ProgramSettings.ProductMarket = user.ProductMarket;
-      // Units are chosen only when the drive has none yet. NorthAmerica gets US customary; every
-      // other market gets SI.
-      if (Util.IsNull(driveMgr.DisplayUnits)) {
+      // Units are chosen only when the drive has none yet (its getter always gives one) or for a
+      // user just picked in the user dialog. NorthAmerica gets US customary; every other market
+      // gets SI.
+      if (Util.IsNull(driveMgr.DisplayUnits) || pickedInDialog) {
         if (Program.ProgramSettings.ProductMarket != ProductMarkets.NorthAmerica) {
           driveMgr.DisplayUnits = new UnitScheme(true, SharedResources.UnitScheme_SI);
           Program.ProgramSettings.displayunitscheme = new UnitScheme(true, SharedResources.UnitScheme_SI);
@@ -311,13 +313,18 @@ namespace Midelor.DFUI
           driveMgr.DisplayUnits = new UnitScheme(false, SharedResources.UnitScheme_USCustomary);
           Program.ProgramSettings.displayunitscheme = new UnitScheme(false, SharedResources.UnitScheme_USCustomary);
         }
+        // The new drive's inputs are set again in these units; it keeps its name.
+        string driveID = driveMgr.DriveProblem.DriveID;
+        driveMgr.DriveProblem.ClearDrive(Program.ProgramSettings.displayunitscheme);
+        driveMgr.DriveProblem.DriveID = driveID;
       }
       if (Util.IsNull(Program.CurrentUser.ProxyInfo)) {
         Program.CurrentUser.ProxyInfo = new ProxyInfo();
         if (Program.CurrentUser.ProxyInfo.ToWebProxy() == null) {
           // We don't have a web proxy set, so let's show the Proxy settings dialog
           // basically, this should only happen the first time a new user is created. 
-          FormTools.ShowDialog(new ProxySettings(), this);
+          ProxyInfo pi = Program.CurrentUser.ProxyInfo;
+          new ProxySettings().ShowProxySettingsDialog(ref pi);
          }
       }
       Program.UpdateRegistration(user);
@@ -877,7 +884,7 @@ namespace Midelor.DFUI
     // critical note indicating why the special pulley or none is
     // there and why is able to be processed.  if these criteria are
     // met then the solution only has the normal critical notes 
-    private bool IsSolutionVisible(WWDFService.DSProblemSolution.DriveSolutionsRow row, bool bIsBatch)
+    internal static bool IsSolutionVisible(WWDFService.DSProblemSolution.DriveSolutionsRow row, bool bIsBatch)
     {
 
       // Only these four flags matter for visibility; every other user bit is masked out.
@@ -946,11 +953,11 @@ namespace Midelor.DFUI
         solnSummary.WindowState = FormWindowState.Normal;
         solnSummary.Focus();
       } else {
-        // CheckMinRPMs returns the text "None" when no belt is below its minimum speed. Otherwise
+        // CheckMinRPMs returns the text "N/A" when no belt is below its minimum speed. Otherwise
         // the result names the belt, and the user must confirm before designing. The default
         // button is No.
         string belt = driveMgr.CheckMinRPMs();
-        if (belt != "None") {
+        if (belt != "N/A") {
           if (MessageBox.Show(SharedResources.BeltMinRPMMessage + "\r\n\r\n" + belt, belt , MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No) {
             return;
           }
@@ -1718,7 +1725,7 @@ namespace Midelor.DFUI
       try {
         Updater updater = new Updater();
         string licenseText = updater.GetLicenseRaw(Program.ProgramName, Program.CurrentUser.ProxyInfo.ToWebProxy());
-        RtfViewerForm rtfViewerForm = new RtfViewerForm(licenseText, SharedResources.FrmAbout_ViewLicense, RichTextBoxStreamType.RichText);
+        RtfViewerForm rtfViewerForm = new RtfViewerForm(System.Text.Encoding.UTF8.GetBytes(licenseText), SharedResources.FrmAbout_ViewLicense, RichTextBoxStreamType.RichText);
         rtfViewerForm.SetLanguage();
         rtfViewerForm.ShowDialog();
       } catch (System.Exception ex) {
@@ -1731,7 +1738,7 @@ namespace Midelor.DFUI
       try {
         Updater updater = new Updater();
         string chgLogText = updater.GetUpdateDetailRaw(Program.ProgramName, Program.CurrentUser.ProxyInfo.ToWebProxy());
-        RtfViewerForm rtfViewerForm = new RtfViewerForm(chgLogText, SharedResources.ChangeLog, RichTextBoxStreamType.RichText);
+        RtfViewerForm rtfViewerForm = new RtfViewerForm(System.Text.Encoding.UTF8.GetBytes(chgLogText), SharedResources.ChangeLog, RichTextBoxStreamType.RichText);
         rtfViewerForm.SetLanguage();
         rtfViewerForm.ShowDialog();
       } catch (System.Exception ex) {
@@ -2045,7 +2052,12 @@ namespace Midelor.DFUI
     }
 
     private void menuBatch_Click(object sender, EventArgs e) {
-      FormTools.Show(new BatchProcessor(), this, false);
+      // As the menu's two gates: the Excel batch for SimulinkExcel users (the control attaches
+      // itself to this form), else the Batch Processor.
+      if (Program.ProgramSettings.CheckUserLevel(UserFlags.SimulinkExcel))
+        new BatchCtrlFrm(this, new Batch(this, this.mySurvey, driveMgr), new BatchPowerTest(this, this.mySurvey, driveMgr), driveMgr).BringToFront();
+      else
+        FormTools.Show(new BatchProcessor(), this, false);
     }
 
 

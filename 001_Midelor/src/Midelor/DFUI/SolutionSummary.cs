@@ -125,30 +125,7 @@ namespace Midelor.DFUI
 		/// </summary>
 		public static bool IsSolutionVisible(DSProblemSolution.DriveSolutionsRow row, bool bIsBatch)
 		{
-			UserFlags aUser = (Program.ProgramSettings.UserType) & (UserFlags.DiagPA1Level | UserFlags.ShowCriticalNotes | UserFlags.Standard | UserFlags.PA1Level);
-			bool bToReturn = true;
-			bool drvNonCriticalNotes = row.uiDriveProblemFlags != 0 || row.uiDRProblemFlags != 0 || row.uiDNProblemFlags != 0;
-			UInt64 diagFlags = 769;
-			bool hasDiagNote = (row.uiCriticalFlags & diagFlags) != 0;
-			UInt64 paFlags = 2;
-			bool hasPANote = (row.uiCriticalFlags & paFlags) != 0;
-			UInt64 criticalFlags = row.uiCriticalFlags;
-			if (Util.CheckEnumFlag(aUser, UserFlags.DiagPA1Level))
-				criticalFlags &= ~diagFlags;
-			if (Util.CheckEnumFlag(aUser, UserFlags.PA1Level))
-				criticalFlags &= ~paFlags;
-			bool drvCriticalNotes = criticalFlags != 0;
-			if (bIsBatch)
-			{
-				if (hasDiagNote || drvCriticalNotes || hasPANote) bToReturn = false;
-				if (row.sSelectedDRPulley.Contains("None") || row.sSelectedDNPulley.Contains("None")) bToReturn = false;
-				if (row.sSelectedDRPulley.Contains("Special Order") || row.sSelectedDNPulley.Contains("Special Order")) bToReturn = false;
-			}
-			if (drvNonCriticalNotes && !Util.CheckEnumFlag(aUser, UserFlags.Standard)) bToReturn = false;
-			if (hasDiagNote && !Util.CheckEnumFlag(aUser, UserFlags.DiagPA1Level)) bToReturn = false;
-			if (hasPANote && !Util.CheckEnumFlag(aUser, UserFlags.PA1Level)) bToReturn = false;
-			if (drvCriticalNotes && !Util.CheckEnumFlag(aUser, UserFlags.ShowCriticalNotes)) bToReturn = false;
-			return bToReturn;
+			return DriveInput.IsSolutionVisible(row, bIsBatch);
 		}
 		#endregion
 

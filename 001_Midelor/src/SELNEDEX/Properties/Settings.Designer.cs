@@ -17,5 +17,18 @@ namespace SELNEDEX.Properties {
         public string PdfAsImage_Languages {
             get { return ((string)(this["PdfAsImage_Languages"])); }
         }
+
+        /// <summary>The BatchProcessor's local (debug) WebAPI server: the URL up to the port, and the port.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:")]
+        public string WebAPI_URL {
+            get { return ((string)(this["WebAPI_URL"])); }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("65407")]
+        public string WebAPI_Port {
+            get { return ((string)(this["WebAPI_Port"])); }
+        }
     }
 }
