@@ -6,6 +6,7 @@ using Midelor.WinControls;
 namespace Midelor.DFUI
 {
     using D = DSProblemSolution;
+    using DSE = DSDriveEnergy;
     internal partial class DriveReport : ReportBase
     {
         #region Energy Savings
