@@ -390,6 +390,7 @@ namespace Midelor.DFUI
                     case (int)DFService.ActionResult.DBREADEXCEPTION:       // -78      Means the invalid format and bad connection, etc.
                     case (int)DFService.ActionResult.DBGENERALERROR:        // -77
                     case -76:
+                    case -74:                                               // COM code mismatch
                     // Close down                   
                     case (int)DFService.ActionResult.DBBANNED:              // -88
                     case (int)DFService.ActionResult.DBEXCEPTION:           // -99
