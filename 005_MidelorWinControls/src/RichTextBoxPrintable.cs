@@ -74,15 +74,25 @@ namespace Midelor.WinControls
                 return charTo;
             string rest = text.Substring(charFrom, System.Math.Min(charTo, text.Length) - charFrom);
             int chars, lines;
+            // Mono's printer Graphics (not its preview bitmap) places and wraps text right only in
+            // points: there the margins (hundredths of an inch) are laid out in points.
+            GraphicsUnit unit = e.Graphics.PageUnit;
+            RectangleF bounds = e.MarginBounds;
+            if (!prtDoc.PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                bounds = new RectangleF(bounds.X * 0.72f, bounds.Y * 0.72f, bounds.Width * 0.72f, bounds.Height * 0.72f);
+            }
             using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
             using (SolidBrush brush = new SolidBrush(ForeColor))
             {
                 format.Trimming = StringTrimming.Word;
-                e.Graphics.MeasureString(rest, Font, e.MarginBounds.Size, format, out chars, out lines);
+                e.Graphics.MeasureString(rest, Font, bounds.Size, format, out chars, out lines);
                 // At least one character per page, so printing always ends.
                 chars = System.Math.Max(1, chars);
-                e.Graphics.DrawString(rest.Substring(0, chars), Font, brush, e.MarginBounds, format);
+                e.Graphics.DrawString(rest.Substring(0, chars), Font, brush, bounds, format);
             }
+            e.Graphics.PageUnit = unit;
             return charFrom + chars == text.Length ? charTo : charFrom + chars;
         }
 
@@ -172,7 +182,11 @@ namespace Midelor.WinControls
         public void Print()
         {
             if (dlgPrint.ShowDialog() == DialogResult.OK)
+            {
+                // Mono's preview leaves its own controller on the document; printing goes to the printer.
+                prtDoc.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
                 prtDoc.Print();
+            }
         }
 
         public void PageSetup()

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -7,6 +9,8 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using Midelor.DF;
+using Midelor.DFUI;
 using Midelor.Shared;
 using Midelor.Shared.Region;
 using Midelor.Shared.Security;
@@ -14,6 +18,9 @@ using Midelor.Shared.Update;
 using Midelor.Shared.Users;
 using Midelor.Shared.Users.Registration;
 using Midelor.WinControls;
+using Midelor.WWDFService;
+using Mono.Data.Sqlite;
+using SimpleMAPIdotNET;
 using Xunit;
 using Settings = Midelor.Shared.Properties.Settings;
 
@@ -95,13 +102,29 @@ namespace DFPro.Tests.Registration
 			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 		}
 
-		/// <summary>Runs the action once on the first dialog of type T (a message box for Form) that the test's click opens.</summary>
-		static Timer OnDialog<T>(Action<T> action) where T : Form
+		/// <summary>Runs the action once on the first dialog of type T (for Form, one whose type is named so) that the test's click opens.</summary>
+		static Timer OnDialog<T>(Action<T> action, string name = "MessageBox") where T : Form
 		{
 			Timer t = new Timer { Interval = 100 };
 			t.Tick += delegate {
-				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (typeof(T) != typeof(Form) || x.GetType().Name.Contains("MessageBox")));
+				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (typeof(T) != typeof(Form) || x.GetType().Name.Contains(name)));
 				if (f != null) { t.Stop(); action(f); }
+			};
+			t.Start();
+			return t;
+		}
+
+		/// <summary>Answers each message box the test's call shows with OK or Yes, noting its caption.</summary>
+		static Timer AnswerMessages(List<string> captions)
+		{
+			HashSet<Form> seen = new HashSet<Form>();
+			Timer t = new Timer { Interval = 100 };
+			t.Tick += delegate {
+				foreach (Form f in Application.OpenForms.OfType<Form>().Where(x => x.Visible && x.GetType().Name.Contains("MessageBox") && seen.Add(x)).ToList())
+				{
+					captions.Add(f.Text);
+					f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK" || b.Text.Replace("&", "") == "Yes").PerformClick();
+				}
 			};
 			t.Start();
 			return t;
@@ -282,6 +305,116 @@ namespace DFPro.Tests.Registration
 					Assert.Equal(text[1], Get<RichTextBoxPrintable>(f, "rtfBox").Text.Trim());
 					Assert.True(Get<ToolStripMenuItem>(f, "mnuSave").Visible);
 				}
+		}
+
+		// Help > License printed: the preview, then a real job (not a second preview)
+		[Fact]
+		public void LicencePrintsAfterItsPreview()
+		{
+			string licence = new Updater().GetLicenseRaw(RegistrationService.Program, new ProxyInfo().ToWebProxy());
+			using (RtfViewerForm f = new RtfViewerForm(Encoding.Default.GetBytes(licence), SharedResources.FrmAbout_ViewLicense))
+			{
+				f.Show();
+				RichTextBoxPrintable box = Get<RichTextBoxPrintable>(f, "rtfBox");
+				PrintDocument doc = Get<PrintDocument>(box, "prtDoc");
+				List<bool> pages = new List<bool>();
+				doc.PrintPage += delegate { pages.Add(doc.PrintController.IsPreview); };
+				using (Timer t = OnDialog<PrintPreviewDialog>(d => d.Close()))
+					box.PrintPreview();
+				Func<Control, IEnumerable<Button>> buttons = null;
+				buttons = c => c.Controls.OfType<Button>().Concat(c.Controls.Cast<Control>().SelectMany(x => buttons(x)));
+				using (Timer t = OnDialog<Form>(d => buttons(d).First(b => b.Text == "OK").PerformClick(), "DialogForm"))
+					box.Print();
+				Assert.Equal(new[] { true, false }, pages);
+			}
+		}
+
+		// the catalogue ten days from expiry: the update the service offers, then the warning
+		[Fact]
+		public void ExpiringCatalogueOffersTheServiceUpdateThenWarns()
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
+				dir = Path.GetDirectoryName(dir);
+			using (var con = new SqliteConnection("Data Source=" + Path.Combine(service.Data, "WWDFDB.DFX")))
+			{
+				con.Open();
+				var cmd = con.CreateCommand();
+				cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + "UPDATE DBInfo SET ExpireDate=@d;";
+				cmd.Parameters.AddWithValue("@d", DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"));
+				cmd.ExecuteNonQuery();
+			}
+			string releases = Path.Combine(service.Data, "releases.xml"), old = File.ReadAllText(releases);
+			File.WriteAllText(releases, old.Replace("</releases>", "<release program='DFPro' version='99.0.0.0' required='false' /></releases>"));
+			FieldInfo ready = typeof(Program).GetField("isDBInitialized", BindingFlags.NonPublic | BindingFlags.Static);
+			string appPath = Program.AppPath;
+			DisplaySettings settings = Program.ProgramSettings;
+			bool soon = Program.expiresSoon;
+			int days = Program.daysToExpire;
+			List<string> captions = new List<string>();
+			try
+			{
+				Program.AppPath = service.Data + "\\";
+				Program.ProgramSettings = new DisplaySettings();
+				ready.SetValue(null, false);
+				using (Timer t = AnswerMessages(captions))
+					Program.GetDataBaseAccessor();
+				Assert.Equal(new[] { SharedResources.DbExpired, SharedResources.NormalProgramUpdate, SharedResources.ExpirationWarningTitle }, captions);
+				Assert.Equal(10, Program.daysToExpire);
+			}
+			finally
+			{
+				File.WriteAllText(releases, old);
+				Program.AppPath = appPath;
+				Program.ProgramSettings = settings;
+				ready.SetValue(null, false);
+				Program.expiresSoon = soon;
+				Program.daysToExpire = days;
+			}
+		}
+
+		// File > Send mail in the report window: the report's PDF attached to a message in the outbox
+		[Fact]
+		public void SendMailPutsTheReportPdfInTheOutbox()
+		{
+			const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
+			Type report = typeof(DFPro.Tests.Report.ReportTests);
+			string appPath = Program.AppPath;
+			DisplaySettings settings = Program.ProgramSettings;
+			clsUser user = Program.CurrentUser;
+			BeltDB belts = Program.BeltData;
+			Mapi.OutboxFolder = Path.Combine(service.Data, "outbox");
+			try
+			{
+				report.GetMethod("StartProgram", Static).Invoke(null, new object[] { UserFlags.Standard | UserFlags.UserShiske });
+				object[] design = { null };
+				DrivePropertyManager dpm = (DrivePropertyManager)report.GetMethod("Design", Static).Invoke(null, design);
+				Survey survey = new Survey();
+				survey.AddDrive(dpm.DriveProblem);
+				using (SolutionSummary summary = new SolutionSummary((DSProblemSolution)design[0], dpm.DriveProblem, survey, false))
+				{
+					summary.Show();
+					DriveDetail detail = summary.ShowSolution(summary.ListedSolutions[0]);
+					List<string> captions = new List<string>();
+					using (Timer boxes = AnswerMessages(captions))
+					using (Timer t = OnDialog<SendForm>(f => { Get<TextBox>(f, "txtTo").Text = "bob@example.com"; Get<Button>(f, "btnSend").PerformClick(); }))
+						typeof(DriveDetail).GetMethod("menuMailIt_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detail, new object[] { null, EventArgs.Empty });
+					Assert.Equal(new[] { SharedResources.EmailStatus }, captions);
+					summary.btnCloseAll();
+				}
+				string eml = File.ReadAllText(Directory.GetFiles(Mapi.OutboxFolder, "*.eml").Single());
+				Assert.Contains("To: bob@example.com", eml);
+				Assert.Contains("filename=DriveDesign.pdf", eml);
+				Assert.Contains("JVBERi0", eml);
+			}
+			finally
+			{
+				Mapi.OutboxFolder = null;
+				Program.AppPath = appPath;
+				Program.ProgramSettings = settings;
+				Program.CurrentUser = user;
+				Program.BeltData = belts;
+			}
 		}
 	}
 }
