@@ -60,6 +60,8 @@ namespace DFPro.Tests.Report
 				catalogue = db;
 			}
 			Program.AppPath = catalogue + "\\";
+			// Other tests leave the engine on their own catalogues: the program opens this one again.
+			typeof(Program).GetField("isDBInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 			Program.ProgramSettings = new DisplaySettings();
 			Program.ProgramSettings.ProductMarket = ProductMarkets.NorthAmerica;
 			Program.ProgramSettings.MaxUserType = level;
