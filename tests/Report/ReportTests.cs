@@ -9,6 +9,7 @@ using Midelor.DF;
 using Midelor.DF.Notes;
 using Midelor.DFUI;
 using Midelor.Shared;
+using Midelor.Shared.Units;
 using Midelor.WWDFService;
 using Mono.Data.Sqlite;
 using SourceGrid2.Cells.Real;
@@ -161,6 +162,123 @@ namespace DFPro.Tests.Report
 				Assert.Equal(row.CatalogHeaderRowBySelectedDRPulley.sPartNumber, added.CatalogHeaderRowBySelectedDRPulley.sPartNumber);
 				Assert.True(added.dActualCenterDistance > row.dActualCenterDistance);
 				Assert.Contains(added.iSolutionNumber, summary.ListedSolutions);
+			}
+		}
+
+		static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		[Fact]
+		public void DetailOpenedOutsideTheListClosesOnCloseAll()
+		{
+			StartProgram(UserFlags.Standard);
+			var dpm = Design(out DSProblemSolution ds);
+			var survey = new Survey();
+			survey.AddDrive(dpm.DriveProblem);
+			// As a batch opens it: the engine's first solution (number 0), with no solution list owning the window.
+			var detail = new DriveDetail(dpm.DriveProblem, survey, null, ds, 0);
+			detail.Show();
+			Settle(detail);
+			var closeAll = Field<Button>(detail, "btnPreviousPage");
+			Assert.Equal(SharedResources.CloseAll, closeAll.Text);
+			closeAll.PerformClick();
+			Assert.True(detail.IsDisposed);
+		}
+
+		[Fact]
+		public void ReportInAnImageLanguageIsExportedAsAPicture()
+		{
+			StartProgram(UserFlags.Standard);
+			var dpm = Design(out DSProblemSolution ds);
+			var survey = new Survey();
+			survey.AddDrive(dpm.DriveProblem);
+			var detail = new DriveDetail(dpm.DriveProblem, survey, null, ds, 0);
+			detail.Show();
+			string pdf = Path.Combine(Path.GetTempPath(), "language-" + Guid.NewGuid().ToString("N") + ".pdf");
+			detail.PDFit(pdf);
+			Assert.Contains(ds.DriveSolutions[0].CatalogHeaderRowBySelectedDRPulley.sPartNumber, PdfText(pdf));
+			// Russian, as the language menu offers it once its resources are installed: a language the setting names.
+			MenuItem russian = Field<MenuItem>(detail, "menuItemLanguages").MenuItems.Add("Russian");
+			russian.Tag = new System.Globalization.CultureInfo("ru");
+			typeof(DriveDetail).GetMethod("LanguageMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detail, new object[] { russian, EventArgs.Empty });
+			detail.PDFit(pdf);
+			Assert.Equal("", PdfText(pdf).Trim());          // the page is a picture
+			detail.Close();
+		}
+
+		[Fact]
+		public void PeakDesignIsReportedAtItsPeakSpeed()
+		{
+			StartProgram(UserFlags.Standard | UserFlags.RptPrivate);
+			// Mechatronics: 40 N·m at 1750 rpm, 60 N·m peak at 1200 rpm, load inertia 2 lb·in·s², on PowerGrip GT 8MGT.
+			var dpm = new DrivePropertyManager(new DriveProblemBase());
+			dpm.UseMechatronics = true;
+			dpm.PowerUnits = LoadUnitType.Nm;
+			dpm.PowerValueNominal = 40;
+			dpm.HPPeak = new Load(60, LoadUnitType.Nm);
+			dpm.MotorRPMPeak = 1200;
+			dpm.LoadInertia = new Inertia(2, InertiaUnitType.lbinss);
+			dpm.SetSpeedRatio(2, false, 4);
+			dpm.SetCDValues(12, 16, 20);
+			dpm.DesiredCrossSections.Add(Program.BeltData.FindCrossSect("PowerGrip GT", "8MGT"));
+			var ds = Program.ProcessProblem(dpm, DesignTypeFlags.NewDesign);
+			var peak = ds.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().First(r => (r.uiDriveNotes & (1UL << 35)) != 0);
+			var survey = new Survey();
+			survey.AddDrive(dpm.DriveProblem);
+			using (var summary = new SolutionSummary(ds, dpm.DriveProblem, survey, false))
+			{
+				summary.Show();
+				DriveDetail detail = summary.ShowSolution(peak.iSolutionNumber);
+				string pdf = Path.Combine(Path.GetTempPath(), "peak-" + Guid.NewGuid().ToString("N") + ".pdf");
+				detail.PDFit(pdf);
+				string text = PdfText(pdf);
+				Assert.Contains("1750 / 1200", text);                     // rated / peak speed of the driver
+				Assert.Contains(dpm.LoadInertia.ToString(dpm.DriveProblem.DisplayUnits.InertiaUnits, 6), text);
+				// The motor's power is taken at the peak speed: 40 N·m at 1200 rpm, in kW.
+				Assert.Equal(40 * 1200 * Math.PI / 30000, dpm.DriveProblem.myDEN.mtrpwr, 3);
+				summary.btnCloseAll();
+			}
+		}
+
+		[Fact]
+		public void EnergySavingsOfTheSyncDriveAreReported()
+		{
+			StartProgram(UserFlags.Standard);
+			// 10 hp at 1750 rpm, ratio 2, centre distance 12-20", on PowerGrip GT 8MGT and Super V B.
+			var dpm = new DrivePropertyManager(new DriveProblemBase());
+			dpm.PowerValueNominal = 10;
+			dpm.SetSpeedRatio(2, false, 4);
+			dpm.SetCDValues(12, 16, 20);
+			dpm.DesiredCrossSections.Add(Program.BeltData.FindCrossSect("PowerGrip GT", "8MGT"));
+			dpm.DesiredCrossSections.Add(Program.BeltData.FindCrossSect("Super V", "B"));
+			var ds = Program.ProcessProblem(dpm, DesignTypeFlags.NewDesign);
+			var sync = ds.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().First(r => r.bIsSynch);
+			var survey = new Survey();
+			survey.AddDrive(dpm.DriveProblem);
+			using (var wizard = new EnergySavingsWizard(dpm.DriveProblem, survey, ds, sync.iSolutionNumber, sync, dpm.DriveProblem.DisplayUnits))
+			{
+				// $0.12 a kWh; the V-belts replaced once a year in 2 hours at $50 an hour.
+				Field<TextBox>(wizard, "txtPowerCost").Text = "0.12";
+				Field<TextBox>(wizard, "txtLaborRate").Text = "50";
+				Field<TextBox>(wizard, "txtReplacementFreq").Text = "1";
+				Field<TextBox>(wizard, "txtHoursToReplace").Text = "2";
+				wizard.Show();
+				var open = Application.OpenForms.OfType<DriveDetail>().ToList();
+				Field<Button>(wizard, "btnPrint").PerformClick();
+				DriveDetail report = Application.OpenForms.OfType<DriveDetail>().Except(open).Single();
+				string pdf = Path.Combine(Path.GetTempPath(), "savings-" + Guid.NewGuid().ToString("N") + ".pdf");
+				report.PDFit(pdf);
+				string text = PdfText(pdf);
+				Assert.Contains(sync.CatalogHeaderRowBySelectedBeltOne.sPartNumber, text);
+				Assert.Contains(wizard.VSolution.CatalogHeaderRowBySelectedBeltOne.sPartNumber, text);
+				// The V-drive's parts and first year's belts cost more than the sync drive: it pays back at once, in the
+				// wizard as in the report.
+				string payback = string.Format(SharedResources.nMonths, "0");
+				Assert.Contains(payback, Field<Label>(wizard, "lblResults").Text);
+				Assert.Contains(payback, text);
+				report.Close();
 			}
 		}
 

@@ -306,7 +306,12 @@ namespace ALVIRIO.PrintPreview
             }
             else
             {
-                mcolPages[miCurPage].Render(e.Graphics);
+                // libgdiplus sets text on a printer's Graphics about 1.4x off its lines and shapes: under Mono the
+                // page goes to the printer as an image, drawn as the image PDF draws it.
+                if (!PrintController.IsPreview && Type.GetType("Mono.Runtime") != null)
+                    RenderAsImage(mcolPages[miCurPage], e.Graphics);
+                else
+                    mcolPages[miCurPage].Render(e.Graphics);
                 miCurPage += 1;
                 e.HasMorePages = (miCurPage < mcolPages.Count);
             }
@@ -318,6 +323,22 @@ namespace ALVIRIO.PrintPreview
         #endregion
 
         #region "private methods"
+
+        private static void RenderAsImage(PrintPage page, Graphics g)
+        {
+            // Three pixels per page unit (hundredths of an inch): 300 dpi.
+            using (Bitmap image = new Bitmap(page.Dimensions.Width * 3, page.Dimensions.Height * 3, PixelFormat.Format24bppRgb))
+            {
+                using (Graphics ig = Graphics.FromImage(image))
+                {
+                    ig.ScaleTransform(3f, 3f);
+                    ig.Clear(Color.White);
+                    page.Render(ig);
+                }
+                g.PageUnit = GraphicsUnit.Display;
+                g.DrawImage(image, 0, 0, page.Dimensions.Width, page.Dimensions.Height);
+            }
+        }
 
         private void PrintError(string errText, PrintPageEventArgs e)
         {

@@ -259,7 +259,7 @@ namespace Midelor.DFUI
 				}
 				else if (beltWidth.Width.Value <= 0.0 || this.comboBeltWidth.Text == "0")
 				{
-					this.comboBeltWidth.SelectedItem = 0;
+					this.comboBeltWidth.SelectedIndex = 0;
 					this.comboBeltWidth.Text = SharedResources.Unspecified;
 				}
 				else

@@ -252,7 +252,7 @@ namespace Midelor.DFUI
 
 			// The label of the previous button depends on the problem flags. If the lookup fails,
 			// the designer text stays.
-			if (this.solutionNumber > 0)
+			if (this.solutionNumber >= 0)
 			{
 				try
 				{
@@ -1017,7 +1017,7 @@ namespace Midelor.DFUI
 			if (PrintSingle)
 			{
 				this.dpProblem.DisplayedSolution = -1;
-				(this.Owner as SolutionSummary).btnCloseAll();
+				(this.Owner as SolutionSummary)?.btnCloseAll();
 				this.Close();
 			}
 			else

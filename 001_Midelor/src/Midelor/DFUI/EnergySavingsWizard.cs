@@ -268,8 +268,12 @@ namespace Midelor.DFUI
 				preview.mtrpwr = dpProblem.HP.ConvertTo(Midelor.Shared.Units.LoadUnitType.kw, dpProblem.DriverRPM);
 			if (preview.EnteredDriveEfficiency <= 0 && preview.MinDriveEfficiency <= 0 && preview.MaxDriveEfficiency <= 0)
 				preview.EnteredDriveEfficiency = dpProblem.MotorEff > 0 ? dpProblem.MotorEff : 1.0;
-			string payback = preview.SavingsYearTwo > 0
-				? ((preview.SyncCost - preview.ReplaceNowCost) / preview.SavingsYearTwo * 12.0).ToString("0.#", CultureInfo.CurrentCulture) + " " + SharedResources.nMonths
+			// As the report's payback: the outlay the first year's belt costs leave, over a year's energy,
+			// maintenance and production savings.
+			double outlay = Math.Max(0.0, preview.SyncCost - (preview.ReplaceNowCost + preview.VBeltCost * preview.ReplacementFreq));
+			double yearly = preview.ESCostsSaved + preview.MaintCosts + preview.ProdCosts;
+			string payback = yearly > 0
+				? string.Format(SharedResources.nMonths, (outlay / yearly * 12.0).ToString("0.#", CultureInfo.CurrentCulture))
 				: "--";
 			lblResults.Text = SharedResources.EnergySavingsReport_KWhPerYear + ": " + preview.KWHUsed + "\r\n"
 				+ SharedResources.EnergySavingsReport_SavingsPerYear + ": " + preview.KWHSaved + " KWh, " + Money(preview.ESCostsSaved) + "\r\n"

@@ -290,7 +290,7 @@ namespace Midelor.DFUI {
         // power list
         comboPower1.Items.Clear();
         comboPower1.Text = "";
-        comboPower1.SelectedItem = -1;
+        comboPower1.SelectedIndex = -1;
         driveMgr.HPNominal.ShowUnits = false;
         comboPower1.Text = driveMgr.HPNominal.ToString();
 
