@@ -21,9 +21,10 @@ namespace Midelor.Controls
 
         public TriStateTreeView()
         {
-            // One box per CheckState, in the order of its values.
+            // One box per CheckState, in the order of its values. The belt-line tree gives its unticked
+            // lines and cleared roots Grayed, so Grayed is an empty greyed box, not a tick.
             StateImageList = new ImageList();
-            foreach (ButtonState state in new ButtonState[] { ButtonState.Normal, ButtonState.Checked, ButtonState.Checked | ButtonState.Inactive })
+            foreach (ButtonState state in new ButtonState[] { ButtonState.Normal, ButtonState.Checked, ButtonState.Inactive })
             {
                 Bitmap box = new Bitmap(16, 16);
                 using (Graphics g = Graphics.FromImage(box))
