@@ -29,9 +29,11 @@ namespace Midelor.WinControls
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {               
-                // CopyFromScreen reads whatever is on screen, so the pause lets the area the
-                // dialog covered repaint first.
+                // CopyFromScreen reads whatever is on screen, so the area the dialog covered is
+                // repainted first (X11 keeps no copy of a covered window).
                 System.Threading.Thread.Sleep(500);
+                Application.DoEvents();
+                this.Refresh();
                 System.Drawing.Graphics myGraphics = this.CreateGraphics();
                 Size s = this.ClientSize;
                 Size f = this.Size;
