@@ -103,7 +103,7 @@ namespace Midelor.DFUI
             lblAddress.SetBounds(140, 10, 370, 68);
             lnkEmail.SetBounds(140, 80, 370, 18);
             lnkEmail.Text = "designsoftwaresupport@vendor.example";
-            lnkEmail.LinkClicked += delegate { try { System.Diagnostics.Process.Start("mailto:" + lnkEmail.Text); } catch (Exception) { } };
+            lnkEmail.LinkClicked += delegate { try { DriveInput.OpenAddress("mailto:" + lnkEmail.Text); } catch (Exception) { } };
             txtInfo.SetBounds(10, 104, 500, 270);
             txtInfo.Multiline = true;
             txtInfo.ReadOnly = true;

@@ -192,6 +192,7 @@ namespace Midelor.DFUI
       if (Util.IsNotNull(ProgramIcon)) { this.Icon = ProgramIcon; }
 
       InitializeComponent();
+      this.menuFile.MenuItems.Add(2, new MenuItem(SharedResources.RecentFiles, new EventHandler(this.menuRecentFiles_Click)));
       ChangeAppTitle();
       InitializePlatformSpecificControls();
 
@@ -213,7 +214,7 @@ namespace Midelor.DFUI
     {
       if (Program.CurrentUser == null) {
         // Get all known users and open the current one
-        string ufile = Program.RootUserConfigPath + "main.dfu";
+        string ufile = Program.RootUserConfigPath + "Main.dfu";
         clsUserCollection users = new clsUserCollection(ufile, Program.ProgramSettings.ProxyInfo);
         // The proxy settings are needed only to open the user file and are cleared right after.
         Program.ProgramSettings.ProxyInfo = null;
@@ -664,6 +665,8 @@ namespace Midelor.DFUI
       // In survey mode, New moves to the top level as a single item without its submenu. Clicking
       // it runs menuNewDrive_Click, which adds a drive to the survey. File and Design are hidden.
       this.mnuNew.MenuItems.Clear();
+      // Taken out of File first, as .NET does on Add; Mono would leave it there, hidden with File.
+      this.menuFile.MenuItems.Remove(this.mnuNew);
       this.mainMenu1.MenuItems.Add(0, this.mnuNew);
       this.menuFile.Visible = false;
       this.btnDesign.Visible = false;
@@ -679,8 +682,9 @@ namespace Midelor.DFUI
         drv.MaxRimSpeed = new Speed(6500, SpeedUnitType.FeetPerMin);
       }
       drv.DriveID = string.Format(SharedResources.Design_n, mySurvey.DriveList.Count + 1);
+      // The drive added becomes the current one, which the survey's DriveListChanged shows.
+      mySurvey.CurrentDrive = mySurvey.DriveList.Count;
       mySurvey.AddDrive(drv);
-      SetDrive(drv, this.mySurvey);
     }
 
     private void menuDeleteDrive_Click(object sender, System.EventArgs e)
@@ -692,6 +696,7 @@ namespace Midelor.DFUI
         // before it, or index 0 when the first one went. Deleting index 3 shows index 2; deleting
         // index 0 shows the drive that moved up to 0. When no drive is left at that index, the
         // form closes.
+        mySurvey.CurrentDrive = Math.Max(mySurvey.DriveList.IndexOf(driveMgr.DriveProblem) - 1, 0);
         int oldDesignNo = mySurvey.DeleteDrive(driveMgr.DriveProblem);
         if (oldDesignNo > -1) {
           driveMgr = null; // force condition for GC disposal
@@ -719,11 +724,10 @@ namespace Midelor.DFUI
     {
       bool oldIsSurvey = mySurvey.IsSurvey;
       FileManager.SaveAs(mySurvey, Program.ProgramSettings.CompressWhenSaving);
-      // If saving turned a single drive into a survey, the file reopens in survey view and this
-      // form closes.
+      AddRecentFile(mySurvey.FileName);
+      // If saving turned a single drive into a survey, this form shows it in survey view.
       if (!oldIsSurvey && mySurvey.IsSurvey) {
         ShowSurvey(mySurvey);
-        Close();
       }
     }
 
@@ -731,8 +735,8 @@ namespace Midelor.DFUI
     {
       DriveProblemBase drv = new DriveProblemBase(driveMgr.DriveProblem);
       drv.DriveID = string.Format(SharedResources.Design_n, mySurvey.DriveList.Count + 1);
+      mySurvey.CurrentDrive = mySurvey.DriveList.Count;
       mySurvey.AddDrive(drv);
-      SetDrive(drv, mySurvey);
     }
 
     private void txtDriveName_Validated(object sender, System.EventArgs e)
@@ -1276,11 +1280,11 @@ namespace Midelor.DFUI
         // Update the current user
         Program.CurrentUser.ProductMarket = Program.ProgramSettings.ProductMarket;
         clsUserCollection users = new clsUserCollection();
-        users.LoadUsers(Program.RootUserConfigPath + "main.dfu");
+        users.LoadUsers(Program.RootUserConfigPath + "Main.dfu");
         if (users.SetCurrent(Program.CurrentUser))
         {
           users.CurrentUser.ProductMarket = Program.ProgramSettings.ProductMarket;
-          users.SaveUsers(Program.RootUserConfigPath + "main.dfu");
+          users.SaveUsers(Program.RootUserConfigPath + "Main.dfu");
         }
         // Reload the database for the new PM
         Program.LoadBeltDB(Program.CurrentUser.ProductMarket);
@@ -1399,9 +1403,10 @@ namespace Midelor.DFUI
       mostRecentlyEditedControl = ctrl;
 
       // Drive Name
-      if (ctrl.Name == "txtNotes") {
-        // Every pass appends a new dated note. The NoneEntered placeholder is stored as an empty
-        // note, not as its own text.
+      if (ctrl.Name == "txtNotes" && txtNotes.Modified) {
+        // Each edit of the text appends a new dated note. The NoneEntered placeholder is stored as
+        // an empty note, not as its own text.
+        txtNotes.Modified = false;
         if (txtNotes.Text.Equals(SharedResources.NoneEntered)) {
           driveMgr.Notes.Add(new DriveNote("", DateTime.Now.ToString()));
         }
@@ -1717,7 +1722,20 @@ namespace Midelor.DFUI
           Website = OEMWebSite;
         }
       }
-      System.Diagnostics.Process.Start(Website);
+      OpenAddress(Website);
+    }
+
+    /// <summary>
+    /// Opens a web or mailto address with the desktop's handler. Mono's shell execute finds
+    /// xdg-open but then gives up on an address (Win32Exception), so there xdg-open is started.
+    /// </summary>
+    internal static void OpenAddress(string address)
+    {
+      try {
+        System.Diagnostics.Process.Start(address);
+      } catch (System.ComponentModel.Win32Exception) when (Type.GetType("Mono.Runtime") != null) {
+        System.Diagnostics.Process.Start("xdg-open", "\"" + address + "\"");
+      }
     }
 
     private void mnuHelpLicense_Click(object sender, System.EventArgs e)
@@ -1755,14 +1773,14 @@ namespace Midelor.DFUI
     private void menuChangeUser_Click(object sender, System.EventArgs e)
     {
       clsUserCollection users = new clsUserCollection();
-      users.LoadUsers(Program.RootUserConfigPath + "main.dfu");
+      users.LoadUsers(Program.RootUserConfigPath + "Main.dfu");
       // Abort in the user dialog ends the program.
       if (FormTools.ShowDialog(new FrmUserMain(users, Program.CurrentUser, Program.ProgramSettings.CheckUserLevel(UserFlags.UseListCost), Program.IsPALevelUser) { PricingSchemeCollection = Program.ProgramSettings.PricingSchemes }, this) == DialogResult.Abort) {
         Program.ShutProgramDown();
       }
       // The users file is written only when the dialog changed it.
       if (users.Modified) {
-        users.SaveUsers(Program.RootUserConfigPath + "main.dfu");
+        users.SaveUsers(Program.RootUserConfigPath + "Main.dfu");
       }
       SetCurrentUser(users.CurrentUser);
     }
@@ -1964,7 +1982,6 @@ namespace Midelor.DFUI
       driveInfo1.SetLanguage();
       motorControl1.SetLanguage();
 
-      Program.ProgramSettings.CreateTraceLog = true;
       // With the boxes already built, CreateNoteList only relabels them.
       CreateNoteList();
       this.isLoadingFromDrive = false;
@@ -2018,12 +2035,7 @@ namespace Midelor.DFUI
       // Opens the default mail program through a mailto link whose body holds the About data.
       sb.Append(String.Format(format, email, data, subjectline));
 
-      System.Diagnostics.Process proc = new System.Diagnostics.Process();
-      proc.StartInfo.FileName = sb.ToString();
-      proc.StartInfo.UseShellExecute = true;
-      proc.StartInfo.RedirectStandardOutput = false;
-      proc.Start();
-      proc.Dispose();
+      OpenAddress(sb.ToString());
     }
 
     private void linkPlInfo_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
@@ -2041,7 +2053,7 @@ namespace Midelor.DFUI
           AddressToStart = "http://www.vendor.example";
         }
       }
-      System.Diagnostics.Process.Start(AddressToStart);
+      OpenAddress(AddressToStart);
     }
 
     private void mnuNewSurvey_Click(object sender, System.EventArgs e)
@@ -2067,32 +2079,56 @@ namespace Midelor.DFUI
       ShowSurvey(newSurvey);
     }
 
+    private void menuRecentFiles_Click(object sender, System.EventArgs e)
+    {
+      RecentFile file = RecentFilesForm.ShowDialog(Program.CurrentUser.RecentFiles, Program.ProgramName);
+      if (IsNotNull(file)) ShowSurvey(FileManager.OpenSurvey(file.Filename));
+    }
+
+    /// <summary>
+    /// Puts a file opened or saved first in the current user's recent files, kept in the users file.
+    /// </summary>
+    private void AddRecentFile(string file)
+    {
+      if (file.Length == 0) return;
+      Program.CurrentUser.RecentFiles.Add(new RecentFile(Program.ProgramName, file));
+      clsUserCollection users = new clsUserCollection();
+      users.LoadUsers(Program.RootUserConfigPath + "Main.dfu");
+      if (users.SetCurrent(Program.CurrentUser)) {
+        users.CurrentUser.RecentFiles.Add(new RecentFile(Program.ProgramName, file));
+        users.SaveUsers(Program.RootUserConfigPath + "Main.dfu");
+      }
+    }
+
     public void ShowSurvey(Survey newSurvey)
     {
-      // A null survey leaves the form as it is, and a survey with IsSurvey set is not loaded into
-      // this form.
+      // A null survey leaves the form as it is. A survey (IsSurvey) shows its first drive with the
+      // survey menus, and its drive list changes show the current drive.
       if (IsNotNull(newSurvey)) {
         this.mySurvey = newSurvey;
-        if (!newSurvey.IsSurvey) {
-          // A drive list with no entries gets one blank drive so SetDrive has something to show.
-          if (this.mySurvey.DriveList.Count == 0) {
-            this.mySurvey.AddDrive(new DriveProblemBase(Program.ProgramSettings.displayunitscheme));
-          }
-          CleanupInvalidProducts();
-          SetDrive(this.mySurvey.DriveList[0], newSurvey);
+        AddRecentFile(newSurvey.FileName);
+        // A drive list with no entries gets one blank drive so SetDrive has something to show.
+        if (this.mySurvey.DriveList.Count == 0) {
+          this.mySurvey.AddDrive(new DriveProblemBase(Program.ProgramSettings.displayunitscheme));
+        }
+        CleanupInvalidProducts();
+        SetDrive(this.mySurvey.DriveList[0], newSurvey);
 
-          // The belt selection is told a drive is loading while its lines are repopulated, and
-          // released afterwards.
-          beltSelection1.SetLoadingFromDrive(true);
-          SetDialogDriveMgrs();
-          beltSelection1.PopulateBeltLines(true, true, true, true, SelectionMode.MultiExtended);
-          UpdateAllControls();
-          beltSelection1.SetLoadingFromDrive(false);
+        // The belt selection is told a drive is loading while its lines are repopulated, and
+        // released afterwards.
+        beltSelection1.SetLoadingFromDrive(true);
+        SetDialogDriveMgrs();
+        beltSelection1.PopulateBeltLines(true, true, true, true, SelectionMode.MultiExtended);
+        UpdateAllControls();
+        beltSelection1.SetLoadingFromDrive(false);
 
-          // A drive saved with solutions opens with its solution summary.
-          if (Util.IsNotNull(driveMgr.DriveProblem.DSProblemSolution) && driveMgr.DriveProblem.DSProblemSolution.DriveSolutions.Count > 0) {
-            FormTools.ShowDialog(new SolutionSummary(driveMgr.dpmDSProblemSolution, driveMgr.DriveProblem, this.mySurvey, false), this, Modality.NonModal);
-          }
+        // A drive saved with solutions opens with its solution summary.
+        if (Util.IsNotNull(driveMgr.DriveProblem.DSProblemSolution) && driveMgr.DriveProblem.DSProblemSolution.DriveSolutions.Count > 0) {
+          FormTools.ShowDialog(new SolutionSummary(driveMgr.dpmDSProblemSolution, driveMgr.DriveProblem, this.mySurvey, false), this, Modality.NonModal);
+        }
+        if (newSurvey.IsSurvey) {
+          SetMenuForSurvey();
+          newSurvey.DriveListChanged += OnCurrentDriveChanged;
         }
       }
     }
@@ -2100,6 +2136,8 @@ namespace Midelor.DFUI
 
     private void OnCurrentDriveChanged(object sender, System.EventArgs e)
     {
+      // The last drive deleted leaves none to show; menuDeleteDrive_Click closes the form.
+      if (this.mySurvey.CurrentDrive >= this.mySurvey.DriveList.Count) return;
       CleanupInvalidProducts();
       SetDrive(this.mySurvey.DriveList[this.mySurvey.CurrentDrive], this.mySurvey);
       txtAppTitle.Text = this.mySurvey.DriveList[this.mySurvey.CurrentDrive].DriveID.ToString();

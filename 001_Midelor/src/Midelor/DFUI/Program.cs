@@ -67,7 +67,7 @@ namespace Midelor.DFUI
         
         public static void LoadProgramSettings()
         {
-            // The shared user folder (users file main.dfu) is the installer's on Windows; a plain copy
+            // The shared user folder (users file Main.dfu) is the installer's on Windows; a plain copy
             // of the program makes it here, or the first user is never saved.
             Directory.CreateDirectory(RootUserConfigPath);
             FileStream fs = null;
