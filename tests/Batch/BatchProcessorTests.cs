@@ -55,7 +55,7 @@ namespace DFPro.Tests.Batch
 	{
 		readonly List<string> messages = new List<string>();
 
-		static T Get<T>(object o, string name)
+		internal static T Get<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		}
@@ -68,8 +68,8 @@ namespace DFPro.Tests.Batch
 			Assert.True(done(), "timed out");
 		}
 
-		/// <summary>Answers each file dialog with the next file name, and closes (and records) each message box.</summary>
-		Timer Answer(params string[] files)
+		/// <summary>Answers each file dialog with the next file name, and answers OK to (and records) each message box.</summary>
+		internal static Timer Answer(List<string> messages, params string[] files)
 		{
 			Queue<string> names = new Queue<string>(files);
 			Timer t = new Timer { Interval = 100 };
@@ -79,7 +79,7 @@ namespace DFPro.Tests.Batch
 					if (f.GetType().Name.Contains("MessageBox"))
 					{
 						messages.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + " " + f.Text);
-						f.Close();
+						f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
 					}
 					else if (f.GetType().Name == "DialogForm" && names.Count > 0)
 					{
@@ -88,7 +88,8 @@ namespace DFPro.Tests.Batch
 						walk = c => { all.Add(c); foreach (Control k in c.Controls) walk(k); };
 						walk(f);
 						all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = names.Dequeue();
-						all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save" || b.Text == "&Open" || b.Text == "&Save").PerformClick();
+						// after this tick, so that a prompt it raises (overwrite?) is answered by the next ones
+						f.BeginInvoke((Action)all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save" || b.Text == "&Open" || b.Text == "&Save").PerformClick);
 					}
 				}
 			};
@@ -101,26 +102,17 @@ namespace DFPro.Tests.Batch
 			BatchTests.StartProgram();
 			if (Midelor.Shared.Region.NationList.Nations == null)
 				Program.InitializeCountries();
-			if (Program.CurrentUser == null)
-				Program.CurrentUser = new Midelor.Shared.Users.clsUser();
 			BatchProcessor form = new BatchProcessor();
 			form.Show();
 			Pump(() => Get<TextBox>(form, "textBoxNoProdLines").Text.Length > 0 || Get<TextBox>(form, "textBoxOpStatus").Text.Length > 0);
 			return form;
 		}
 
-		// status from the stand-in, the sample workbook, a second drive added to it, imported and processed
-		[Fact]
-		public void TwoDriveWorkbookIsProcessedThroughTheWebAPI()
+		// the sample workbook with a second drive (10 hp) added to it
+		string TwoDriveSample(BatchProcessor form)
 		{
-			BatchProcessor form = Open();
-			Assert.Equal("StatusRequest OK", Get<TextBox>(form, "textBoxOpStatus").Text);
-			Assert.Equal("All Product Lines", Get<TextBox>(form, "textBoxUserType").Text);
-			Assert.Equal("6", Get<TextBox>(form, "textBoxNoProdLines").Text);
-
 			string sample = Path.Combine(Path.GetTempPath(), "bp-" + Guid.NewGuid().ToString("N") + ".xlsx");
-			string output = Path.ChangeExtension(sample, ".out.xlsx");
-			using (Answer(sample))
+			using (Answer(messages, sample))
 				form.GetType().GetMethod("buttonDownloadFullSpreadsheet_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
 			using (XLWorkbook wb = new XLWorkbook(sample))
 			{
@@ -131,8 +123,21 @@ namespace DFPro.Tests.Batch
 				ws.Cell(3, header.CellsUsed().First(c => c.GetString() == "dDRHP").Address.ColumnNumber).Value = "10";
 				wb.Save();
 			}
+			return sample;
+		}
 
-			using (Answer(sample, output))
+		// status from the stand-in, the sample workbook, imported and processed, its output compared with a changed copy
+		[Fact]
+		public void TwoDriveWorkbookIsProcessedThroughTheWebAPI()
+		{
+			BatchProcessor form = Open();
+			Assert.Equal("StatusRequest OK", Get<TextBox>(form, "textBoxOpStatus").Text);
+			Assert.Equal("All Product Lines", Get<TextBox>(form, "textBoxUserType").Text);
+			Assert.Equal("6", Get<TextBox>(form, "textBoxNoProdLines").Text);
+
+			string sample = TwoDriveSample(form);
+			string output = Path.ChangeExtension(sample, ".out.xlsx");
+			using (Answer(messages, sample, output))
 				Get<Button>(form, "buttonImportandRunSpreadsheet").PerformClick();
 			Pump(() => Get<Button>(form, "buttonViewResultsInDF").Enabled || messages.Count > 0);
 			Assert.Empty(messages);
@@ -153,6 +158,45 @@ namespace DFPro.Tests.Batch
 			SolutionSummary list = Application.OpenForms.OfType<SolutionSummary>().Single(f => f.Visible);
 			Assert.StartsWith("Design Flex Pro", list.Text);
 			list.Close();
+
+			string copy = Path.ChangeExtension(sample, ".copy.xlsx"), export = Path.ChangeExtension(sample, ".compare.xlsx");
+			using (XLWorkbook wb = new XLWorkbook(output))
+			{
+				wb.Worksheet("Summary Drive Solutions").Cell(2, 10).Value = 1;
+				wb.SaveAs(copy);
+			}
+			using (Answer(messages, output, copy))
+				Get<Button>(form, "buttonCompareSpreadsheet").PerformClick();
+			Assert.Equal(new[] { "0", "1" }, new[] { Get<TextBox>(form, "textBoxPLsNotMatched").Text, Get<TextBox>(form, "textBoxNoOfDifferences").Text });
+			Assert.NotEqual("0", Get<TextBox>(form, "textBoxPLsMatched").Text);
+			using (Answer(messages, export))
+				Get<Button>(form, "buttonExportCompareResults").PerformClick();
+			using (XLWorkbook wb = new XLWorkbook(export))
+				Assert.Equal("ddNRPM", wb.Worksheet("Compare Results").Cell(2, 3).GetString());
+			form.Close();
+		}
+
+		// cancelled while a problem is posted: the run stops after that problem and writes nothing
+		[Fact]
+		public void CancelledRunWritesNoWorkbook()
+		{
+			BatchProcessor form = Open();
+			string sample = TwoDriveSample(form), output = Path.ChangeExtension(sample, ".out.xlsx");
+			using (Timer cancel = new Timer { Interval = 10 })
+			{
+				cancel.Tick += delegate {
+					if (!Get<TextBox>(form, "textBoxBatchStatus").Text.StartsWith("Processing Problem"))
+						return;
+					cancel.Stop();
+					Get<Button>(form, "buttonCancelBatch").PerformClick();
+				};
+				cancel.Start();
+				using (Answer(messages, sample, output))
+					Get<Button>(form, "buttonImportandRunSpreadsheet").PerformClick();
+				Pump(() => !Get<TextBox>(form, "textBoxBatchStatus").Visible);
+			}
+			Assert.False(File.Exists(output));
+			Assert.False(Get<Button>(form, "buttonViewResultsInDF").Enabled);
 			form.Close();
 		}
 
@@ -163,7 +207,7 @@ namespace DFPro.Tests.Batch
 			BatchProcessor form = Open();
 			string input = Path.Combine(Path.GetTempPath(), "bp-" + Guid.NewGuid().ToString("N") + ".xlsx");
 			string output = Path.ChangeExtension(input, ".out.xlsx");
-			using (Answer(input))
+			using (Answer(messages, input))
 				form.GetType().GetMethod("buttonDownloadFullSpreadsheet_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
 			using (XLWorkbook wb = new XLWorkbook(input))
 			{
@@ -171,7 +215,7 @@ namespace DFPro.Tests.Batch
 				ws.Cell(2, ws.Row(1).CellsUsed().First(c => c.GetString() == "dSpeedRatio").Address.ColumnNumber).Value = "20";
 				wb.Save();
 			}
-			using (Answer(input, output))
+			using (Answer(messages, input, output))
 				Get<Button>(form, "buttonImportandRunSpreadsheet").PerformClick();
 			Pump(() => messages.Count >= 2);
 			Assert.Contains("Data Mismatch Error in Problem # 1 :: Problem Ignored", messages[0]);

@@ -751,10 +751,10 @@ namespace Midelor.DFUI
                 string[] personNames = name.Split(delim, StringSplitOptions.RemoveEmptyEntries);
                 if (personNames.Length > 0 && personNames[0] != null)
                 {
-                    mySurvey.CustomerContactInfo.FirstName = personNames[0];
+                    mySurvey.ContactInfo.FirstName = personNames[0];
                     if (personNames.Length > 1 && personNames[1] != null)
                     {
-                        mySurvey.CustomerContactInfo.LastName = personNames[1].Trim();
+                        mySurvey.ContactInfo.LastName = personNames[1].Trim();
                     }
                 }
             }
@@ -1172,9 +1172,9 @@ namespace Midelor.DFUI
                         if (myValueArray[offset, gearBoxIndex] != null)
                         {
                             driveProb.GBRatio = (double)myValueArray[offset, gearBoxIndex];
-                            // The driver shaft speed is the motor speed scaled by the gearbox
-                            // ratio, so 0.5 × 1750 gives 875 rpm.
-                            driveProb.DriverRPM = driveProb.GBRatio * driveProb.MotorRPM;
+                            // The driver shaft speed is the motor speed reduced by the gearbox
+                            // ratio, so 1750 / 2 gives 875 rpm.
+                            driveProb.DriverRPM = driveProb.MotorRPM / driveProb.GBRatio;
                             driveProb.UseGearBox = true;
                         }
                         else
@@ -1218,14 +1218,14 @@ namespace Midelor.DFUI
                             // SpeedDown or SpeedUp. For example, 1750 rpm driving 1458.33 rpm
                             // gives 1.2 down, and a driven speed of 1000 gives a window of 960 to
                             // 1040.
-                            if (driveProb.DrivenRPM < driveProb.MotorRPM)
+                            if (driveProb.DrivenRPM < driveProb.DriverRPM)
                             {
-                                driveProb.SpeedRatio = driveProb.MotorRPM / driveProb.DrivenRPM;
+                                driveProb.SpeedRatio = driveProb.DriverRPM / driveProb.DrivenRPM;
                                 driveProb.SpeedDown = true;
                             }
-                            else if (driveProb.DrivenRPM > driveProb.MotorRPM)
+                            else if (driveProb.DrivenRPM > driveProb.DriverRPM)
                             {
-                                driveProb.SpeedRatio = driveProb.DrivenRPM / driveProb.MotorRPM;
+                                driveProb.SpeedRatio = driveProb.DrivenRPM / driveProb.DriverRPM;
                                 driveProb.SpeedUp = true;
                             }
                             else
@@ -1256,14 +1256,14 @@ namespace Midelor.DFUI
                         //Min and Max RPM
                         driveProb.DrivenRpmMax = driveProb.DrivenRPM * 1.04;
                         driveProb.DrivenRpmMin = driveProb.DrivenRPM * 0.96;
-                        if (driveProb.DrivenRPM < driveProb.MotorRPM)
+                        if (driveProb.DrivenRPM < driveProb.DriverRPM)
                         {
-                            driveProb.SpeedRatio = driveProb.MotorRPM / driveProb.DrivenRPM;
+                            driveProb.SpeedRatio = driveProb.DriverRPM / driveProb.DrivenRPM;
                             driveProb.SpeedDown = true;
                         }
-                        else if (driveProb.DrivenRPM > driveProb.MotorRPM)
+                        else if (driveProb.DrivenRPM > driveProb.DriverRPM)
                         {
-                            driveProb.SpeedRatio = driveProb.DrivenRPM / driveProb.MotorRPM;
+                            driveProb.SpeedRatio = driveProb.DrivenRPM / driveProb.DriverRPM;
                             driveProb.SpeedUp = true;
                         }
                         else
@@ -1331,7 +1331,7 @@ namespace Midelor.DFUI
                         }
                         else if (driveProb.CDMax.Value > 0 && driveProb.CD.Value > 0)
                         {
-                            driveProb.CDTolPos = driveProb.CD.Value / driveProb.CDMin.Value;
+                            driveProb.CDTolPos = 100 * (driveProb.CDMax.Value - driveProb.CD.Value) / driveProb.CD.Value;
                         }
                         if (driveProb.CDMin.Value == 0 && driveProb.CD.Value != 0)
                         {
@@ -1340,7 +1340,7 @@ namespace Midelor.DFUI
                         }
                         else if (driveProb.CDMin.Value > 0 && driveProb.CD.Value > 0)
                         {
-                            driveProb.CDTolNeg = driveProb.CD.Value/driveProb.CDMin.Value;
+                            driveProb.CDTolNeg = 100 * (driveProb.CD.Value - driveProb.CDMin.Value) / driveProb.CD.Value;
                         }
                     }
 
@@ -1680,7 +1680,7 @@ namespace Midelor.DFUI
                         if ((double)myValueArray[offset, driveODIndex] > 0)
                         {
                             driveProb.KnownDrSize = true;
-                            driveProb.DRSize.DiaType = Midelor.Shared.Units.DiameterType.pitch;
+                            driveProb.DRSize.DiaType = Midelor.Shared.Units.DiameterType.outside;
                             driveProb.DRSize.Dia.Value = ((double)myValueArray[offset, driveODIndex]);
                             tempD = (double)myValueArray[offset, driveODIndex];
                         }
@@ -1710,7 +1710,7 @@ namespace Midelor.DFUI
                         if ((double)myValueArray[offset, drivenODIndex] > 0)
                         {
                             driveProb.KnownDnSize = true;
-                            driveProb.DNSize.DiaType = Midelor.Shared.Units.DiameterType.pitch;
+                            driveProb.DNSize.DiaType = Midelor.Shared.Units.DiameterType.outside;
                             driveProb.DNSize.Dia.Value = ((double)myValueArray[offset, drivenODIndex]);
                             tempdVal = (double)myValueArray[offset, drivenODIndex];
                         }
@@ -2892,9 +2892,9 @@ namespace Midelor.DFUI
                                 // Together these two tests keep only synchronous lines when sync
                                 // is set and only V-belt lines when it is not; only production
                                 // lines are offered, with all their cross sections.
-                                if (p.Type != BeltType.V || sync)
+                                if (p.Type != BeltType.V || !sync)
                                 {
-                                    if (p.Type != BeltType.Sync || !sync)
+                                    if (p.Type != BeltType.Sync || sync)
                                     {
                                         if (p.IsProduction())
                                         {
@@ -2964,12 +2964,14 @@ namespace Midelor.DFUI
                                 {
 
                                     // The sheave flag shows the interactive summary dialog for
-                                    // each such line instead of choosing a solution automatically.
+                                    // each such line: the first solution ticked there is written.
                                     if (vSheave)
                                     {
                                         DriveProblemBase driveProb = new DriveProblemBase(tbSolutionSet);
                                         driveProb.myDSProblemSolution = tbSolutionSet;
                                         FormTools.ShowDialog(new SolutionSummary(tbSolutionSet, driveProb,  mySurvey, false), parent, Modality.Modal);
+                                        if (driveProb.SelectedSolutions.Count > 0)
+                                            bestSolution = tbSolutionSet.DriveSolutions.FindByiProblemNumberiSolutionNumber(problemRow.iProblemNumber, driveProb.SelectedSolutions[0]);
                                     }
 
                                     else
@@ -3099,10 +3101,8 @@ namespace Midelor.DFUI
                                 csv = csv + "\t";
                                 csv = csv + "\txxx";
 
-                                // The total weight adds up one of each part, without multiplying
-                                // by iNumberofBeltsOne.
                                 double shippingWeight = 0;
-                                shippingWeight += bestSolution.CatalogHeaderRowBySelectedBeltOne.dShippingWeight;
+                                shippingWeight += bestSolution.CatalogHeaderRowBySelectedBeltOne.dShippingWeight * bestSolution.iNumberofBeltsOne;
                                 shippingWeight += bestSolution.CatalogHeaderRowBySelectedDRPulley.dShippingWeight;
                                 shippingWeight += bestSolution.CatalogHeaderRowBySelectedDRBushing.dShippingWeight;
                                 shippingWeight += bestSolution.CatalogHeaderRowBySelectedDNPulley.dShippingWeight;
@@ -3112,16 +3112,17 @@ namespace Midelor.DFUI
                                 {
                                     csv = csv + "\t" + bestSolution.CatalogHeaderRowBySelectedBelt2.sPartNumber;
                                     csv = csv + "\t" + bestSolution.CatalogHeaderRowBySelectedBelt2.dListPrice.ToString();
+                                    csv = csv + "\t1";
                                     csv = csv + "\t" + bestSolution.CatalogHeaderRowBySelectedBelt2.dShippingWeight.ToString();
-                                    shippingWeight += bestSolution.CatalogHeaderRowBySelectedBelt2.dShippingWeight;
+                                    shippingWeight += bestSolution.CatalogHeaderRowBySelectedBelt2.dShippingWeight * bestSolution.iNumberOfBeltsTwo;
                                 }
                                 else
                                 {
                                     csv = csv + "\t";
                                     csv = csv + "\t";
                                     csv = csv + "\t";
+                                    csv = csv + "\t";
                                 }
-                                csv = csv + "\t";
 
                                 csv = csv + "\t" + shippingWeight.ToString();
                                 csv = csv + "\t" + bestSolution.dTotalPrice.ToString();
@@ -3801,15 +3802,14 @@ namespace Midelor.DFUI
                 infoSheet.Name = "Info";
                 CreateInfoSheet(infoSheet);
                 SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-                saveFileDialog1.InitialDirectory = "C:\\";
+                saveFileDialog1.InitialDirectory = DocumentFolder;
                 saveFileDialog1.CheckPathExists = true;
-                saveFileDialog1.DefaultExt = "xls";
-                saveFileDialog1.Filter = "Excel Worksheets|*.xls|" + SharedResources.FileTypesFilter;
+                saveFileDialog1.DefaultExt = "xlsx";
+                saveFileDialog1.Filter = "Excel Workbook|*.xlsx|" + SharedResources.FileTypesFilter;
                 saveFileDialog1.FileName = "inputForm";
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    // Saved as an Open XML workbook in shared mode, although the default extension
-                    // offered is .xls.
+                    // Saved as an Open XML workbook in shared mode.
                     myWBook.SaveAs(saveFileDialog1.FileName, Excel.XlFileFormat.xlOpenXMLWorkbook,
                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlShared,
                     Excel.XlSaveConflictResolution.xlLocalSessionChanges, Type.Missing, Type.Missing,

@@ -429,9 +429,8 @@ namespace Midelor.DFUI
             }// for
 
             // Label matching is exact, including colons and spacing. "ProductType 3", "ProductLine
-            // 3" and "CrossSection 3" have no colon, unlike entries 1 and 2. CreateInfoSheet
-            // writes these labels with two spaces ("ProductType 1:"), so they only match when the
-            // sheet is edited to single spacing.
+            // 3" and "CrossSection 3" have no colon, unlike entries 1 and 2, as CreateInfoSheet
+            // writes them.
             int iSurveyName = Array.FindIndex(myValues, item => item == "Survey Name");
             int iDesignFor = Array.FindIndex(myValues, item => item == "Design For:");
             int iName = Array.FindIndex(myValues, item => item == "Name");
@@ -488,10 +487,10 @@ namespace Midelor.DFUI
                 string[] splitName = fullName.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                 if (splitName.Length > 0 && splitName[0] != null) //if theres at least 1 name 
                 {
-                    mySurvey.CustomerContactInfo.FirstName = splitName[0];
+                    mySurvey.ContactInfo.FirstName = splitName[0];
                     if (splitName.Length > 1 && splitName[1] != null) //if theres a last name 
                     {
-                        mySurvey.CustomerContactInfo.LastName = splitName[1].Trim();
+                        mySurvey.ContactInfo.LastName = splitName[1].Trim();
                     }
 
                 }
@@ -860,9 +859,9 @@ namespace Midelor.DFUI
                         if (myValueArray[k, iGearBoxRatio] != null)
                         {
                             dpr.GBRatio = (double)(myValueArray[k, iGearBoxRatio]);
-                            // The gearbox ratio multiplies the motor speed: 1750 rpm with ratio
-                            // 0.5 gives 875 rpm at the DriveR.
-                            dpr.DriverRPM = dpr.GBRatio * dpr.MotorRPM;
+                            // The gearbox ratio reduces the motor speed: 1750 rpm with ratio
+                            // 2 gives 875 rpm at the DriveR.
+                            dpr.DriverRPM = dpr.MotorRPM / dpr.GBRatio;
                             dpr.UseGearBox = true;
                         }
                         else
@@ -902,18 +901,17 @@ namespace Midelor.DFUI
 
                             // The speed ratio is always 1 or more, and the SpeedDown/SpeedUp flag
                             // carries the direction: 1750 motor and 875 output gives 2 with
-                            // SpeedDown. It is computed from MotorRPM, not DriverRPM, so a gearbox
-                            // ratio is not part of it.
-                            if (dpr.DrivenRPM < dpr.MotorRPM)
+                            // SpeedDown. It is computed from the DriveR speed, after the gearbox.
+                            if (dpr.DrivenRPM < dpr.DriverRPM)
                             {
                                 // An output speed of 0 passes the < test and makes the ratio
                                 // infinite.
-                                dpr.SpeedRatio = (dpr.MotorRPM) / (dpr.DrivenRPM);
+                                dpr.SpeedRatio = (dpr.DriverRPM) / (dpr.DrivenRPM);
                                 dpr.SpeedDown = true;
                             }
-                            else if (dpr.DrivenRPM > dpr.MotorRPM)
+                            else if (dpr.DrivenRPM > dpr.DriverRPM)
                             {
-                                dpr.SpeedRatio = (dpr.DrivenRPM) / (dpr.MotorRPM);
+                                dpr.SpeedRatio = (dpr.DrivenRPM) / (dpr.DriverRPM);
                                 dpr.SpeedUp = true;
                             }
 
@@ -946,14 +944,14 @@ namespace Midelor.DFUI
 
                         dpr.DrivenRpmMax = (dpr.DrivenRPM) * 1.04;
                         dpr.DrivenRpmMin = (dpr.DrivenRPM) * 0.96;
-                        if (dpr.DrivenRPM < dpr.MotorRPM)
+                        if (dpr.DrivenRPM < dpr.DriverRPM)
                         {
-                            dpr.SpeedRatio = (dpr.MotorRPM) / (dpr.DrivenRPM);
+                            dpr.SpeedRatio = (dpr.DriverRPM) / (dpr.DrivenRPM);
                             dpr.SpeedDown = true;
                         }
-                        else if (dpr.DrivenRPM > dpr.MotorRPM)
+                        else if (dpr.DrivenRPM > dpr.DriverRPM)
                         {
-                            dpr.SpeedRatio = (dpr.DrivenRPM) / (dpr.MotorRPM);
+                            dpr.SpeedRatio = (dpr.DrivenRPM) / (dpr.DriverRPM);
                             dpr.SpeedUp = true;
                         }
 
@@ -1026,7 +1024,7 @@ namespace Midelor.DFUI
                             dpr.CDTolPos = 10;
                         }
                         else if ((dpr.CDMax.Value > 0) && (dpr.CD.Value > 0))
-                            dpr.CDTolPos = (dpr.CD.Value) / (dpr.CDMin.Value);
+                            dpr.CDTolPos = 100 * (dpr.CDMax.Value - dpr.CD.Value) / dpr.CD.Value;
 
                         if ((dpr.CDMin.Value == 0) && (dpr.CD.Value != 0))
                         {
@@ -1034,7 +1032,7 @@ namespace Midelor.DFUI
                             dpr.CDTolNeg = 10;
                         }
                         else if ((dpr.CDMin.Value > 0) && (dpr.CD.Value > 0))
-                            dpr.CDTolNeg = (dpr.CD.Value) / (dpr.CDMin.Value);
+                            dpr.CDTolNeg = 100 * (dpr.CD.Value - dpr.CDMin.Value) / dpr.CD.Value;
                     }
                     // belts-- first the pitch then length then width if they add a belt line then they have to have a pitch which should produce a cross section
                     String myPitch = "";
@@ -2303,13 +2301,11 @@ namespace Midelor.DFUI
         }
 
         /// <summary>
-        /// Counts the rows of dsProbSoln that pass IsSolutionVisible. GetSolutions runs first and
-        /// reprocesses every drive of the survey, so each call costs a full survey run regardless
-        /// of which solution set is passed. A null dsProbSoln throws when its rows are read.
+        /// Counts the rows of dsProbSoln that pass IsSolutionVisible. A null dsProbSoln throws when
+        /// its rows are read.
         /// </summary>
         public int GetNumberOfViableSolutions(DSProblemSolution dsProbSoln, bool bIsBatch)
         {
-            GetSolutions();
             int numberOfViableSolutions = 0;
             int nProb = 0; //problem number
             foreach (DSProblemSolution.DriveSolutionsRow myDSR in dsProbSoln.DriveSolutions)
