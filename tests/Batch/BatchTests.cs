@@ -19,35 +19,38 @@ namespace DFPro.Tests.Batch
 	public class BatchTests
 	{
 		static readonly object ProgramLock = new object();
-		static bool programReady;
+		static string catalogue;
 
 		// The program's settings and catalogue as Program sets them at start, for a user level that may run batches.
 		internal static void StartProgram()
 		{
 			lock (ProgramLock)
 			{
-				if (programReady)
-					return;
-				string dir = AppDomain.CurrentDomain.BaseDirectory;
-				while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
-					dir = Path.GetDirectoryName(dir);
-				string db = Path.Combine(Path.GetTempPath(), "dfpro-" + Guid.NewGuid().ToString("N"));
-				Directory.CreateDirectory(db);
-				using (var con = new SqliteConnection("Data Source=" + Path.Combine(db, "WWDFDB.DFX")))
+				if (catalogue == null)
 				{
-					con.Open();
-					var cmd = con.CreateCommand();
-					cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + "UPDATE DBInfo SET ExpireDate='2030-01-01';";
-					cmd.ExecuteNonQuery();
+					string dir = AppDomain.CurrentDomain.BaseDirectory;
+					while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
+						dir = Path.GetDirectoryName(dir);
+					string db = Path.Combine(Path.GetTempPath(), "dfpro-" + Guid.NewGuid().ToString("N"));
+					Directory.CreateDirectory(db);
+					using (var con = new SqliteConnection("Data Source=" + Path.Combine(db, "WWDFDB.DFX")))
+					{
+						con.Open();
+						var cmd = con.CreateCommand();
+						cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + "UPDATE DBInfo SET ExpireDate='2030-01-01';";
+						cmd.ExecuteNonQuery();
+					}
+					catalogue = db;
 				}
-				Program.AppPath = db + "\\";
+				// Other tests leave the engine on their own catalogues: the program opens this one again.
+				Program.AppPath = catalogue + "\\";
+				typeof(Program).GetField("isDBInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 				Program.ProgramSettings = new DisplaySettings();
 				Program.ProgramSettings.ProductMarket = ProductMarkets.NorthAmerica;
 				Program.ProgramSettings.MaxUserType = UserFlags.User | UserFlags.TENDAT;
 				Program.ProgramSettings.UserType = UserFlags.User | UserFlags.TENDAT;
 				Program.LoadBeltDB(ProductMarkets.NorthAmerica);
 				Program.CurrentUser = new Midelor.Shared.Users.clsUser();
-				programReady = true;
 			}
 		}
 
