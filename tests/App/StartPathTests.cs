@@ -5,7 +5,7 @@ using Midelor.DFUI;
 using Midelor.Shared;
 using Midelor.Shared.Security;
 using Midelor.Shared.Users;
-using Mono.Data.Sqlite;
+using DFPro.Tests.Engine;
 using Xunit;
 
 namespace DFPro.Tests.App
@@ -87,19 +87,7 @@ namespace DFPro.Tests.App
 		{
 			Program.UserConfigPath = VersionFolder("2.0.0.0");
 			Program.LoadProgramSettings();
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
-				dir = Path.GetDirectoryName(dir);
-			string db = Path.Combine(tmp, "app");
-			Directory.CreateDirectory(db);
-			using (var con = new SqliteConnection("Data Source=" + Path.Combine(db, "WWDFDB.DFX")))
-			{
-				con.Open();
-				var cmd = con.CreateCommand();
-				cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + "UPDATE DBInfo SET ExpireDate=@d;";
-				cmd.Parameters.AddWithValue("@d", DateTime.Today.AddDays(25).ToString("yyyy-MM-dd"));
-				cmd.ExecuteNonQuery();
-			}
+			string db = EngineTests.Catalogue("UPDATE DBInfo SET ExpireDate=@v;", DateTime.Today.AddDays(25).ToString("yyyy-MM-dd"), Path.Combine(tmp, "app"));
 			Program.AppPath = db + "\\";
 			Program.expiresSoon = false;
 			DbReady.SetValue(null, false);

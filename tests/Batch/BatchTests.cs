@@ -11,7 +11,7 @@ using Midelor.DF;
 using Midelor.DFUI;
 using Midelor.Shared;
 using Midelor.WWDFService;
-using Mono.Data.Sqlite;
+using DFPro.Tests.Engine;
 using Xunit;
 
 namespace DFPro.Tests.Batch
@@ -28,19 +28,7 @@ namespace DFPro.Tests.Batch
 			{
 				if (catalogue == null)
 				{
-					string dir = AppDomain.CurrentDomain.BaseDirectory;
-					while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
-						dir = Path.GetDirectoryName(dir);
-					string db = Path.Combine(Path.GetTempPath(), "dfpro-" + Guid.NewGuid().ToString("N"));
-					Directory.CreateDirectory(db);
-					using (var con = new SqliteConnection("Data Source=" + Path.Combine(db, "WWDFDB.DFX")))
-					{
-						con.Open();
-						var cmd = con.CreateCommand();
-						cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + "UPDATE DBInfo SET ExpireDate='2030-01-01';";
-						cmd.ExecuteNonQuery();
-					}
-					catalogue = db;
+					catalogue = EngineTests.Catalogue("UPDATE DBInfo SET ExpireDate='2030-01-01';");
 				}
 				// Other tests leave the engine on their own catalogues: the program opens this one again.
 				Program.AppPath = catalogue + "\\";

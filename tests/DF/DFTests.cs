@@ -6,7 +6,7 @@ using Midelor.DF.Files;
 using Midelor.DF.Notes;
 using Midelor.Shared;
 using Midelor.WWDFService;
-using Mono.Data.Sqlite;
+using DFPro.Tests.Engine;
 using Xunit;
 
 namespace DFPro.Tests.DF
@@ -21,18 +21,7 @@ namespace DFPro.Tests.DF
 		// The shipped catalogue in a new folder, loaded through the program's accessor and BeltDB.
 		static BeltDB LoadCatalogue()
 		{
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
-				dir = Path.GetDirectoryName(dir);
-			string db = Path.Combine(Path.GetTempPath(), "dfpro-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(db);
-			using (var con = new SqliteConnection("Data Source=" + Path.Combine(db, "WWDFDB.DFX")))
-			{
-				con.Open();
-				var cmd = con.CreateCommand();
-				cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + "UPDATE DBInfo SET ExpireDate='2030-01-01';";
-				cmd.ExecuteNonQuery();
-			}
+			string db = EngineTests.Catalogue("UPDATE DBInfo SET ExpireDate='2030-01-01';");
 			Assert.True(DFDataBaseAccessor.InitDB(db, "4.0207", "test", false, false, false, false, "4.2.7.0"));
 			var belts = new BeltDB();
 			Assert.Equal(ProductMarkets.NorthAmerica, belts.Read(new DFDataBaseAccessor(), false, "North America", true, UserFlags.None));

@@ -11,13 +11,13 @@ namespace DFPro.Tests.Engine
 {
 	public class EngineTests
 	{
-		// Builds a catalogue from the shipped script in a new folder, then runs extra SQL on it.
-		static string Catalogue(string extraSql = null, object value = null)
+		// Builds a catalogue from the shipped script in db (a new folder when null), then runs extra SQL on it.
+		internal static string Catalogue(string extraSql = null, object value = null, string db = null)
 		{
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
 				dir = Path.GetDirectoryName(dir);
-			string db = Path.Combine(Path.GetTempPath(), "dfpro-" + Guid.NewGuid().ToString("N"));
+			db = db ?? Path.Combine(Path.GetTempPath(), "dfpro-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(db);
 			using (var con = new SqliteConnection("Data Source=" + Path.Combine(db, "WWDFDB.DFX")))
 			{

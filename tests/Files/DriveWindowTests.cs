@@ -9,7 +9,7 @@ using Midelor.DF.Files;
 using Midelor.DFUI;
 using Midelor.Shared;
 using Midelor.Shared.Users;
-using Mono.Data.Sqlite;
+using DFPro.Tests.Engine;
 using Xunit;
 using Settings = Midelor.Shared.Properties.Settings;
 
@@ -38,19 +38,7 @@ namespace DFPro.Tests.Files
 		{
 			if (catalogue == null)
 			{
-				string dir = AppDomain.CurrentDomain.BaseDirectory;
-				while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
-					dir = Path.GetDirectoryName(dir);
-				string db = Path.Combine(Path.GetTempPath(), "dfpro-win-" + Guid.NewGuid().ToString("N"));
-				Directory.CreateDirectory(db);
-				using (var con = new SqliteConnection("Data Source=" + Path.Combine(db, "WWDFDB.DFX")))
-				{
-					con.Open();
-					var cmd = con.CreateCommand();
-					cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + "UPDATE DBInfo SET ExpireDate='2030-01-01';";
-					cmd.ExecuteNonQuery();
-				}
-				catalogue = db + Path.DirectorySeparatorChar;
+				catalogue = EngineTests.Catalogue("UPDATE DBInfo SET ExpireDate='2030-01-01';") + Path.DirectorySeparatorChar;
 			}
 			// No registration service answers (a closed port): the online checks fail at once.
 			Settings.Default["Midelor_Shared_wsregistration_WSRegistration"] = "http://127.0.0.1:9/wsregistration.asmx";

@@ -19,8 +19,8 @@ using Midelor.Shared.Users;
 using Midelor.Shared.Users.Registration;
 using Midelor.WinControls;
 using Midelor.WWDFService;
-using Mono.Data.Sqlite;
 using SimpleMAPIdotNET;
+using DFPro.Tests.Engine;
 using Xunit;
 using Settings = Midelor.Shared.Properties.Settings;
 
@@ -333,17 +333,7 @@ namespace DFPro.Tests.Registration
 		[Fact]
 		public void ExpiringCatalogueOffersTheServiceUpdateThenWarns()
 		{
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
-				dir = Path.GetDirectoryName(dir);
-			using (var con = new SqliteConnection("Data Source=" + Path.Combine(service.Data, "WWDFDB.DFX")))
-			{
-				con.Open();
-				var cmd = con.CreateCommand();
-				cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + "UPDATE DBInfo SET ExpireDate=@d;";
-				cmd.Parameters.AddWithValue("@d", DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"));
-				cmd.ExecuteNonQuery();
-			}
+			EngineTests.Catalogue("UPDATE DBInfo SET ExpireDate=@v;", DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"), service.Data);
 			string releases = Path.Combine(service.Data, "releases.xml"), old = File.ReadAllText(releases);
 			File.WriteAllText(releases, old.Replace("</releases>", "<release program='DFPro' version='99.0.0.0' required='false' /></releases>"));
 			FieldInfo ready = typeof(Program).GetField("isDBInitialized", BindingFlags.NonPublic | BindingFlags.Static);

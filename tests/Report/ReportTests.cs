@@ -11,9 +11,9 @@ using Midelor.DFUI;
 using Midelor.Shared;
 using Midelor.Shared.Units;
 using Midelor.WWDFService;
-using Mono.Data.Sqlite;
 using SourceGrid2.Cells.Real;
 using ColumnHeader = SourceGrid2.Cells.Real.ColumnHeader;
+using DFPro.Tests.Engine;
 using Xunit;
 
 // The program keeps its settings, user and catalogue in Program's statics, which several test classes set:
@@ -46,19 +46,7 @@ namespace DFPro.Tests.Report
 		{
 			if (catalogue == null)
 			{
-				string dir = AppDomain.CurrentDomain.BaseDirectory;
-				while (!File.Exists(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")))
-					dir = Path.GetDirectoryName(dir);
-				string db = Path.Combine(Path.GetTempPath(), "dfpro-" + Guid.NewGuid().ToString("N"));
-				Directory.CreateDirectory(db);
-				using (var con = new SqliteConnection("Data Source=" + Path.Combine(db, "WWDFDB.DFX")))
-				{
-					con.Open();
-					var cmd = con.CreateCommand();
-					cmd.CommandText = File.ReadAllText(Path.Combine(dir, "004_Midelor", "catalogue", "WWDFDB.sql")) + "UPDATE DBInfo SET ExpireDate='2030-01-01';";
-					cmd.ExecuteNonQuery();
-				}
-				catalogue = db;
+				catalogue = EngineTests.Catalogue("UPDATE DBInfo SET ExpireDate='2030-01-01';");
 			}
 			Program.AppPath = catalogue + "\\";
 			// Other tests leave the engine on their own catalogues: the program opens this one again.
