@@ -59,10 +59,10 @@ namespace Midelor.DFUI
             box.Controls.Add(value);
         }
 
+        // The project's parse (decimal separator, fractions such as 1 1/2); 0 when the box holds no number.
         private static double Parse(TextBox box)
         {
-            double d;
-            return double.TryParse(box.Text, out d) ? d : 0;
+            return Math.Max(ConverterTools.ToDouble(box.Text), 0);
         }
 
         private void Write(Action action)
