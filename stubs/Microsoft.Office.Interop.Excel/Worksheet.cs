@@ -181,11 +181,6 @@ namespace Microsoft.Office.Interop.Excel
             set { Write(value); }
         }
 
-        public dynamic get_Value(object RangeValueDataType = null)
-        {
-            return Read(false);
-        }
-
         public void set_Value(object RangeValueDataType, object value)
         {
             Write(value);

@@ -24,12 +24,6 @@ namespace SimpleMAPIdotNET
         /// </summary>
         public static string OutboxFolder { get; set; }
 
-        /// <summary>The sender written into the message (MAPI takes it from the mail profile).</summary>
-        public string Sender { get; set; } = Environment.UserName + "@localhost";
-
-        /// <summary>The .eml file the last successful Send wrote.</summary>
-        public string LastMessageFile { get; private set; }
-
         public static string Outbox
         {
             get
@@ -91,17 +85,15 @@ namespace SimpleMAPIdotNET
                 Directory.CreateDirectory(outbox);
                 using (MailMessage message = new MailMessage())
                 {
-                    message.From = new MailAddress(Sender);
+                    message.From = new MailAddress(Environment.UserName + "@localhost"); // MAPI takes the sender from the mail profile
                     to.ForEach(message.To.Add);
                     cc.ForEach(message.CC.Add);
                     message.Subject = sub ?? "";
                     message.Body = txt ?? "";
                     foreach (string file in attachments)
                         message.Attachments.Add(new Attachment(file));
-                    HashSet<string> before = new HashSet<string>(Directory.GetFiles(outbox, "*.eml"));
                     SmtpClient writer = new SmtpClient { DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory, PickupDirectoryLocation = outbox };
                     writer.Send(message);
-                    LastMessageFile = Array.Find(Directory.GetFiles(outbox, "*.eml"), f => !before.Contains(f));
                 }
                 return true;
             }

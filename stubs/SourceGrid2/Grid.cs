@@ -59,8 +59,6 @@ namespace SourceGrid2
 
         public int DefaultRowHeight { get; set; } = 20;
 
-        public int DefaultColumnWidth { get; set; } = 80;
-
         public RowInfoCollection Rows { get; }
 
         public ColumnInfoCollection Columns { get; }
@@ -106,7 +104,7 @@ namespace SourceGrid2
                 while (widths.Count > value)
                     widths.RemoveAt(widths.Count - 1);
                 while (widths.Count < value)
-                    widths.Add(DefaultColumnWidth);
+                    widths.Add(80);
                 for (int r = 0; r < cells.Count; r++)
                 {
                     Cell[] row = cells[r];
@@ -177,20 +175,14 @@ namespace SourceGrid2
         /// <summary>Sizes every column to its widest cell and every row to its tallest.</summary>
         public void AutoSizeAll()
         {
-            for (int c = 0; c < ColumnsCount; c++)
-                AutoSizeColumn(c);
             using (Bitmap bmp = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(bmp))
+            {
+                for (int c = 0; c < ColumnsCount; c++)
+                    widths[c] = Math.Max(20, Enumerable.Range(0, RowsCount).Select(r => Measure(g, r, c).Width).DefaultIfEmpty(0).Max());
                 for (int r = 0; r < RowsCount; r++)
                     heights[r] = Math.Max(DefaultRowHeight, Enumerable.Range(0, ColumnsCount).Select(c => Measure(g, r, c).Height).DefaultIfEmpty(0).Max());
-            Relayout();
-        }
-
-        public void AutoSizeColumn(int p_Col)
-        {
-            using (Bitmap bmp = new Bitmap(1, 1))
-            using (Graphics g = Graphics.FromImage(bmp))
-                widths[p_Col] = Math.Max(20, Enumerable.Range(0, RowsCount).Select(r => Measure(g, r, p_Col).Width).DefaultIfEmpty(0).Max());
+            }
             Relayout();
         }
 

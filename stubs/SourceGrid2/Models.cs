@@ -88,14 +88,11 @@ namespace SourceGrid2.DataModels
 
         public Type ValueType { get; }
 
-        /// <summary>Text shown for a null value.</summary>
-        public string NullDisplayString { get; set; } = "";
-
         /// <summary>The value through its type converter, in the current culture ("" for null).</summary>
         public virtual string ValueToDisplayString(object p_Value)
         {
             if (p_Value == null || p_Value is DBNull)
-                return NullDisplayString;
+                return "";
             return TypeDescriptor.GetConverter(p_Value).ConvertToString(null, CultureInfo.CurrentCulture, p_Value);
         }
     }

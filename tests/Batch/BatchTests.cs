@@ -18,28 +18,10 @@ namespace DFPro.Tests.Batch
 {
 	public class BatchTests
 	{
-		static readonly object ProgramLock = new object();
-		static string catalogue;
-
-		// The program's settings and catalogue as Program sets them at start, for a user level that may run batches.
+		// The program as it starts, for a user level that may run batches.
 		internal static void StartProgram()
 		{
-			lock (ProgramLock)
-			{
-				if (catalogue == null)
-				{
-					catalogue = EngineTests.Catalogue("UPDATE DBInfo SET ExpireDate='2030-01-01';");
-				}
-				// Other tests leave the engine on their own catalogues: the program opens this one again.
-				Program.AppPath = catalogue + "\\";
-				typeof(Program).GetField("isDBInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-				Program.ProgramSettings = new DisplaySettings();
-				Program.ProgramSettings.ProductMarket = ProductMarkets.NorthAmerica;
-				Program.ProgramSettings.MaxUserType = UserFlags.User | UserFlags.TENDAT;
-				Program.ProgramSettings.UserType = UserFlags.User | UserFlags.TENDAT;
-				Program.LoadBeltDB(ProductMarkets.NorthAmerica);
-				Program.CurrentUser = new Midelor.Shared.Users.clsUser();
-			}
+			DFPro.Tests.Report.ReportTests.StartProgram(UserFlags.User | UserFlags.TENDAT);
 		}
 
 		// A batch input workbook as the input form lays it out: Info sheet and a Vbelt sheet, one drive per row

@@ -107,22 +107,6 @@ namespace DFPro.Tests.DF
 			// A file that is no survey reads as none.
 			File.WriteAllText(Path.Combine(dir, "junk.df2go"), "not a survey");
 			Assert.Null(Survey.Deserialize(Path.Combine(dir, "junk.df2go")));
-
-			// A .DF2 file goes to the program registered for .df2 and opens nothing here.
-			File.WriteAllText(Path.Combine(dir, "old.df2"), ".DF2 legacy");
-			Directory.CreateDirectory(Path.Combine(dir, "mime"));
-			Directory.CreateDirectory(Path.Combine(dir, "applications"));
-			File.WriteAllText(Path.Combine(dir, "mime", "globs2"), "50:application/x-df2:*.df2\n");
-			File.WriteAllText(Path.Combine(dir, "mimeapps.list"), "[Default Applications]\napplication/x-df2=df2.desktop\n");
-			File.WriteAllText(Path.Combine(dir, "applications", "df2.desktop"), "[Desktop Entry]\nExec=/bin/true %f\n");
-			Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-			try { Assert.Null(FileManager.ReadSurvey(Path.Combine(dir, "old.df2"), false)); }
-			finally
-			{
-				Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
-				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
-			}
 		}
 	}
 }

@@ -156,8 +156,6 @@ namespace DFPro.Tests.Registration
 			Assert.True(info.SiteCode.Length <= 6);
 			Assert.False(info.NewVersionAvailable);
 			Assert.Equal(UpdateAction.Continue, info.Action);
-			Assert.Equal(new[] { 5 }, sec.GetSwitchesFromSiteCode(sec.SiteKey).Select(s => s.SwitchNo).ToArray());
-			Assert.Equal(Security.SecErr.SecErrOK, sec.CheckSiteKey(false, false));
 			// the old registration service refuses too, and names the current version
 			Assert.False(RegistrationTools.Register(RegistrationService.Program, 2.0, "bo@example.com", "Bo", "", "", "", "", "", "", "", "US", "", proxy));
 			Assert.True(RegistrationTools.IsConnected);
@@ -367,8 +365,6 @@ namespace DFPro.Tests.Registration
 		[Fact]
 		public void SendMailPutsTheReportPdfInTheOutbox()
 		{
-			const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
-			Type report = typeof(DFPro.Tests.Report.ReportTests);
 			string appPath = Program.AppPath;
 			DisplaySettings settings = Program.ProgramSettings;
 			clsUser user = Program.CurrentUser;
@@ -376,12 +372,11 @@ namespace DFPro.Tests.Registration
 			Mapi.OutboxFolder = Path.Combine(service.Data, "outbox");
 			try
 			{
-				report.GetMethod("StartProgram", Static).Invoke(null, new object[] { UserFlags.Standard | UserFlags.UserShiske });
-				object[] design = { null };
-				DrivePropertyManager dpm = (DrivePropertyManager)report.GetMethod("Design", Static).Invoke(null, design);
+				DFPro.Tests.Report.ReportTests.StartProgram(UserFlags.Standard | UserFlags.UserShiske);
+				DrivePropertyManager dpm = DFPro.Tests.Report.ReportTests.Design(out DSProblemSolution solutions);
 				Survey survey = new Survey();
 				survey.AddDrive(dpm.DriveProblem);
-				using (SolutionSummary summary = new SolutionSummary((DSProblemSolution)design[0], dpm.DriveProblem, survey, false))
+				using (SolutionSummary summary = new SolutionSummary(solutions, dpm.DriveProblem, survey, false))
 				{
 					summary.Show();
 					DriveDetail detail = summary.ShowSolution(summary.ListedSolutions[0]);

@@ -42,7 +42,7 @@ namespace DFPro.Tests.Report
 
 		// The program's settings, user and catalogue as Program sets them at start; set again for each test, as other
 		// test classes set the same statics.
-		static void StartProgram(UserFlags level)
+		internal static void StartProgram(UserFlags level)
 		{
 			if (catalogue == null)
 			{
@@ -60,7 +60,7 @@ namespace DFPro.Tests.Report
 		}
 
 		// 5 hp at 1750 rpm, ratio 2 (+-2 %), centre distance 18-24", on Super V B belts, designed by the program.
-		static DrivePropertyManager Design(out DSProblemSolution solutions)
+		internal static DrivePropertyManager Design(out DSProblemSolution solutions)
 		{
 			var dpm = new DrivePropertyManager(new DriveProblemBase());
 			dpm.PowerValueNominal = 5;

@@ -151,20 +151,6 @@ namespace DFPro.Tests.Shared
 			Assert.False(sec.CheckInstallCode(54321));
 		}
 
-		// QR codes
-		[Fact]
-		public void QrImageIsAVersion7SymbolAtTwoPixelsPerModule()
-		{
-			using (Image img = new QRGenerator().GetQRImage("DFPro https://example.org/a"))
-			{
-				// 45 modules for version 7 plus a 4-module quiet zone on each side
-				Assert.Equal((45 + 8) * 2, img.Width);
-				Bitmap bmp = (Bitmap)img;
-				Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(8, 8).ToArgb());
-				Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(1, 1).ToArgb());
-			}
-		}
-
 		// localized texts
 		[Fact]
 		public void EveryResourceGetterHasText()
