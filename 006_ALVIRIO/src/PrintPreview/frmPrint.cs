@@ -1,4 +1,5 @@
 using System;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace ALVIRIO.PrintPreview
@@ -47,8 +48,14 @@ namespace ALVIRIO.PrintPreview
 			
 			dlgPrint.Document = previewMain.Document;
 			DialogResult result = dlgPrint.ShowDialog();
-			if (result == DialogResult.OK) 
+			if (result == DialogResult.OK) {
+				// Mono's preview leaves its own (preview) controller on the document: print to the
+				// queue through a standard one, then give the preview its controller back.
+				PrintController controller = previewMain.Document.PrintController;
+				previewMain.Document.PrintController = new StandardPrintController();
 				previewMain.Document.Print();
+				previewMain.Document.PrintController = controller;
+			}
 		}
 		
 		public void CmdExportClick(object sender, EventArgs e)
