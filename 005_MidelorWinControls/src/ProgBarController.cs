@@ -32,10 +32,12 @@ namespace Midelor.WinControls
             }
 
             // create thread to hold progress bar
+            ManualResetEvent shown = new ManualResetEvent(false);
             m_ProgThread = new Thread(() =>
             {
                 // create instance of ProgBarType class
                 CreateInstance(progBarType, label, step, total);
+                m_ProgBar.Shown += delegate { shown.Set(); };
 
                 // run this instance (progBar) on the appropriate thread
                 Application.Run(m_ProgBar);
@@ -50,9 +52,10 @@ namespace Midelor.WinControls
             // use single-threaded apartment model
             m_ProgThread.SetApartmentState(ApartmentState.STA);
 
-            // The form is created on the new thread, so m_ProgBar stays null until that thread
-            // runs. Increment, SetMessage and Close called before then return without effect.
+            // The form is created on the new thread; Show returns once it is on screen, so the
+            // Increment, SetMessage and Close calls that follow reach it.
             m_ProgThread.Start();
+            shown.WaitOne();
         }
 
         /// <summary>

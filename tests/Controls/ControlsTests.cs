@@ -306,5 +306,17 @@ namespace DFPro.Tests.Controls
 				Assert.Same(first, ((IList)items)[0]);
 			}
 		}
+
+		// progress window
+		[Fact]
+		public void ProgressWindowTakesTheCallsRightAfterShow()
+		{
+			ProgBarController.Show("Loading", 1, 5);
+			Form bar = (Form)typeof(ProgBarController).GetField("m_ProgBar", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			ProgBarController.Increment("step");
+			Assert.Equal(1, bar.Controls.OfType<ProgressBar>().Single().Value);
+			ProgBarController.Close();
+			Assert.True(bar.IsDisposed);
+		}
 	}
 }
