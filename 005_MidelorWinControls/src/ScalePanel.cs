@@ -61,6 +61,10 @@ namespace Midelor.WinControls
             _foregroundG = Graphics.FromHwnd(Handle);
             _backgroundG = _bufGraphics.Graphics;
             _backupG = _bufBackup.Graphics;
+            // New buffers start transparent black (shown black under Mono): clear both to the
+            // background colour.
+            _backgroundG.Clear(this.BackColor);
+            _backupG.Clear(this.BackColor);
 
             // add event handlers to convert Mouse Events to scaled Mouse Events
             MouseMove += new MouseEventHandler(MouseMoved);
@@ -650,6 +654,8 @@ namespace Midelor.WinControls
                 this.Width, this.Height));
             _bufBackup = _bufContext.Allocate(this.CreateGraphics(), new Rectangle(0, 0,
                 this.Width, this.Height));
+            _bufGraphics.Graphics.Clear(this.BackColor);
+            _bufBackup.Graphics.Clear(this.BackColor);
 
             // Draw the temporary information onto the new windows
             tmpBG.Render(_bufGraphics.Graphics);
