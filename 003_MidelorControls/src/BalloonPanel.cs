@@ -141,6 +141,9 @@ namespace Midelor.Controls {
 				myStoryBalloon.AddRectangle (rect);
 			}
 
+			// Mono does not clip to the Region here: the area outside the balloon takes the
+			// parent's colour instead of staying black.
+			e.Graphics.Clear(Parent.BackColor);
 			e.Graphics.FillPath(b, myStoryBalloon);
 			e.Graphics.DrawPath(Pens.Black, myStoryBalloon);
 			b.Dispose();
