@@ -70,6 +70,21 @@ namespace DFPro.Tests.Alvirio
 		}
 
 		[Fact]
+		public void PdfPageSizeTakesThePageUnits()
+		{
+			var doc = new ALVIRIOPrintDocument();
+			var page = new PrintPage(210, 297, PageUnits.Millimeter);
+			page.AddRectangle(10, 10, 190, 277, 1, Color.Navy, false, Color.White);
+			doc.AddPage(page);
+			string file = Path.Combine(Path.GetTempPath(), "alvirio-a4.pdf");
+			doc.PDFit(file);
+			string raw = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(file));
+			Assert.Contains("/MediaBox [0 0 595 842]", raw);
+			// 10 mm from the top of the 841.89 pt page.
+			Assert.Contains("28.34646 813.5434", raw);
+		}
+
+		[Fact]
 		public void MeasuresTextInPageUnits()
 		{
 			var size = ALVIRIOPrintDocument.MeasureString("MMMMMMMMMM", new Font("Arial", 10), int.MaxValue, new StringFormat(), PageUnits.HundredthsOfInch);

@@ -266,10 +266,10 @@ namespace ALVIRIO.PrintPreview
 		{
 			long ticks = DateTime.Now.Ticks;
 			Debug.Print("Start: {0}", 0);
-			// Dimensions are read as hundredths of an inch, and times 0.72 give PDF points (850 ->
-			// 612).
-			int id = checked(HPTPDF.AddPage(unchecked((int)(unchecked((double)this.mszDimensions.Width * 0.72))), unchecked((int)(unchecked((double)this.mszDimensions.Height * 0.72)))));
-			SizeF pageSize = new SizeF(unchecked((float)this.Dimensions.Width), unchecked((float)this.Dimensions.Height));
+			// Dimensions times the page's scaleFactor give hundredths of an inch, and times 0.72 PDF
+			// points, rounded (850 -> 612; 210 x 297 mm -> 595 x 842).
+			int id = checked(HPTPDF.AddPage(unchecked((int)Math.Round(unchecked((double)this.mszDimensions.Width * this.scaleFactor * 0.72))), unchecked((int)Math.Round(unchecked((double)this.mszDimensions.Height * this.scaleFactor * 0.72)))));
+			SizeF pageSize = new SizeF(unchecked((float)this.Dimensions.Width * this.scaleFactor), unchecked((float)this.Dimensions.Height * this.scaleFactor));
 			
 			Debug.Print("Page Created: {0}", checked(DateTime.Now.Ticks - ticks));
 			if (AsImage)
