@@ -139,6 +139,7 @@ namespace Midelor.DFUI
             this.toolStripMenuItem1,
             this.modeToolStrip,
             this.toolStripMenuItem2});
+            this.menuStrip2.Font = this.Font;
             this.menuStrip2.Location = new System.Drawing.Point(3, 16);
             this.menuStrip2.Name = "menuStrip2";
             this.menuStrip2.Size = new System.Drawing.Size(222, 24);
@@ -273,6 +274,7 @@ namespace Midelor.DFUI
             this.autoSelectMenuItem,
             this.clearAllMenuItem,
             this.clearCurrentSelectionMenuItem});
+            this.toolStripMenuItem2.Font = this.Font;
             this.toolStripMenuItem2.Name = "toolStripMenuItem2";
             this.toolStripMenuItem2.Size = new System.Drawing.Size(102, 20);
             this.toolStripMenuItem2.Text = "Select Solutions";
