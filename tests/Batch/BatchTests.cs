@@ -114,16 +114,18 @@ namespace DFPro.Tests.Batch
 			}
 		}
 
+		// The Power Test button of the panel that the main window's Batch Processor menu opens (TENDAT holds its SimulinkExcel gate)
 		[Fact]
 		public void PowerTestResultsComeOutInItsColumnOrder()
 		{
-			StartProgram();
-			var test = new BatchPowerTest(null, new Survey(), null);
-			test.IsForPowerTest = true;
-			test.ReadBatchFromExcel(Workbook(875, 900, 850));
-			test.AutoSelectSolutions();
 			string results = Path.ChangeExtension(Path.GetTempFileName(), ".xlsx");
-			Assert.True(test.SaveBatchFileExcel(test.Survey, results));
+			using (var w = new DFPro.Tests.Files.DriveWindow())
+			{
+				StartProgram();
+				w.Call("menuBatch_Click");
+				using (BatchProcessorTests.Answer(new List<string>(), Workbook(875, 900, 850), results))
+					BatchProcessorTests.Get<Button>(w.Form.Controls.OfType<BatchCtrlFrm>().Single(), "btnPowerTest").PerformClick();
+			}
 			using (var wb = new XLWorkbook(results))
 			{
 				var ws = wb.Worksheet("Results");

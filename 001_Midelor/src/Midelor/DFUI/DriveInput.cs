@@ -2067,7 +2067,7 @@ namespace Midelor.DFUI
       // As the menu's two gates: the Excel batch for SimulinkExcel users (the control attaches
       // itself to this form), else the Batch Processor.
       if (Program.ProgramSettings.CheckUserLevel(UserFlags.SimulinkExcel))
-        new BatchCtrlFrm(this, new Batch(this, this.mySurvey, driveMgr), new BatchPowerTest(this, this.mySurvey, driveMgr), driveMgr).BringToFront();
+        new BatchCtrlFrm(this, new Batch(this, this.mySurvey, driveMgr), new BatchPowerTest(this, this.mySurvey, driveMgr) { IsForPowerTest = true }, driveMgr).BringToFront();
       else
         FormTools.Show(new BatchProcessor(), this, false);
     }
