@@ -153,6 +153,9 @@ namespace DFPro.Tests.Batch
 				foreach (string sheet in new[] { "Detailed Drive Solutions", "Belts Used", "Pulleys Used", "Bushings Used" })
 					Assert.True(wb.Worksheet(sheet).RowsUsed().Count() > 1, sheet);
 			}
+			// the solutions grid: each value under its own header
+			DataGridView grid = Get<DataGridView>(form, "dataGridSolutionsBatch");
+			Assert.All(grid.Columns.Cast<DataGridViewColumn>(), c => Assert.Equal(((System.Data.DataRowView)grid.Rows[0].DataBoundItem)[c.DataPropertyName], grid.Rows[0].Cells[c.Index].Value));
 			// the results in the program: the solution list of the first problem
 			Get<Button>(form, "buttonViewResultsInDF").PerformClick();
 			SolutionSummary list = Application.OpenForms.OfType<SolutionSummary>().Single(f => f.Visible);

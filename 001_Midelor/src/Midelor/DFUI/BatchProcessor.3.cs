@@ -661,7 +661,6 @@ namespace Midelor.DFUI
                     return;
                 }
             }
-            dataGridSolutionsBatch.DataSource = problemsRequest.ProblemSolutionSet.DriveSolutions;
             buttonCancelBatch.Visible = false;
             textBoxBatchStatus.Text = "Writing solutions to spreadsheet";
             textBoxBatchStatus.Update();
@@ -717,6 +716,10 @@ namespace Midelor.DFUI
                         MessageBox.Show("Column Names in Spreadsheet don't match list", "Error building Spreadsheet");
                     }
                 }
+                // Bound again after the reorder: the grid (under Mono) finds each column's values at
+                // the position its name had when it was bound, so each value stays under its header.
+                dataGridSolutionsBatch.DataSource = null;
+                dataGridSolutionsBatch.DataSource = problemsRequest.ProblemSolutionSet.DriveSolutions;
                 // Setup summary table with headers
                 DataTable summarytable = new DataTable();
                 summarytable.TableName = "QuickSolutionList";
