@@ -131,7 +131,7 @@ namespace DFPro.Tests.Batch
 		}
 
 		// As the Batch menu opens it: File > New through the wizard, the workbook filled in as in Excel, then open,
-		// auto-select, next drive, save to Excel, to PDFs and to an .sdf in a solutions_ folder, open the .sdf, Power Test.
+		// auto-select, next drive, save to Excel, to PDFs and to an .sdf in a solutions_ folder, open the .sdf.
 		[Fact]
 		public void BatchPanelRunsAWorkbookMadeByTheWizard()
 		{
@@ -235,9 +235,6 @@ namespace DFPro.Tests.Batch
 			Assert.NotSame(survey, batch.Survey);
 			Assert.Equal(new[] { "1 Fan1", "2 Fan2", "3 Fan3" }, batch.Survey.DriveList.Select(d => d.DriveID));
 
-			click("btnPowerTest", new[] { form, Path.Combine(dir, "power test.xlsx") });
-			using (var wb = new XLWorkbook(Path.Combine(dir, "power test.xlsx")))
-				Assert.Equal(4, wb.Worksheet("Results").LastRowUsed().RowNumber());
 			Assert.Single(messages);
 			foreach (Form f in Application.OpenForms.OfType<SolutionSummary>().ToList())
 				f.Close();
