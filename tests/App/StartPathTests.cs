@@ -1,11 +1,15 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Midelor.DFUI;
 using Midelor.Shared;
 using Midelor.Shared.Security;
 using Midelor.Shared.Users;
 using DFPro.Tests.Engine;
+using DFPro.Tests.Files;
 using Xunit;
 
 namespace DFPro.Tests.App
@@ -128,6 +132,37 @@ namespace DFPro.Tests.App
 			Assert.True(Program.ProgramSettings.CheckUserLevel(UserFlags.SimulinkExcel));
 			Assert.False(Program.IsBrateTiaVersion);
 			Assert.Equal("PA ", Program.UserString());
+		}
+
+		[Fact]
+		public void LanguageMenuOffersGermanWhichRelabelsTheWindowUntilEnglishIsChosen()
+		{
+			System.Globalization.CultureInfo ui = Thread.CurrentThread.CurrentUICulture;
+			using (DriveWindow w = new DriveWindow())
+			try
+			{
+				// The satellite folders lie beside the program (here the tests' folder).
+				Program.AppPath = AppDomain.CurrentDomain.BaseDirectory;
+				w.Call("LoadLanguageResources");
+				Menu languages = w.Get<MenuItem>("mnuItemLanguages");
+				Assert.Equal(new[] { "English", "Deutsch" }, languages.MenuItems.Cast<MenuItem>().Select(m => m.Text));
+
+				w.Call("LanguageMenuItem_Click", languages.MenuItems[1], EventArgs.Empty);
+				Assert.Equal("Datei", w.Get<MenuItem>("menuFile").Text);
+				Assert.Equal("Auslegen", w.Get<Button>("btnDesign").Text);
+				Assert.Equal("Entwurf 1", w.Form.driveMgr.DriveID);
+				Assert.Equal("Hinweise", SharedResources.Notes);                 // the solution list's headers
+				Assert.Equal("Invalid design input", SharedResources.InvalidDesignInput);   // untranslated: English
+
+				// The menu is rebuilt in the new language.
+				w.Call("LanguageMenuItem_Click", languages.MenuItems[0], EventArgs.Empty);
+				Assert.Equal("File", w.Get<MenuItem>("menuFile").Text);
+				Assert.Equal("Design 1", w.Form.driveMgr.DriveID);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentUICulture = ui;
+			}
 		}
 	}
 }
