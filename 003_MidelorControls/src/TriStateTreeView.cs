@@ -6,7 +6,8 @@ namespace Midelor.Controls
     /// <summary>
     /// Tree whose nodes carry a three-state check box, shown through the state image of each node.
     /// A click on the box toggles it (Checked to Unchecked, anything else to Checked) and raises
-    /// AfterCheck with Action ByMouse; SetChecked raises it with Action Unknown.
+    /// AfterCheck with Action ByMouse; SetChecked raises it with Action Unknown. A node's state
+    /// goes to its descendants too.
     /// </summary>
     public class TriStateTreeView : TreeView
     {
@@ -34,7 +35,7 @@ namespace Midelor.Controls
         }
 
         /// <summary>
-        /// One leaves each node's box to its own; in the multi modes a parent shows Checked when
+        /// One leaves each parent's box to its own; in the multi modes a parent shows Checked when
         /// all its children are checked, Grayed when only some are, and Unchecked when none are.
         /// </summary>
         public SelectionMode SelectionMode
@@ -74,7 +75,7 @@ namespace Midelor.Controls
 
         private void SetChecked(TreeNode node, CheckState state, TreeViewAction action)
         {
-            node.StateImageIndex = (int)state;
+            SetState(node, state);
             if (selectionMode != SelectionMode.One)
             {
                 for (TreeNode parent = node.Parent; parent != null; parent = parent.Parent)
@@ -88,6 +89,13 @@ namespace Midelor.Controls
                 }
             }
             OnAfterCheck(new TreeViewEventArgs(node, action));
+        }
+
+        private static void SetState(TreeNode node, CheckState state)
+        {
+            node.StateImageIndex = (int)state;
+            foreach (TreeNode child in node.Nodes)
+                SetState(child, state);
         }
 
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
@@ -104,7 +112,8 @@ namespace Midelor.Controls
         {
             base.OnDrawNode(e);
             // Designers set OwnerDrawAll (and Mono draws no state images): the box, the expand
-            // mark and the text are drawn here, the box just left of the text.
+            // mark and the text are drawn here, the box just left of the text and the mark where the
+            // base tree takes a click as one on its plus/minus (Mono: 26 to 32 pixels left of the text).
             TreeNode node = e.Node;
             Rectangle text = node.Bounds;
             if (text.IsEmpty)
@@ -113,7 +122,7 @@ namespace Midelor.Controls
             e.Graphics.DrawImage(StateImageList.Images[(int)GetChecked(node)], box.Location);
             if (node.Nodes.Count > 0)
             {
-                Rectangle mark = new Rectangle(box.Left - 12, box.Top + 4, 8, 8);
+                Rectangle mark = new Rectangle(box.Left - 17, box.Top + 4, 8, 8);
                 e.Graphics.DrawRectangle(SystemPens.GrayText, mark);
                 e.Graphics.DrawLine(SystemPens.WindowText, mark.Left + 2, mark.Top + 4, mark.Right - 2, mark.Top + 4);
                 if (!node.IsExpanded)

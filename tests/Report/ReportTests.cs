@@ -291,6 +291,39 @@ namespace DFPro.Tests.Report
 		}
 
 		[Fact]
+		public void ClickOnTheDrawnMarkExpandsATickedRootTicksItsSectionsAndClearUnticksThem()
+		{
+			StartProgram(UserFlags.UserShiske);
+			var dpm = new DrivePropertyManager(new DriveProblemBase());
+			using (var form = new Form())
+			{
+				var belts = new BeltSelection();
+				form.Controls.Add(belts);
+				belts.SetDriveMgr(dpm);
+				belts.PopulateBeltLines(true, true, true, true, SelectionMode.MultiExtended);
+				form.Show();
+				var tree = Field<Midelor.Controls.TriStateTreeView>(belts, "treeProdLines");
+				TreeNode root = tree.Nodes.Cast<TreeNode>().First(r => r.Text == "V-belt");
+				Action<int> click = dx => {
+					foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+						typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, root.Bounds.Left + dx, root.Bounds.Top + 8, 0) });
+				};
+				// The middle of the + drawn left of the box, then the box.
+				var shot = new System.Drawing.Bitmap(tree.Width, tree.Height);
+				tree.DrawToBitmap(shot, tree.ClientRectangle);
+				Assert.True(shot.GetPixel(root.Bounds.Left - 29, root.Bounds.Top + 8).GetBrightness() < 0.5f);
+				click(-29);
+				Assert.True(root.IsExpanded);
+				click(-8);
+				Assert.Contains(dpm.DesiredCrossSections, c => c.Name == "B");
+				var sections = root.Nodes.Cast<TreeNode>().SelectMany(pl => pl.Nodes.Cast<TreeNode>()).ToList();
+				Assert.All(sections, n => Assert.Equal(Midelor.Controls.TriStateTreeView.CheckState.Checked, tree.GetChecked(n)));
+				belts.ClearControl();
+				Assert.All(sections, n => Assert.NotEqual(Midelor.Controls.TriStateTreeView.CheckState.Checked, tree.GetChecked(n)));
+			}
+		}
+
+		[Fact]
 		public void SolutionsAreListedByTheUsersLevel()
 		{
 			StartProgram(UserFlags.UserShiske);               // the lowest level: switch 5 of the one-day key

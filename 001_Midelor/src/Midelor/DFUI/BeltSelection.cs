@@ -420,9 +420,8 @@ namespace Midelor.DFUI
 				this.ClearAllTensionOnlyNodes();
 			}
 			// A click on a box does not select its node under Mono, so the checked sections reach
-			// the drive here as they do on selection.
-			if (Util.IsNotNull(knownPL))
-				SetKnownBeltline(knownPL);
+			// the drive here as they do on selection (a root's sections too, with no product line).
+			SetKnownBeltline(knownPL);
 		}
 
 		/// <summary>
