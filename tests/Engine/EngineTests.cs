@@ -112,7 +112,7 @@ namespace DFPro.Tests.Engine
 			Util.SetFlag(ref f, 10);
 			Assert.Equal(1UL << 10, f);
 			Assert.True(Util.TestFlag(f, (ulong)DF_Problem_Flags.BUSH_AUTO));
-			Assert.False(Util.TestFlag(f, (int)DFProblemFlags.Fixed));   // -1: an input the program never sends
+			Assert.False(Util.TestFlag(f, (int)DFProblemFlags.Fixed));   // bit 36, a known belt width: not set
 			Assert.False(Util.TestFlag(f, DF_Values.DF_FIXED_CENTER));    // 0 mask: never set
 			Util.SetFlag(ref f, Nf.NOTE_NON_STOCK_PULLEY);
 			Util.ClearFlag(ref f, 10);

@@ -155,6 +155,32 @@ namespace DFPro.Tests.Report
 			}
 		}
 
+		[Fact]
+		public void WiderAndNarrowerBeltsAreDesignedWithTheirOwnRatings()
+		{
+			StartProgram(UserFlags.Standard | UserFlags.Engineering_CostPricingManagement);   // steps of one strand
+			var dpm = Design(out DSProblemSolution ds);
+			var survey = new Survey();
+			survey.AddDrive(dpm.DriveProblem);
+			using (var summary = new SolutionSummary(ds, dpm.DriveProblem, survey, false))
+			{
+				summary.Show();
+				var row = ds.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().First(r => r.iNumberOfStrands == 3 && r.CatalogHeaderRowBySelectedBeltOne.sPartNumber == "B61");
+				foreach (var step in new[] { Tuple.Create("btnWiderBelt", 4), Tuple.Create("btnNarrowerBelt", 2) })
+				{
+					DriveDetail detail = summary.ShowSolution(row.iSolutionNumber);
+					Settle(detail);
+					Field<Button>(detail, step.Item1).PerformClick();
+					Settle(detail);
+					// The engine keeps the asked strand count on the same belt and pulleys, rated per strand.
+					var added = ds.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().Single(r => r.iSolutionNumber == detail.SolutionNumber);
+					Assert.Equal(step.Item2, added.iNumberOfStrands);
+					Assert.Equal("B61", added.CatalogHeaderRowBySelectedBeltOne.sPartNumber);
+					Assert.Equal(row.dActualHP * step.Item2 / 3, added.dActualHP, 6);
+				}
+			}
+		}
+
 		static T Field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);

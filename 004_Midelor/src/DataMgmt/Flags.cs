@@ -10,9 +10,10 @@ namespace Midelor.DataMgmt
     // bit index: it never tests true.
 
     /// <summary>
-    /// Bushing and belt choice masks of uiProblemFlags (tested with a (uint) cast).
+    /// Bushing and belt choice masks of uiProblemFlags (tested with a (uint) cast; BW_KNOWN,
+    /// above 32 bits, with a (ulong) cast).
     /// </summary>
-    public enum DF_Problem_Flags : uint
+    public enum DF_Problem_Flags : ulong
     {
         BUSH_AUTO = 1u << 10,       // DriveProblemFlags.BushDontCare
         BUSH_TAPER = 1u << 11,      // DriveProblemFlags.BushTL
@@ -20,7 +21,7 @@ namespace Midelor.DataMgmt
         ALLOW_NOBUSH = 0,
         LDICE_HI = 0,
         BELT_PREF = 0,
-        BW_KNOWN = 0,
+        BW_KNOWN = 1UL << 36,       // DriveProblemFlags.AppKnownBeltWidth
         ALLOW_1RIB = 0,
         ALLOW_NARROW = 0
     }
@@ -33,7 +34,7 @@ namespace Midelor.DataMgmt
         TwelveDegree = 16,          // DriveProblemFlags.Use12KLife
         Unsteady = 17,              // DriveProblemFlags.Use6KLife
         HVAC = 23,                  // DriveProblemFlags.UseHVACRatings
-        Fixed = -1,
+        Fixed = 36,                 // DriveProblemFlags.AppKnownBeltWidth
         Adjustable = -1
     }
 

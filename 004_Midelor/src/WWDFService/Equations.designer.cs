@@ -291,7 +291,7 @@ namespace Midelor.WWDFService {
                         }
                     }
                 } else { // QuickPoly
-                    if (!Midelor.DataMgmt.Util.TestFlag(drProblem.uiProblemFlags, (uint)Midelor.DataMgmt.DF_Problem_Flags.BW_KNOWN)
+                    if (!Midelor.DataMgmt.Util.TestFlag(drProblem.uiProblemFlags, (ulong)Midelor.DataMgmt.DF_Problem_Flags.BW_KNOWN)
                         || drProblem.dKnownBeltWidthOrRibs <= 0) {
                         if (drSoln.dActualHP * 1.15 * (drSoln.iNumberOfStrands - 1) / drSoln.iNumberOfStrands > drSoln.dAdjustedDriveHP) {
                             j = drSoln.iNumberOfStrands - 1;
@@ -322,7 +322,7 @@ namespace Midelor.WWDFService {
 
                     if (xx == 1) {
                         if (nn == 1 || j == 1 || !Midelor.DataMgmt.Util.TestFlag(drProblem.uiProblemFlags, (uint)Midelor.DataMgmt.DF_Problem_Flags.ALLOW_1RIB)) {
-                            if (!Midelor.DataMgmt.Util.TestFlag(drProblem.uiProblemFlags, (uint)Midelor.DataMgmt.DF_Problem_Flags.BW_KNOWN) ||
+                            if (!Midelor.DataMgmt.Util.TestFlag(drProblem.uiProblemFlags, (ulong)Midelor.DataMgmt.DF_Problem_Flags.BW_KNOWN) ||
                                     !Midelor.DataMgmt.Util.TestFlag(drProblem.uiProblemFlags, (uint)Midelor.DataMgmt.DF_Problem_Flags.ALLOW_1RIB) ||
                                     Midelor.DataMgmt.Util.TestFlag(drProblem.uiProblemFlags, (uint)Midelor.DataMgmt.DF_Problem_Flags.ALLOW_NARROW)) {
                                 // single narrow belt

@@ -569,8 +569,8 @@ namespace Midelor.DFUI
                 // 2 and 4.
                 if (Program.ProgramSettings.CheckUserLevel(UserFlags.Engineering_CostPricingManagement) && !drsRow.bIsSynch && !drsRow.sProductLine.Contains("Micro-V"))
                 {
-                    if (this.myNarrowerBelt.Width.Value > 1)  this.myNarrowerBelt.Width.Value = solnwidth.Value - 1;
-                    this.myWiderBelt.Width.Value = solnwidth.Value + 1;
+                    if (this.myNarrowerBelt.Width.Value > 0)  this.myNarrowerBelt = new BeltWidth("", new Length(solnwidth.Value - 1, LengthUnitType.inch));
+                    this.myWiderBelt = new BeltWidth("", new Length(solnwidth.Value + 1, LengthUnitType.inch));
                 }
 
 				btnShorterBelt.Enabled = myShorterBelt.Len.Value > 0;
