@@ -22,6 +22,17 @@ namespace Midelor.WinControls
 
         private void CaptureScreen()
         {
+            // The label's own client area is read from the screen while nothing covers it: repainted
+            // where the menu was (X11 keeps no copy of a covered window), before the dialog opens.
+            this.Refresh();
+            Application.DoEvents();
+            Size s = this.ClientSize;
+            memoryImage = new Bitmap(s.Width, s.Height);
+            using (Graphics memoryGraphics = Graphics.FromImage(memoryImage))
+            {
+                memoryGraphics.CopyFromScreen(this.PointToScreen(Point.Empty), new Point(0, 0), s);
+            }
+
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             saveFileDialog1.FileName = textBox2.Text + " Label";
             saveFileDialog1.Filter = "Image Files(*.JPG)|*.JPG";
@@ -29,23 +40,6 @@ namespace Midelor.WinControls
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {               
-                // CopyFromScreen reads whatever is on screen, so the area the dialog covered is
-                // repainted first (X11 keeps no copy of a covered window).
-                System.Threading.Thread.Sleep(500);
-                Application.DoEvents();
-                this.Refresh();
-                System.Drawing.Graphics myGraphics = this.CreateGraphics();
-                Size s = this.ClientSize;
-                Size f = this.Size;
-                // Sized to the client area, so the window frame and title bar are left out.
-                memoryImage = new Bitmap(s.Width, s.Height);
-                using (Graphics memoryGraphics = Graphics.FromImage(memoryImage))
-                {
-                    // The screen point is the window's top-left plus half the frame-to-client size
-                    // difference, with 20 more pixels vertically. For a 731x460 window with a
-                    // 715x421 client area: X + 8, and Y + 20 + 19 = Y + 39.
-                    memoryGraphics.CopyFromScreen(new Point(this.Location.X + (f.Width - s.Width) / 2, this.Location.Y + 20 +(f.Height - s.Height) / 2), new Point(0, 0), s);
-                }
                 memoryImage.Save(saveFileDialog1.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
         }

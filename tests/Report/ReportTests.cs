@@ -181,6 +181,44 @@ namespace DFPro.Tests.Report
 			}
 		}
 
+		[Fact]
+		public void SavedLabelPictureIsTheLabel()
+		{
+			StartProgram(UserFlags.Standard);
+			Program.AppInfo = new Midelor.AppInfo.BuildInfo();   // as Startup sets it
+			var dpm = Design(out DSProblemSolution ds);
+			string jpg = Path.Combine(Path.GetTempPath(), "label-" + Guid.NewGuid().ToString("N") + ".JPG");
+			using (var label = new DFCustomerLabel(ds.DriveSolutions[0], dpm.DriveProblem.DisplayUnits, "Fan 5"))
+			using (var save = new Timer { Interval = 300 })
+			{
+				label.Show();
+				Application.DoEvents();
+				// The save dialog answered with the file name.
+				save.Tick += delegate {
+					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != label).ToList())
+					{
+						f.Controls.OfType<ComboBox>().First(c => c.Text == "Fan 5 Label").Text = jpg;
+						f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+					}
+				};
+				save.Start();
+				typeof(Midelor.WinControls.DriveInfoLabel).GetMethod("printToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { null, EventArgs.Empty });
+				// The QR code stands in the picture where it stands in the label's client area.
+				var qr = Field<PictureBox>(label, "QRCodePicBox");
+				var at = label.PointToClient(qr.PointToScreen(System.Drawing.Point.Empty));
+				using (var picture = new System.Drawing.Bitmap(jpg))
+				using (var code = new System.Drawing.Bitmap(qr.Image))
+				{
+					Assert.Equal(label.ClientSize, picture.Size);
+					double diff = 0;
+					for (int x = 0; x < code.Width; x++)
+						for (int y = 0; y < code.Height; y++)
+							diff += Math.Abs(picture.GetPixel(at.X + x, at.Y + y).GetBrightness() - code.GetPixel(x, y).GetBrightness());
+					Assert.True(diff / (code.Width * code.Height) < 0.1);
+				}
+			}
+		}
+
 		static T Field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
