@@ -155,6 +155,70 @@ namespace DFPro.Tests.Report
 			}
 		}
 
+		[Fact]
+		public void WiderAndNarrowerBeltsAreDesignedWithTheirOwnRatings()
+		{
+			StartProgram(UserFlags.Standard | UserFlags.Engineering_CostPricingManagement);   // steps of one strand
+			var dpm = Design(out DSProblemSolution ds);
+			var survey = new Survey();
+			survey.AddDrive(dpm.DriveProblem);
+			using (var summary = new SolutionSummary(ds, dpm.DriveProblem, survey, false))
+			{
+				summary.Show();
+				var row = ds.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().First(r => r.iNumberOfStrands == 3 && r.CatalogHeaderRowBySelectedBeltOne.sPartNumber == "B61");
+				foreach (var step in new[] { Tuple.Create("btnWiderBelt", 4), Tuple.Create("btnNarrowerBelt", 2) })
+				{
+					DriveDetail detail = summary.ShowSolution(row.iSolutionNumber);
+					Settle(detail);
+					Field<Button>(detail, step.Item1).PerformClick();
+					Settle(detail);
+					// The engine keeps the asked strand count on the same belt and pulleys, rated per strand.
+					var added = ds.DriveSolutions.Cast<DSProblemSolution.DriveSolutionsRow>().Single(r => r.iSolutionNumber == detail.SolutionNumber);
+					Assert.Equal(step.Item2, added.iNumberOfStrands);
+					Assert.Equal("B61", added.CatalogHeaderRowBySelectedBeltOne.sPartNumber);
+					Assert.Equal(row.dActualHP * step.Item2 / 3, added.dActualHP, 6);
+				}
+			}
+		}
+
+		[Fact]
+		public void SavedLabelPictureIsTheLabel()
+		{
+			StartProgram(UserFlags.Standard);
+			Program.AppInfo = new Midelor.AppInfo.BuildInfo();   // as Startup sets it
+			var dpm = Design(out DSProblemSolution ds);
+			string jpg = Path.Combine(Path.GetTempPath(), "label-" + Guid.NewGuid().ToString("N") + ".JPG");
+			using (var label = new DFCustomerLabel(ds.DriveSolutions[0], dpm.DriveProblem.DisplayUnits, "Fan 5"))
+			using (var save = new Timer { Interval = 300 })
+			{
+				label.Show();
+				Application.DoEvents();
+				// The save dialog answered with the file name.
+				save.Tick += delegate {
+					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != label).ToList())
+					{
+						f.Controls.OfType<ComboBox>().First(c => c.Text == "Fan 5 Label").Text = jpg;
+						f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+					}
+				};
+				save.Start();
+				typeof(Midelor.WinControls.DriveInfoLabel).GetMethod("printToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { null, EventArgs.Empty });
+				// The QR code stands in the picture where it stands in the label's client area.
+				var qr = Field<PictureBox>(label, "QRCodePicBox");
+				var at = label.PointToClient(qr.PointToScreen(System.Drawing.Point.Empty));
+				using (var picture = new System.Drawing.Bitmap(jpg))
+				using (var code = new System.Drawing.Bitmap(qr.Image))
+				{
+					Assert.Equal(label.ClientSize, picture.Size);
+					double diff = 0;
+					for (int x = 0; x < code.Width; x++)
+						for (int y = 0; y < code.Height; y++)
+							diff += Math.Abs(picture.GetPixel(at.X + x, at.Y + y).GetBrightness() - code.GetPixel(x, y).GetBrightness());
+					Assert.True(diff / (code.Width * code.Height) < 0.1);
+				}
+			}
+		}
+
 		static T Field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
@@ -287,6 +351,39 @@ namespace DFPro.Tests.Report
 				typeof(Midelor.Controls.TriStateTreeView).GetMethod("SetChecked", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(tree, new object[] { b, Midelor.Controls.TriStateTreeView.CheckState.Checked, TreeViewAction.ByMouse });
 				Assert.Equal("B", Assert.Single(dpm.DesiredCrossSections).Name);
+			}
+		}
+
+		[Fact]
+		public void ClickOnTheDrawnMarkExpandsATickedRootTicksItsSectionsAndClearUnticksThem()
+		{
+			StartProgram(UserFlags.UserShiske);
+			var dpm = new DrivePropertyManager(new DriveProblemBase());
+			using (var form = new Form())
+			{
+				var belts = new BeltSelection();
+				form.Controls.Add(belts);
+				belts.SetDriveMgr(dpm);
+				belts.PopulateBeltLines(true, true, true, true, SelectionMode.MultiExtended);
+				form.Show();
+				var tree = Field<Midelor.Controls.TriStateTreeView>(belts, "treeProdLines");
+				TreeNode root = tree.Nodes.Cast<TreeNode>().First(r => r.Text == "V-belt");
+				Action<int> click = dx => {
+					foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+						typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, root.Bounds.Left + dx, root.Bounds.Top + 8, 0) });
+				};
+				// The middle of the + drawn left of the box, then the box.
+				var shot = new System.Drawing.Bitmap(tree.Width, tree.Height);
+				tree.DrawToBitmap(shot, tree.ClientRectangle);
+				Assert.True(shot.GetPixel(root.Bounds.Left - 29, root.Bounds.Top + 8).GetBrightness() < 0.5f);
+				click(-29);
+				Assert.True(root.IsExpanded);
+				click(-8);
+				Assert.Contains(dpm.DesiredCrossSections, c => c.Name == "B");
+				var sections = root.Nodes.Cast<TreeNode>().SelectMany(pl => pl.Nodes.Cast<TreeNode>()).ToList();
+				Assert.All(sections, n => Assert.Equal(Midelor.Controls.TriStateTreeView.CheckState.Checked, tree.GetChecked(n)));
+				belts.ClearControl();
+				Assert.All(sections, n => Assert.NotEqual(Midelor.Controls.TriStateTreeView.CheckState.Checked, tree.GetChecked(n)));
 			}
 		}
 
