@@ -329,26 +329,35 @@ namespace DFPro.Tests.Registration
 			}
 		}
 
-		// the catalogue ten days from expiry: the update the service offers, then the warning
+		// the catalogue ten days from expiry: the update the service offers, then the warning, once although
+		// the catalogue opens again after registration
 		[Fact]
-		public void ExpiringCatalogueOffersTheServiceUpdateThenWarns()
+		public void ExpiringCatalogueOffersTheServiceUpdateThenWarnsOncePerStart()
 		{
 			EngineTests.Catalogue("UPDATE DBInfo SET ExpireDate=@v;", DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"), service.Data);
 			string releases = Path.Combine(service.Data, "releases.xml"), old = File.ReadAllText(releases);
 			File.WriteAllText(releases, old.Replace("</releases>", "<release program='DFPro' version='99.0.0.0' required='false' /></releases>"));
 			FieldInfo ready = typeof(Program).GetField("isDBInitialized", BindingFlags.NonPublic | BindingFlags.Static);
-			string appPath = Program.AppPath;
+			FieldInfo permissions = typeof(Program).GetField("userPermissions", BindingFlags.NonPublic | BindingFlags.Static);
+			object level = permissions.GetValue(null);
+			string appPath = Program.AppPath, userPath = Program.UserConfigPath;
 			DisplaySettings settings = Program.ProgramSettings;
 			bool soon = Program.expiresSoon;
 			int days = Program.daysToExpire;
 			List<string> captions = new List<string>();
 			try
 			{
-				Program.AppPath = service.Data + "\\";
+				Program.AppPath = Program.UserConfigPath = service.Data + "\\";
 				Program.ProgramSettings = new DisplaySettings();
 				ready.SetValue(null, false);
+				Program.expiresSoon = false;
 				using (Timer t = AnswerMessages(captions))
+				{
 					Program.GetDataBaseAccessor();
+					Program.SaveRegistrationInfo(FirstRunCodes());
+					Program.GetDataBaseAccessor();
+				}
+				Assert.True((bool)ready.GetValue(null));
 				Assert.Equal(new[] { SharedResources.DbExpired, SharedResources.NormalProgramUpdate, SharedResources.ExpirationWarningTitle }, captions);
 				Assert.Equal(10, Program.daysToExpire);
 			}
@@ -356,6 +365,8 @@ namespace DFPro.Tests.Registration
 			{
 				File.WriteAllText(releases, old);
 				Program.AppPath = appPath;
+				Program.UserConfigPath = userPath;
+				permissions.SetValue(null, level);
 				Program.ProgramSettings = settings;
 				ready.SetValue(null, false);
 				Program.expiresSoon = soon;

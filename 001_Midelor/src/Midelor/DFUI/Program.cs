@@ -406,9 +406,11 @@ namespace Midelor.DFUI
                     case 10:
                     case 20:
                     case 30:
+                        // The catalogue is opened again after registration; the warning and the
+                        // update question come only on the first opening of a start.
+                        warn = !expiresSoon && dbStatus1 <= 20;
                         expiresSoon = true;
                         daysToExpire = dbStatus1;
-                        warn = daysToExpire <= 20;
                         message = string.Format(expWarn, dbStatus1);
                         break;
                     // Expired
@@ -423,7 +425,7 @@ namespace Midelor.DFUI
 
                 // Both an expired database and one with 10 days left offer an update. An update is
                 // only tried when a web proxy can be built.
-                if (dbStatus1 == (int)DFService.ActionResult.DBEXPIRED || dbStatus1 == 10)
+                if (dbStatus1 == (int)DFService.ActionResult.DBEXPIRED || (dbStatus1 == 10 && warn))
                 {
                     Splasher.Close();
                     if (MessageBox.Show(SharedResources.YouMustUpdate, SharedResources.DbExpired, MessageBoxButtons.OKCancel) == DialogResult.OK)
