@@ -256,6 +256,49 @@ namespace DFPro.Tests.Registration
 			}
 		}
 
+		// a manual proxy set in Tools > Registration, and at a first login without internet, kept in the users file
+		[Fact]
+		public void ManualProxyIsKeptInTheUsersFile()
+		{
+			using (DFPro.Tests.Files.DriveWindow w = new DFPro.Tests.Files.DriveWindow())
+			{
+				string file = Program.RootUserConfigPath + "Main.dfu";
+				// no direct connection (the window's service address is a closed port); the proxy's test reaches the service
+				Action<ProxySettings> proxy = p => {
+					service.Point("wsregistration.asmx");
+					Get<CheckBox>(p, "chkNoInternet").Checked = false;
+					Get<CheckBox>(p, "chkUseProxy").Checked = true;
+					Get<TextBox>(p, "txtProxyAddress").Text = "127.0.0.1";
+					Get<TextBox>(p, "txtProxyPort").Text = service.Port.ToString();
+					Get<Button>(p, "btnTestProxy").PerformClick();
+					Get<Button>(p, "cmdOK").PerformClick();
+				};
+				using (Timer t = OnDialog<SiteCodeForm>(f => {
+					Get<CheckBox>(f, "chkNoInternet").Checked = false;
+					using (Timer p = OnDialog(proxy)) Get<Button>(f, "btnForProxy").PerformClick();
+					f.Close();
+				}))
+					w.Call("menuChangeProxyInfo_Click");
+				Assert.Equal(service.Port, new clsUserCollection(file).DefaultUser.ProxyInfo.ProxyPort);
+
+				clsUserCollection users = new clsUserCollection(file);
+				users.Item(0).DefaultUser = false;
+				users.Item(0).ProxyInfo = new ProxyInfo { UseInternet = false };
+				users.SaveUsers(file);
+				service.Point("wsregistration.asmx", 9);
+				Program.CurrentUser = null;
+				using (Timer t = OnDialog<FrmUserMain>(f => {
+					Get<ListBox>(f, "lstUsers").SelectedIndex = 1;
+					Get<Button>(f, "cmdSelectUser").PerformClick();
+				}))
+				using (Timer p = OnDialog(proxy))
+					w.Call("RegisterUser");
+				ProxyInfo kept = new clsUserCollection(file).Item(0).ProxyInfo;
+				Assert.True(kept.UseInternet && kept.ProxyIsSet());
+				Assert.Equal(service.Port, kept.ProxyPort);
+			}
+		}
+
 		// ProxySettings: the connection test and its four flags
 		[Fact]
 		public void ProxyConnectionTestReportsTheFourFlags()

@@ -256,6 +256,7 @@ namespace Midelor.DFUI
             // We don't have a web proxy set, so let's show the Proxy settings dialog
             ProxyInfo pi = user.ProxyInfo;
             new ProxySettings().ShowProxySettingsDialog(ref pi);
+            users.SaveUsers(ufile);
           }
 
         } else {
@@ -2233,6 +2234,13 @@ namespace Midelor.DFUI
                                  security, Program.CurrentUser.ProxyInfo);
       siteCodeForm.SetEmailEnabledProperty(false);
       FormTools.ShowDialog(siteCodeForm, this);
+      // The proxy the dialog may have changed is kept in the users file.
+      clsUserCollection users = new clsUserCollection();
+      users.LoadUsers(Program.RootUserConfigPath + "Main.dfu");
+      if (users.SetCurrent(Program.CurrentUser)) {
+        users.CurrentUser.ProxyInfo = Program.CurrentUser.ProxyInfo;
+        users.SaveUsers(Program.RootUserConfigPath + "Main.dfu");
+      }
       // Registration is saved only when the dialog changed the site key.
       if (security.SiteKey != Program.ProgramSettings.SiteCode) {
         Program.SaveRegistrationInfo(security);
