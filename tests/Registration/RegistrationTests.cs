@@ -254,6 +254,49 @@ namespace DFPro.Tests.Registration
 			}
 		}
 
+		// a manual proxy set in Tools > Registration, and at a first login without internet, kept in the users file
+		[Fact]
+		public void ManualProxyIsKeptInTheUsersFile()
+		{
+			using (DFPro.Tests.Files.DriveWindow w = new DFPro.Tests.Files.DriveWindow())
+			{
+				string file = Program.RootUserConfigPath + "Main.dfu";
+				// no direct connection (the window's service address is a closed port); the proxy's test reaches the service
+				Action<ProxySettings> proxy = p => {
+					service.Point("wsregistration.asmx");
+					Get<CheckBox>(p, "chkNoInternet").Checked = false;
+					Get<CheckBox>(p, "chkUseProxy").Checked = true;
+					Get<TextBox>(p, "txtProxyAddress").Text = "127.0.0.1";
+					Get<TextBox>(p, "txtProxyPort").Text = service.Port.ToString();
+					Get<Button>(p, "btnTestProxy").PerformClick();
+					Get<Button>(p, "cmdOK").PerformClick();
+				};
+				using (Timer t = OnDialog<SiteCodeForm>(f => {
+					Get<CheckBox>(f, "chkNoInternet").Checked = false;
+					using (Timer p = OnDialog(proxy)) Get<Button>(f, "btnForProxy").PerformClick();
+					f.Close();
+				}))
+					w.Call("menuChangeProxyInfo_Click");
+				Assert.Equal(service.Port, new clsUserCollection(file).DefaultUser.ProxyInfo.ProxyPort);
+
+				clsUserCollection users = new clsUserCollection(file);
+				users.Item(0).DefaultUser = false;
+				users.Item(0).ProxyInfo = new ProxyInfo { UseInternet = false };
+				users.SaveUsers(file);
+				service.Point("wsregistration.asmx", 9);
+				Program.CurrentUser = null;
+				using (Timer t = OnDialog<FrmUserMain>(f => {
+					Get<ListBox>(f, "lstUsers").SelectedIndex = 1;
+					Get<Button>(f, "cmdSelectUser").PerformClick();
+				}))
+				using (Timer p = OnDialog(proxy))
+					w.Call("RegisterUser");
+				ProxyInfo kept = new clsUserCollection(file).Item(0).ProxyInfo;
+				Assert.True(kept.UseInternet && kept.ProxyIsSet());
+				Assert.Equal(service.Port, kept.ProxyPort);
+			}
+		}
+
 		// ProxySettings: the connection test and its four flags
 		[Fact]
 		public void ProxyConnectionTestReportsTheFourFlags()
@@ -327,26 +370,35 @@ namespace DFPro.Tests.Registration
 			}
 		}
 
-		// the catalogue ten days from expiry: the update the service offers, then the warning
+		// the catalogue ten days from expiry: the update the service offers, then the warning, once although
+		// the catalogue opens again after registration
 		[Fact]
-		public void ExpiringCatalogueOffersTheServiceUpdateThenWarns()
+		public void ExpiringCatalogueOffersTheServiceUpdateThenWarnsOncePerStart()
 		{
 			EngineTests.Catalogue("UPDATE DBInfo SET ExpireDate=@v;", DateTime.Today.AddDays(5).ToString("yyyy-MM-dd"), service.Data);
 			string releases = Path.Combine(service.Data, "releases.xml"), old = File.ReadAllText(releases);
 			File.WriteAllText(releases, old.Replace("</releases>", "<release program='DFPro' version='99.0.0.0' required='false' /></releases>"));
 			FieldInfo ready = typeof(Program).GetField("isDBInitialized", BindingFlags.NonPublic | BindingFlags.Static);
-			string appPath = Program.AppPath;
+			FieldInfo permissions = typeof(Program).GetField("userPermissions", BindingFlags.NonPublic | BindingFlags.Static);
+			object level = permissions.GetValue(null);
+			string appPath = Program.AppPath, userPath = Program.UserConfigPath;
 			DisplaySettings settings = Program.ProgramSettings;
 			bool soon = Program.expiresSoon;
 			int days = Program.daysToExpire;
 			List<string> captions = new List<string>();
 			try
 			{
-				Program.AppPath = service.Data + "\\";
+				Program.AppPath = Program.UserConfigPath = service.Data + "\\";
 				Program.ProgramSettings = new DisplaySettings();
 				ready.SetValue(null, false);
+				Program.expiresSoon = false;
 				using (Timer t = AnswerMessages(captions))
+				{
 					Program.GetDataBaseAccessor();
+					Program.SaveRegistrationInfo(FirstRunCodes());
+					Program.GetDataBaseAccessor();
+				}
+				Assert.True((bool)ready.GetValue(null));
 				Assert.Equal(new[] { SharedResources.DbExpired, SharedResources.NormalProgramUpdate, SharedResources.ExpirationWarningTitle }, captions);
 				Assert.Equal(10, Program.daysToExpire);
 			}
@@ -354,6 +406,8 @@ namespace DFPro.Tests.Registration
 			{
 				File.WriteAllText(releases, old);
 				Program.AppPath = appPath;
+				Program.UserConfigPath = userPath;
+				permissions.SetValue(null, level);
 				Program.ProgramSettings = settings;
 				ready.SetValue(null, false);
 				Program.expiresSoon = soon;
