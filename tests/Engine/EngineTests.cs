@@ -92,6 +92,15 @@ namespace DFPro.Tests.Engine
 		}
 
 		[Fact]
+		public void StaticTensionCarriesTheLoadAndSyncBeltWeighsAsCatalogued()
+		{
+			var db = Load(Catalogue());
+			Assert.InRange(Find(Solve(db, BushDontCare, 18, 24, "Super V", "B"), "B61", "2B50Q", "2B100Q").dStaticTension, 20, 60);
+			var ps = Solve(db, BushDontCare, 12, 20, "PowerGrip GT", "8MGT");
+			Assert.Equal(0.24, ps.CatalogHeader.FindBysProductNumber(Find(ps, "8MGT-1200-50", "P30-8MGT-50T", "P60-8MGT-50T").sSelectedBeltOne).dTotalWeight, 2);
+		}
+
+		[Fact]
 		public void DesignThatThrowsIsNotKept()
 		{
 			// Without take-up rows CalculateInstallTU reads past the table and throws.
