@@ -174,6 +174,20 @@ namespace DFPro.Tests.Files
 		}
 
 		[Fact]
+		public void SurveySavedFromSurveyViewIsWrittenAndReopenedAsASurvey()
+		{
+			using (DriveWindow w = new DriveWindow())
+			{
+				w.Call("mnuNewSurvey_Click");
+				using (DFPro.Tests.Batch.BatchProcessorTests.Answer(new System.Collections.Generic.List<string>(), Path.Combine(w.Dir, "plant")))
+					w.Call("menuSaveDrive_Click");
+				string file = Path.Combine(w.Dir, "plant.df3srvy");
+				Assert.True(File.Exists(file));
+				Assert.True(FileManager.OpenSurvey(file).IsSurvey);
+			}
+		}
+
+		[Fact]
 		public void DriveSavedWithSolutionsOpensWithItsSummaryAndSavesOverItsFile()
 		{
 			using (DriveWindow w = new DriveWindow())
