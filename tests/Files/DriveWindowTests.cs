@@ -336,9 +336,10 @@ namespace DFPro.Tests.Files
 		{
 			using (DriveWindow w = new DriveWindow())
 			{
-				string about = null;
-				using (DriveWindow.OnOpen<AboutForm>(f => { about = f.Controls.OfType<TextBox>().Single().Text; f.Close(); }))
+				string about = null, title = null;
+				using (DriveWindow.OnOpen<AboutForm>(f => { about = f.Controls.OfType<TextBox>().Single().Text; title = f.Text; f.Close(); }))
 					w.Call("menuHelpAbout_Click");
+				Assert.Equal("About " + Program.Name, title);
 				Assert.Contains("Ann Lee", about);
 				Assert.Contains(Program.GetDataBaseAccessor().GetExpireDate(), about);
 

@@ -93,7 +93,7 @@ namespace Midelor.DFUI
             this.security = security;
             this.proxy = proxy;
 
-            Text = SharedResources.About_Title + " " + appName;
+            Text = String.Format(SharedResources.About_Title, appName);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
