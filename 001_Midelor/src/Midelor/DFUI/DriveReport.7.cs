@@ -24,16 +24,19 @@ namespace Midelor.DFUI
     {
       ReportSection Results;
 
+      // The table starts 30 units and the title's row in from the page edge and ends at the frame's
+      // right edge; its columns, drawn for 775 units, are scaled to that width.
+      int TableWidth = pageMargins.Left + usablePageSize.Width - (int)(paperScaleFactor * 30.0) - stdRowHeight - 5;
+      float tableScale = TableWidth / 775f;
       int[] ColWidth = {
-        (int)(paperScaleFactor * 100.0), // driver
-        (int)(paperScaleFactor * 140.0), // driven
-        (int)(paperScaleFactor * 160.0), // belt
-        (int)(paperScaleFactor * 120.0), // CD
-        (int)(paperScaleFactor * 100.0), // tensioning
-        (int)(paperScaleFactor * 100.0),
-        (int)(paperScaleFactor * 55.0)
+        (int)(tableScale * 100.0), // driver
+        (int)(tableScale * 140.0), // driven
+        (int)(tableScale * 160.0), // belt
+        (int)(tableScale * 120.0), // CD
+        (int)(tableScale * 100.0), // tensioning
+        (int)(tableScale * 100.0),
+        (int)(tableScale * 55.0)
       };
-      int TableWidth = (int)(paperScaleFactor * 770.0);
 
       int x = 0; //Running x coordinate of where we are
       int y = 0; //Running y coordinate of where we are
@@ -159,7 +162,8 @@ namespace Midelor.DFUI
         ColWidth = new int[] { 30, 30, 40, 30, 30, 40, 40, 45, 115, 40, 40, 40, 33, 33, 34, 40, 30, 30, 55 };
       else
         ColWidth = new int[] { 30, 30, 40, 30, 30, 40, 40, 45, 115, 40, 40, 40, 33, 33, 34, 33, 33, 34, 55 };
-      ScaleColumns(ref ColWidth);
+      for (int i = 0; i < ColWidth.Length; i++)
+        ColWidth[i] = (int)(ColWidth[i] * tableScale);
 
       x = left;
       y = vy2;
