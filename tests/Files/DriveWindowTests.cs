@@ -174,6 +174,20 @@ namespace DFPro.Tests.Files
 		}
 
 		[Fact]
+		public void SurveySavedFromSurveyViewIsWrittenAndReopenedAsASurvey()
+		{
+			using (DriveWindow w = new DriveWindow())
+			{
+				w.Call("mnuNewSurvey_Click");
+				using (DFPro.Tests.Batch.BatchProcessorTests.Answer(new System.Collections.Generic.List<string>(), Path.Combine(w.Dir, "plant")))
+					w.Call("menuSaveDrive_Click");
+				string file = Path.Combine(w.Dir, "plant.df3srvy");
+				Assert.True(File.Exists(file));
+				Assert.True(FileManager.OpenSurvey(file).IsSurvey);
+			}
+		}
+
+		[Fact]
 		public void DriveSavedWithSolutionsOpensWithItsSummaryAndSavesOverItsFile()
 		{
 			using (DriveWindow w = new DriveWindow())
@@ -322,9 +336,10 @@ namespace DFPro.Tests.Files
 		{
 			using (DriveWindow w = new DriveWindow())
 			{
-				string about = null;
-				using (DriveWindow.OnOpen<AboutForm>(f => { about = f.Controls.OfType<TextBox>().Single().Text; f.Close(); }))
+				string about = null, title = null;
+				using (DriveWindow.OnOpen<AboutForm>(f => { about = f.Controls.OfType<TextBox>().Single().Text; title = f.Text; f.Close(); }))
 					w.Call("menuHelpAbout_Click");
+				Assert.Equal("About " + Program.Name, title);
 				Assert.Contains("Ann Lee", about);
 				Assert.Contains(Program.GetDataBaseAccessor().GetExpireDate(), about);
 
