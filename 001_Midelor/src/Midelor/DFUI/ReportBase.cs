@@ -162,15 +162,6 @@ namespace Midelor.DFUI
 			return new ObjectText(text, x, y, w, h, font, color, noClip);
 		}
 
-		/// <summary>
-		/// Scales column widths drawn for Letter to the paper in use.
-		/// </summary>
-		protected void ScaleColumns(ref int[] widths)
-		{
-			for (int i = 0; i < widths.Length; i++)
-				widths[i] = (int)(widths[i] * paperScaleFactor);
-		}
-
 		private static StringFormat NewFormat(StringAlignment alignment, StringAlignment lineAlignment)
 		{
 			StringFormat format = new StringFormat();
