@@ -360,7 +360,8 @@ namespace DFPro.Tests.Registration
 				PrintDocument doc = Get<PrintDocument>(box, "prtDoc");
 				List<bool> pages = new List<bool>();
 				doc.PrintPage += delegate { pages.Add(doc.PrintController.IsPreview); };
-				using (Timer t = OnDialog<PrintPreviewDialog>(d => d.Close()))
+				// closed once it has drawn its page (a printer queue that has just started answers late)
+				using (Timer t = OnDialog<PrintPreviewDialog>(d => { for (Stopwatch w = Stopwatch.StartNew(); pages.Count == 0 && w.ElapsedMilliseconds < 10000;) Application.DoEvents(); d.Close(); }))
 					box.PrintPreview();
 				Func<Control, IEnumerable<Button>> buttons = null;
 				buttons = c => c.Controls.OfType<Button>().Concat(c.Controls.Cast<Control>().SelectMany(x => buttons(x)));
