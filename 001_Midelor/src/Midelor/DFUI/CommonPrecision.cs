@@ -46,7 +46,7 @@ namespace Midelor.DFUI
                 string str = new string('0', this.precision);
                 double num = (double)converter.ConvertTo((object)p_Value, typeof(double));
                 if (this.bno1000s)
-                    return num.ToString("#" + (this.precision > 0 ? "." + str : ""));
+                    return num.ToString("0" + (this.precision > 0 ? "." + str : ""));
                 return num.ToString("#,##0" + (this.precision > 0 ? "." + str : ""));
             }
             return base.ValueToDisplayString(p_Value);
