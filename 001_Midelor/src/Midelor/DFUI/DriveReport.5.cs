@@ -232,8 +232,8 @@ namespace Midelor.DFUI
                     sfLeft), left[1], height);
             height += stdRowHeight;
             // Without mechatronics, the single advance here keeps the noise row at the same
-            // position. The mechatronics branch draws two rows but advances only once, so its
-            // second row takes the slot the noise row uses.
+            // position. The mechatronics branch draws two rows and advances past both, so the
+            // noise row falls below them.
             if (dpProblem.UseMechatronics)
             {
                 // Stiffness, Frequency
@@ -246,6 +246,7 @@ namespace Midelor.DFUI
                 s = strFromDbl(dpProblem.VelLoopBW) + ", " + strFromDbl(solution.dVelLoopToFreq, 2);
                 sec.AddPrintObject(ObjectTextNoClip(SharedResources.DriveReport_VLBW_VL + ":", 0, 0, width[0], stdRowHeight, fntContent, TextColor, sfRight), left[0], height);
                 sec.AddPrintObject(ObjectTextNoClip(s, 0, 0, width[1], stdRowHeight, fntLargeBoldContent, TextColor, sfLeft), left[1], height);
+                height += stdRowHeight;
             } else
             {
                 height += stdRowHeight;
