@@ -124,6 +124,17 @@ namespace DFPro.Tests.Report
 				Assert.Contains("B61", text);
 				Assert.Contains(row.CatalogHeaderRowBySelectedDRPulley.sPartNumber, text);
 				Assert.Contains(row.CatalogHeaderRowBySelectedDNPulley.sPartNumber, text);
+
+				// The report of all listed solutions is laid out even when the drive's notes leave less than a row.
+				for (int i = 0; i < 60; i++)
+					dpm.Notes.Add(new DriveNote("Checked on site", "2026-01-01"));
+				summary.GetType().GetMethod("btnPrintPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(summary, new object[] { summary, EventArgs.Empty });
+				DriveDetail all = Application.OpenForms.OfType<DriveDetail>().Last();
+				FieldInfo generating = typeof(DriveDetail).GetField("bGeneratingDocument", BindingFlags.NonPublic | BindingFlags.Instance);
+				Stopwatch laidOut = Stopwatch.StartNew();
+				while ((bool)generating.GetValue(all) && laidOut.Elapsed.TotalSeconds < 60)
+					Application.DoEvents();
+				Assert.False((bool)generating.GetValue(all));
 				summary.btnCloseAll();
 				Assert.True(detail.IsDisposed);
 			}

@@ -69,7 +69,7 @@ namespace Midelor.DFUI
       // Rows that fit below the headings. For example, with 700 units left, a grid top at 100 and
       // rows of 20, (700 - 100) / 20 gives 30 rows. The floor keeps a partial row from spilling
       // past the space the caller reserved.
-      Count = (int)Math.Floor((availableSpace - vyLast) / (double)stdRowHeight);
+      Count = Math.Max(1, (int)Math.Floor((availableSpace - vyLast) / (double)stdRowHeight));
       // On the last page fewer rows may remain than would fit. If Start is already at or past the
       // end, Count is zero or negative and no rows are drawn.
       Count = Math.Min(Count, aiSolutionNumbers.Length - Start);
