@@ -411,7 +411,7 @@ namespace Midelor.DFUI
             // months needs 2 places and prints as 0.05, while 3 months uses 0.
             double dMonth = timeInYears * 12;
             int iMaxP2 = 0;
-            while (dMonth < System.Math.Pow(10, -iMaxP2)) iMaxP2++;
+            while (dMonth > 0 && dMonth < System.Math.Pow(10, -iMaxP2)) iMaxP2++;
 
             return string.Format(SharedResources.nMonths, ConverterTools.PositiveDblToString(dMonth, iMaxP2, false));
         }
