@@ -472,6 +472,8 @@ namespace Midelor.DFUI {
 
       SetSF();
 
+      driveMgr.ResumeChangeNotifications(DriveChangeCaller.CNMotor);
+
       bnoop = false;
       }
 
