@@ -27,10 +27,11 @@ namespace Midelor.DFUI
       lastSorted = testColumnLastSorted.columnLastSorted;
       int yRow = ((Cell)y).Row;
       int xRow = ((Cell)x).Row;
-      // Rows whose column 3 text differs are reported as equal, so ordering only takes effect
+      // Rows whose column 3 text differs are ordered by that text, so ordering by value only takes effect
       // between rows that share a group value.
-      if (((Cell)y).Grid.GetCell(yRow, 3).ToString() != ((Cell)y).Grid.GetCell(xRow, 3).ToString())
-            return 0;
+      int groupOrder = string.CompareOrdinal(((Cell)y).Grid.GetCell(xRow, 3).ToString(), ((Cell)y).Grid.GetCell(yRow, 3).ToString());
+      if (groupOrder != 0)
+            return groupOrder;
 
       if (x is IComparable)
         return ((IComparable)x).CompareTo(y);
