@@ -259,7 +259,7 @@ namespace Midelor.DF {
         /// </summary>
         /// <returns>The hash code</returns>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return Name == null ? 0 : Name.GetHashCode();
         }
 
         /// <summary>
