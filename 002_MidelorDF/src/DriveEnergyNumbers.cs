@@ -194,17 +194,17 @@ namespace Midelor.DF {
             return 0.0;
         }
         /// <summary>
-        /// Dividing by the lower efficiency gives the higher power. Unlike KWUsed there is no zero
-        /// check, so a zero efficiency gives infinity here.
+        /// Dividing by the lower efficiency gives the higher power. When that efficiency is not
+        /// positive, KWUsed is returned instead.
         /// </summary>
         public double KWUsedMax {
             get {
-                return mtrpwr / MinDriveEfficiency;
+                return MinDriveEfficiency > 0 ? mtrpwr / MinDriveEfficiency : KWUsed();
             }
         }
         public double KWUsedMin {
             get {
-                return mtrpwr / MaxDriveEfficiency;
+                return MaxDriveEfficiency > 0 ? mtrpwr / MaxDriveEfficiency : KWUsed();
             }
         }
         public int KWHUsed {
