@@ -250,7 +250,8 @@ namespace Midelor.DF.Files
                 {
                     s = null;
                     // Falls back to the older DF2Go format when the stream is not a current
-                    // survey; the stream position is wherever the failed attempt left it.
+                    // survey; the stream is rewound to the first byte before the second attempt.
+                    fsSurvey.Position = 0;
                     s = Survey.DeserializeOldDF2GoFile(new StreamReader(fsSurvey));
                     if (Util.IsNull(s))
                     {
@@ -563,13 +564,16 @@ namespace Midelor.DF.Files
                 FormTools.ShowError(f, loopErrorMessage, Midelor.Shared.SharedResources.Error, false);
                 bool loopLastCha = false;
                 // Walks up the parent folders until an existing one is found, logging each step;
-                // GetParent of a root returns null, which would end the loop with an exception.
+                // GetParent of a root returns null, which ends the walk at that root.
                 while (loopLastCha == false)
                 {
                     loopLastCha = System.IO.Directory.Exists(documentFolder);
                     System.Diagnostics.Trace.WriteLine("  " + documentFolder + (loopLastCha ? " exists = True" : " exists = False"));
                     Midelor.Shared.Logging.Log("  " + documentFolder + (loopLastCha ? " exists = True" : " exists = False"), false);
-                    documentFolder = System.IO.Directory.GetParent(documentFolder).FullName;
+                    System.IO.DirectoryInfo parentFolder = System.IO.Directory.GetParent(documentFolder);
+                    if (parentFolder == null)
+                        break;
+                    documentFolder = parentFolder.FullName;
                 }
             }
         }
