@@ -199,7 +199,13 @@ namespace Midelor.DF
 
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      unchecked
+      {
+        int hash = Name != null ? Name.GetHashCode() : 0;
+        hash = hash * 31 + Type.GetHashCode();
+        hash = hash * 31 + (ProductMarket != null ? ProductMarket.GetHashCode() : 0);
+        return hash;
+      }
     }
 }
 }
