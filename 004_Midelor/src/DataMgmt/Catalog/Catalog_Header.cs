@@ -227,7 +227,17 @@ namespace Midelor.DataMgmt.Catalog
         { return !(lhs == rhs); }   //END Catalog_Header::operator != (Catalog_Header, Catalog_Header)
 
         //HASH CODE
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (myPart_Number == null ? 0 : myPart_Number.GetHashCode());
+                hash = hash * 31 + (myProduct_Number == null ? 0 : myProduct_Number.GetHashCode());
+                hash = hash * 31 + myList_Price.GetHashCode();
+                return hash;
+            }
+        }
 
         /// <summary>
         /// Builds a header from the reader's current row, so the caller must have called Read
@@ -415,7 +425,7 @@ namespace Midelor.DataMgmt.Catalog
         { return !(lhs == rhs); }   //END BELT_TYPE::operator != (BELT_TYPE, BELT_TYPE)
 
         //HASH CODE
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() { return (object)myCatHdr == null ? 0 : myCatHdr.GetHashCode(); }
 
         /// <summary>
         /// Reads the header and the belt dimensions from the reader's current row. ICCodes is not
@@ -757,7 +767,7 @@ namespace Midelor.DataMgmt.Catalog
         { return !(lhs == rhs); }   //END PULLEY_TYPE::operator != (PULLEY_TYPE, PULLEY_TYPE)
 
         //HASH CODE
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() { return (object)myCatHdr == null ? 0 : myCatHdr.GetHashCode(); }
 
         /// <summary>
         /// Reads the same columns as Serialize from the reader's current row. ICCodes keeps its
@@ -980,7 +990,7 @@ namespace Midelor.DataMgmt.Catalog
         { return !(lhs == rhs); }   //END BUSHING_TYPE::operator != (BUSHING_TYPE, BUSHING_TYPE)
 
         //HASH CODE
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() { return (object)myCatHdr == null ? 0 : myCatHdr.GetHashCode(); }
 
         /// <summary>
         /// Reads from the reader's current row. The metric flag is set after the initializer
