@@ -159,12 +159,23 @@ namespace Midelor.DataMgmt.Catalog
         }
 
         /// <summary>
-        /// Uses reference identity, so two equal instances can hash differently and do not act as
+        /// Combines the same fields that Equals compares, so equal instances hash alike and act as
         /// the same key in a hash table.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (myName == null ? 0 : myName.GetHashCode());
+                hash = hash * 31 + (myVersion == null ? 0 : myVersion.GetHashCode());
+                hash = hash * 31 + (myProduct_Line == null ? 0 : myProduct_Line.GetHashCode());
+                hash = hash * 31 + (myProduct_Market == null ? 0 : myProduct_Market.GetHashCode());
+                hash = hash * 31 + (myType == null ? 0 : myType.GetHashCode());
+                hash = hash * 31 + (myV_S_Flag == null ? 0 : myV_S_Flag.GetHashCode());
+                hash = hash * 31 + (myXSect == null ? 0 : myXSect.GetHashCode());
+                return hash;
+            }
         }
 
         /// <summary>
