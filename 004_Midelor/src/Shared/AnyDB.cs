@@ -284,7 +284,7 @@ namespace Midelor.Shared
 			} 
 			
 			if (!keepOpen)
-				if (rdr != null && rdr.IsClosed)
+				if (rdr == null || rdr.IsClosed)
 					con.Close();
 			
 			return retValue;
@@ -310,7 +310,7 @@ namespace Midelor.Shared
 			}
 			
 			if (!keepOpen)
-				if (rdr != null && rdr.IsClosed)
+				if (rdr == null || rdr.IsClosed)
 					con.Close();
 			
 			return dt;
@@ -336,7 +336,7 @@ namespace Midelor.Shared
 			}
 			
 			if (!keepOpen)
-				if (rdr != null && rdr.IsClosed)
+				if (rdr == null || rdr.IsClosed)
 					con.Close();
 			
 			return dt;
@@ -416,7 +416,7 @@ namespace Midelor.Shared
 			}
 			
 			if (!keepOpen)
-				if (rdr != null && rdr.IsClosed)
+				if (rdr == null || rdr.IsClosed)
 					con.Close();
 			
 			return retValue;
@@ -444,7 +444,7 @@ namespace Midelor.Shared
 			}
 			
 			if (!keepOpen)
-				if (rdr != null && rdr.IsClosed)
+				if (rdr == null || rdr.IsClosed)
 					con.Close();
 			
 			return retValue;
