@@ -544,7 +544,7 @@ namespace Midelor.Shared
             try
             {
                 XmlSerializer schemeSerializer = new XmlSerializer(typeof(PricingScheme));
-                using (FileStream fsOEMPricing = new FileStream(priceFileName, FileMode.Open))
+                using (FileStream fsOEMPricing = new FileStream(priceFileName, FileMode.Open, FileAccess.Read))
                 {
                     PricingScheme newScheme = (PricingScheme)schemeSerializer.Deserialize(fsOEMPricing);
                     if (newScheme.Belts.Count > 0)
