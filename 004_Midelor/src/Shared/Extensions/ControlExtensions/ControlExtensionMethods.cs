@@ -23,9 +23,9 @@ namespace Midelor.Shared.Extensions.ControlExtensions
 
                 // The step count is the largest per-channel difference. For example, going from
                 // (255,0,0) to (255,200,0) gives 200 steps, and 500/200 gives t = 2 ms. Identical
-                // colours make this 0 and the division throws.
+                // colours make this 0, so the whole waitTime is used as a single step.
                 int totChng = Math.Max(Math.Abs(oldColor.R - flashColor.R), Math.Max(Math.Abs(oldColor.G - flashColor.G), Math.Abs(oldColor.B - flashColor.B)));
-                int t = waitTime / totChng;
+                int t = totChng == 0 ? waitTime : waitTime / totChng;
 
                 Thread thrd = new Thread(() =>
                 {
@@ -46,6 +46,8 @@ namespace Midelor.Shared.Extensions.ControlExtensions
 
                         // UI updates are marshalled through Invoke because the loop runs off the
                         // UI thread.
+                        try
+                        {
                         if (R != oldColor.R || G != oldColor.G || B != oldColor.B)
                             ctrl.Invoke(new Action(() =>
                                 {
@@ -56,6 +58,15 @@ namespace Midelor.Shared.Extensions.ControlExtensions
                                 {
                                     ctrl.BackColor = oldColor;
                                 }));
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                            return;
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            return;
+                        }
 
                         Thread.Sleep(t);
                     }
