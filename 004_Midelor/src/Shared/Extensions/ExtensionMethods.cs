@@ -424,8 +424,8 @@ namespace Midelor.Shared.Extensions
         }
 
         /// <summary>
-        /// Consumes the whole element. As with GetAttributeAsType, errors are swallowed, and a
-        /// failure with a value type throws when null is cast.
+        /// Consumes the whole element. Unlike GetAttributeAsType, errors are not swallowed; the
+        /// original exception reaches the caller.
         /// </summary>
         public static T ReadElementContentAsType<T>(this XmlReader r, string elementName = null, string nsURI = null)
         {
@@ -465,7 +465,7 @@ namespace Midelor.Shared.Extensions
                 }
             }
             catch (Exception)
-            { }
+            { throw; }
 
             return (T)retVal;
         }
