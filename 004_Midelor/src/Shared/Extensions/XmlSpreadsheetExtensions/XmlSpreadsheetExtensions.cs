@@ -81,7 +81,8 @@ namespace Midelor.Shared.Extensions.XmlSpreadsheetExtensions
                         if (rowCount == 0)
                         {
                             for (int i = 0; i < rData.Length; i++)
-                                dt.Columns[i].DataType = rData[i].GetType();
+                                if (rData[i] != DBNull.Value)
+                                    dt.Columns[i].DataType = rData[i].GetType();
                             rowCount++;
                         }
 
@@ -123,7 +124,7 @@ namespace Midelor.Shared.Extensions.XmlSpreadsheetExtensions
                     string value = xr.ReadElementContentAsString();
 
                     if (dataType == "Number")
-                        dataValue = double.Parse(value);
+                        dataValue = value.Length == 0 ? (object)DBNull.Value : double.Parse(value);
                     else if (dataType == "DateTime")
                         dataValue = DateTime.Parse(value);
                     else if (dataType == "Boolean")
