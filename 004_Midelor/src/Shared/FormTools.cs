@@ -673,6 +673,7 @@ namespace Midelor.Shared
 				// the current client area. Its right edge sits 10 pixels in from the form's outer
 				// width.
 				btnOK.Location = new Point(frm.Width - btnOK.Width - 10, frm.ClientSize.Height);
+				frm.ClientSize = new Size(frm.ClientSize.Width, btnOK.Bottom + 10);
 				btnOK.Text = SharedResources.OK;
 				btnOK.Name = "btnOK";
 				frm.Controls.Add(btnOK);
@@ -772,6 +773,10 @@ namespace Midelor.Shared
 				// A factor of 1.3 asks ColorHelper for a brighter version of the source color for
 				// enabled text fields.
 				scheme.BackColor = ColorHelper.ModifyBrightness(sourceColor, 1.3);    // Lighten the color a bit
+			}
+			else
+			{
+				scheme.BackColor = sourceColor;
 			}
 
 			// Disabled controls take the unmodified source color, so they blend into the source
@@ -920,8 +925,10 @@ namespace Midelor.Shared
 		{
 			// A new Bitmap copy is made for every sampled pixel, so one average builds six copies
 			// of the image.
-			Bitmap bitmap = new Bitmap(image);
-			return bitmap.GetPixel(xLoc, yLoc);
+			using (Bitmap bitmap = new Bitmap(image))
+			{
+				return bitmap.GetPixel(xLoc, yLoc);
+			}
 		}
 
 
