@@ -83,7 +83,8 @@ namespace DFPro.Tests.Controls
 			pmc.HideValue(ProductMarkets.Texrope);
 			System.Collections.Generic.List<Nation> nations = NationList.Nations;
 			// As Program.InitializeCountries fills it from the catalogue.
-			NationList.Nations = new[] { new Nation("US", "United States", "United States", "North America"), new Nation("DE", "Germany", "Deutschland", "Europe") }
+			// Niger comes first, and its name is part of Nigeria's entry.
+			NationList.Nations = new[] { new Nation("US", "United States", "United States", "North America"), new Nation("NE", "Niger", "Niger", "Europe"), new Nation("NG", "Nigeria", "Nigeria", "Europe") }
 				.Select(n => { n.StateList = new System.Collections.Generic.List<State>(); return n; }).ToList();
 			try
 			{
@@ -97,11 +98,10 @@ namespace DFPro.Tests.Controls
 					Assert.Equal(1, market.Items.Count);
 					Assert.True(market.Items.Contains((int)ProductMarkets.NorthAmerica) && market.Items.Contains("North America"));
 					ComboBox country = Get<ComboBox>(f, "cboCountry");
-					country.SelectedIndex = 1 - country.SelectedIndex;
-					string chosen = (string)country.SelectedItem;
+					country.SelectedItem = country.Items.Cast<string>().Single(c => c.StartsWith("Nigeria"));
 					Get<Button>(f, "cmdSave").PerformClick();
 					Assert.Equal(DialogResult.OK, f.DialogResult);
-					Assert.Equal(NationList.FindNationBoth(chosen).EnglishName, u.ContactInfo.Country.EnglishName);
+					Assert.Equal("NG", u.ContactInfo.Country.CountryCode);
 				}
 			}
 			finally { pmc.ClearFilter(); NationList.Nations = nations; }

@@ -35,7 +35,9 @@ namespace Midelor.Shared.Region
 
 		public Nation( Nation n )
 			: this( n.CountryCode, n.englishName, n.nativeName, n.Market )
-		{ }
+		{
+			StateList = n.StateList == null ? null : n.StateList.ConvertAll( s => s == null ? null : s.Clone() );
+		}
 
 		public override string ToString()
 		{
@@ -167,19 +169,7 @@ namespace Midelor.Shared.Region
 
 			unchecked
 			{
-				hash = (HashingMultiplier * hash) + Market.GetHashCode();
 				hash = (HashingMultiplier * hash) + CountryCode.GetHashCode();
-				hash = (HashingMultiplier * hash) + englishName.GetHashCode();
-				hash = (HashingMultiplier * hash) + nativeName.GetHashCode();
-				if ( GetRegionInfo() != null )
-				{
-					hash = (HashingMultiplier * hash) + GetRegionInfo().GetHashCode();
-				}
-				else
-				{
-					hash = (HashingMultiplier * hash);
-				}
-				hash = (HashingMultiplier * hash) + (validRegion ? 1 : 0);
 			}
 			return hash;
 		}
@@ -307,7 +297,10 @@ namespace Midelor.Shared.Region
 
 				cbx.Items.Add( cname );
 				if ( n.CountryCode == initialcountrycode )
+				{
 					csel = cname;
+					nia = n;
+				}
 			}
 
 			cbx.SelectedItem = csel;
@@ -379,7 +372,7 @@ namespace Midelor.Shared.Region
 				return nat;
 			foreach ( Nation n in Nations )
 			{
-				if ( displayname.Contains( n.DisplayName ) )
+				if ( displayname.StartsWith( n.EnglishName ) && displayname.Substring( n.EnglishName.Length ).Trim() == n.DisplayName )
 				{
 					nat = n;
 					break;
