@@ -193,7 +193,7 @@ namespace Midelor.Shared
 		
 		public void TransformAndSaveToFile (string filename)
 		{
-			TransformAndSaveToFile(filename, FileMode.Truncate);
+			TransformAndSaveToFile(filename, FileMode.Create);
 		}
 		
 		public void TransformAndSaveToFile (string filename, FileMode fmode)
