@@ -609,56 +609,56 @@ namespace Midelor.Shared
         {
             XmlNode node;
 
-            // FindFirstNode searches the whole document of xnode with "//", not just xnode's
-            // subtree. If several schemes sit in one document, the first match anywhere is used.
-            node = XmlHelper.FindFirstNode(xnode, "CurrentLengthUnits");
+            // Each search is limited to xnode's own subtree, so a scheme that shares a document
+            // with other schemes reads only its own values.
+            node = xnode.SelectSingleNode(".//CurrentLengthUnits");
             // Text that cannot be parsed gives default(T), which is the enum's zero value, or 0
             // for precision.
             _lUnits = (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<LengthUnitType>(node) : _lUnits;
 
-            node = XmlHelper.FindFirstNode(xnode, "LengthPrecisionDec");
+            node = xnode.SelectSingleNode(".//LengthPrecisionDec");
             SetPrecision(UnitPrecisionType.length, (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<int>(node) : _lDecimals);
 
-            node = XmlHelper.FindFirstNode(xnode, "CurrentForceUnits");
+            node = xnode.SelectSingleNode(".//CurrentForceUnits");
             _fUnits = (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<ForceUnitType>(node) : _fUnits;
 
-            node = XmlHelper.FindFirstNode(xnode, "ForcePrecisionDec");
+            node = xnode.SelectSingleNode(".//ForcePrecisionDec");
             SetPrecision(UnitPrecisionType.force, (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<int>(node) : _fDecimals);
 
-            node = XmlHelper.FindFirstNode(xnode, "CurrentPowerUnits");
+            node = xnode.SelectSingleNode(".//CurrentPowerUnits");
             _pUnits = (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<PowerUnitType>(node) : _pUnits;
 
-            node = XmlHelper.FindFirstNode(xnode, "PowerPrecisionDec");
+            node = xnode.SelectSingleNode(".//PowerPrecisionDec");
             SetPrecision(UnitPrecisionType.power, (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<int>(node) : _pDecimals);
 
-            node = XmlHelper.FindFirstNode(xnode, "CurrentTorqueUnits");
+            node = xnode.SelectSingleNode(".//CurrentTorqueUnits");
             _tUnits = (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<TorqueUnitType>(node) : _tUnits;
 
-            node = XmlHelper.FindFirstNode(xnode, "TorquePrecisionDec");
+            node = xnode.SelectSingleNode(".//TorquePrecisionDec");
             SetPrecision(UnitPrecisionType.torque, (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<int>(node) : _tDecimals);
 
-            node = XmlHelper.FindFirstNode(xnode, "CurrentPressureUnits");
+            node = xnode.SelectSingleNode(".//CurrentPressureUnits");
             _psUnits = (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<PressureUnitType>(node) : _psUnits;
 
-            node = XmlHelper.FindFirstNode(xnode, "PressurePrecisionDec");
+            node = xnode.SelectSingleNode(".//PressurePrecisionDec");
             SetPrecision(UnitPrecisionType.pressure, (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<int>(node) : _psDecimals);
 
-            node = XmlHelper.FindFirstNode(xnode, "CurrentTemperatureUnits");
+            node = xnode.SelectSingleNode(".//CurrentTemperatureUnits");
             _tmpUnits = (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<TemperatureUnitType>(node) : _tmpUnits;
 
-            node = XmlHelper.FindFirstNode(xnode, "TemperaturePrecisionDec");
+            node = xnode.SelectSingleNode(".//TemperaturePrecisionDec");
             SetPrecision(UnitPrecisionType.temperature, (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<int>(node) : _tmpDecimals);
 
-            node = XmlHelper.FindFirstNode(xnode, "CurrentDensityUnits");
+            node = xnode.SelectSingleNode(".//CurrentDensityUnits");
             _dUnits = (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<DensityUnitType>(node) : _dUnits;
 
-            node = XmlHelper.FindFirstNode(xnode, "DensityPrecisionDec");
+            node = xnode.SelectSingleNode(".//DensityPrecisionDec");
             SetPrecision(UnitPrecisionType.density, (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<int>(node) : _dDecimals);
 
-            node = XmlHelper.FindFirstNode(xnode, "DeflectionDistanceUnits");
+            node = xnode.SelectSingleNode(".//DeflectionDistanceUnits");
             _deflUnits = (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<LengthUnitType>(node) : _deflUnits;
 
-            node = XmlHelper.FindFirstNode(xnode, "DeflectionForceUnits");
+            node = xnode.SelectSingleNode(".//DeflectionForceUnits");
             _deflForceUnits = (node.IsNotNull()) ? XmlHelper.DeserializeNodeValue<ForceUnitType>(node) : _deflForceUnits;
         }
         #endregion
