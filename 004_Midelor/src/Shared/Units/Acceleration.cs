@@ -350,11 +350,11 @@ namespace Midelor.Shared.Units
 		/// <returns>True if <see paramref="lhs"/> is equal to <see paramref="rhs"/>.</returns>
 		public static bool operator ==(Acceleration lhs, Acceleration rhs)
 		{
-			// Object.Equals handles both-null and same-reference cases. If only lhs is null, it
-			// falls through to lhs.Equals and throws.
+			// Object.Equals handles both-null and same-reference cases. If only lhs is null, the
+			// result is false.
 			if (Object.Equals(lhs, rhs))
 				return true;
-			return lhs.Equals(rhs);
+			return !Object.ReferenceEquals(lhs, null) && lhs.Equals(rhs);
 		}
 
 		/// <summary>
