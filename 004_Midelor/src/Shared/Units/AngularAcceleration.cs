@@ -330,11 +330,11 @@ namespace Midelor.Shared.Units
 		/// <returns>True if <see paramref="lhs"/> is equal to <see paramref="rhs"/>.</returns>
 		public static bool operator ==(AngularAcceleration lhs, AngularAcceleration rhs)
 		{
-			// Handles both-null and same-reference cases; a null lhs with a non-null rhs throws in
-			// lhs.Equals.
+			// Handles both-null and same-reference cases; a null lhs with a non-null rhs gives
+			// false.
 			if (Object.Equals(lhs, rhs))
 				return true;
-			return lhs.Equals(rhs);
+			return !Object.ReferenceEquals(lhs, null) && lhs.Equals(rhs);
 		}
 
 		/// <summary>
