@@ -4,15 +4,15 @@ namespace Midelor.Shared.Units
 {
 	/// <summary>
 	/// The constants convert out of RadPerSecSq, so inputs are divided by them and outputs
-	/// multiplied. For example, 60 DegPerMinSq ÷ 3437.75 × 9.5493 ≈ 0.1667 RevPerMinSq.
+	/// multiplied. For example, 60 DegPerMinSq ÷ 206264.8 × 572.96 ≈ 0.1667 RevPerMinSq.
 	/// </summary>
 	public static class AngularAccelerationConverter
 	{
 		public const double radpsSqToDpsSq = 180 / Math.PI;
 		public const double radpsSqToRevpsSq = 1.0 / (2 * Math.PI);
-		public const double radpsSqToRadpmSq = 60;
-		public const double radpsSqToDpmSq = 3437.7467707849396;
-		public const double radpsSqToRevpmSq = 9.549296585513721;
+		public const double radpsSqToRadpmSq = 3600;
+		public const double radpsSqToDpmSq = 3600 * 180 / Math.PI;
+		public const double radpsSqToRevpmSq = 3600 / (2 * Math.PI);
 
 		public static double Convert(AngularAcceleration accel, AngularAccelerationUnitType outputUnits)
 		{
