@@ -13,7 +13,7 @@ namespace Midelor.Shared.Units
 		public const double radpsToRpm = 9.549296585513721;
 		public const double radpsToRps = 0.15915494309189535;
 		public const double radpsToradpm = 60.0;
-		public const double radpsToArcminutespeed = 0.016666666666666666;
+		public const double radpsToArcminutespeed = 3437.7467707849396;
 		public const double radpsToDps = 57.29577951308232;
 		public const double radpsToDpm = 3437.7467707849396;
 		
