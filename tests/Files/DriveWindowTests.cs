@@ -164,6 +164,9 @@ namespace DFPro.Tests.Files
 				Assert.Equal(4, w.Form.survey.DriveList.Count);
 				Assert.Same(w.Form.survey.DriveList[3], w.Form.driveMgr.DriveProblem);
 				Assert.Same(w.Form.driveMgr, motor());
+				// The copy's pulley sizes are its own.
+				w.Form.driveMgr.DRSize.Dia.Value = 7.5;
+				Assert.NotEqual(7.5, w.Form.survey.DriveList[2].DRSize.Dia.Value);
 				using (DriveWindow.Answer("Yes"))
 				using (DriveWindow.Answer("OK"))
 					w.Call("menuDeleteDrive_Click");

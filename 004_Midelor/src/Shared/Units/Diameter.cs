@@ -78,13 +78,13 @@ namespace Midelor.Shared.Units
 		}
 		public Diameter(Length diameter, DiameterType type)
 		{
-			DiaType = type;
 			myDia = diameter;
+			DiaType = type;
 			myDia.ModifiedChanged += new EventHandler(ChildModified);
 			mybModified = false;
 		}
 		public Diameter(Diameter src)
-			: this(src.Dia, src.Teeth, src.DiaType)
+			: this(new Length(src.Dia), src.Teeth, src.DiaType)
 		{
 
 		}
