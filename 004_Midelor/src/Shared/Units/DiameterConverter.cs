@@ -43,15 +43,14 @@ namespace Midelor.Shared.Units
                         }
                         break;
 
-                    // Datum and teeth output both return the raw tooth count here. Note that it
-                    // still passes through the inch conversion at the end.
+                    // Datum output takes the pitch diameter; teeth output returns the raw tooth
+                    // count without any unit conversion.
                     case DiameterType.datum:
-                        num2 = src.Teeth;
+                        num2 = num;
                         break;
 
                     case DiameterType.teeth:
-                        num2 = src.Teeth;
-                        break;
+                        return src.Teeth;
 
                     default:
                         throw new ArgumentException("Invalid diameter type (" + ((int) outputType).ToString() + ") passed to DiameterConverter.ConvertTo");
@@ -62,6 +61,10 @@ namespace Midelor.Shared.Units
                 // Any non-teeth input is first reduced to a datum diameter in inches, then the
                 // standard offsets are added back for the requested type.
                 num3 = DDInInches(src, belt);
+                if ((src.DiaType != DiameterType.datum) && (belt.BeltPitch != null) && (belt.BeltPitch.ConvertTo(LengthUnitType.inch) > 0.0))
+                {
+                    num3 = (num3 * belt.BeltPitch.ConvertTo(LengthUnitType.inch)) / 3.1415926535897931;
+                }
                 num2 = num3;
                 switch (outputType)
                 {
