@@ -235,7 +235,11 @@ namespace Midelor.Shared.Units
             {
                 return true;
             }
-            // A null left operand with a non-null right throws NullReferenceException.
+            // A null left operand with a non-null right compares as not equal.
+            if (System.Object.ReferenceEquals(lhs, null))
+            {
+                return false;
+            }
             return lhs.Equals(rhs);
         }
         public static bool operator !=(Force lhs, Force rhs)
