@@ -188,13 +188,17 @@ namespace Midelor.Shared.Units
         #endregion
         #region operators
         /// <summary>
-        /// As with Force, a null left operand with a non-null right throws.
+        /// A null left operand with a non-null right compares as not equal.
         /// </summary>
         public static bool operator ==(Inertia lhs, Inertia rhs)
         {
             if (System.Object.ReferenceEquals(lhs, rhs))
             {
                 return true;
+            }
+            if (System.Object.ReferenceEquals(lhs, null))
+            {
+                return false;
             }
             return lhs.Equals(rhs);
         }
