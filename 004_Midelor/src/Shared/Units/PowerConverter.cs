@@ -41,9 +41,9 @@ namespace Midelor.Shared.Units
                     factor /= PowerConverter.hpToPs;
                     break;
                 case PowerUnitType.W:
-                    // Dividing by hp-per-W (0.0007457) gives hp per watt, so 745.7 W corresponds
-                    // to a factor of 1 hp.
-                    factor /= PowerConverter.hpToKw / 1000.0;
+                    // Dividing by W-per-hp (745.7) gives hp per watt, so 745.7 W corresponds
+                    // to 1 hp.
+                    factor /= PowerConverter.hpToKw * 1000.0;
                     break;
 
                 default:
