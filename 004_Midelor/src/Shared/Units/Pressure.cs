@@ -283,7 +283,7 @@ namespace Midelor.Shared.Units
         {
             if (Object.ReferenceEquals(lhs, rhs))
                 return true;
-            return (lhs.Equals(rhs));
+            return (!Object.ReferenceEquals(lhs, null) && lhs.Equals(rhs));
         }
         public static bool operator !=(Pressure lhs, Pressure rhs)
         {
