@@ -325,6 +325,8 @@ namespace Midelor.Shared.Units
         {
             if (Object.ReferenceEquals(lhs, rhs))
                 return true;
+            if ((object)lhs == null)
+                return false;
             return (lhs.Equals(rhs));
         }
         public static bool operator !=(Temperature lhs, Temperature rhs)
