@@ -4,7 +4,7 @@ namespace Midelor.Shared.Units
 {
     public static class TemperatureConverter
     {
-        public const double cToF = 33.8;
+        public const double cToF = 1.8;
 
         public static double Convert(Temperature temperature, TemperatureUnitType outputUnits)
         {
