@@ -350,7 +350,9 @@ namespace Midelor.Shared.Units
 			if (Object.ReferenceEquals(lhs, rhs))
 				return true;
 			// Two nulls are equal through the reference check; a null left operand with a non-null
-			// right throws.
+			// right is not equal.
+			if (Object.ReferenceEquals(lhs, null))
+				return false;
 			return lhs.Equals(rhs);
 		}
 		public static bool operator !=(Torque lhs, Torque rhs)
