@@ -364,7 +364,9 @@ namespace Midelor.Shared.Units
 		{
 			if (Object.ReferenceEquals(lhs, rhs))
 				return true;
-			// A null left operand with a non-null right throws; two nulls compare equal.
+			// A null left operand with a non-null right compares unequal; two nulls compare equal.
+			if ((object)lhs == null)
+				return false;
 			return lhs.Equals(rhs);
 		}
 		public static bool operator !=(TorsionalStiffness lhs, TorsionalStiffness rhs)
