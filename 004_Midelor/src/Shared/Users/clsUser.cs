@@ -150,7 +150,7 @@ namespace Midelor.Shared.Users
         {
             get
             {
-                bool status = true;
+                bool status = false;
 
                 if ((contactInfo.Country.CountryCode.ToUpper().Equals("US")) ||
                     (contactInfo.Country.CountryCode.ToUpper().Equals("MX")) ||
@@ -203,7 +203,8 @@ namespace Midelor.Shared.Users
             currentUser = user.currentUser;
             contactInfo = user.contactInfo.Clone();
             isRegistered = user.isRegistered;
-            proxyInfo = user.proxyInfo.Clone();
+            isUserBanned = user.isUserBanned;
+            proxyInfo = Util.IsNotNull(user.proxyInfo) ? user.proxyInfo.Clone() : null;
             recentFiles = user.recentFiles.Clone();
         }
 
