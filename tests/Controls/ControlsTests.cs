@@ -73,6 +73,12 @@ namespace DFPro.Tests.Controls
 				Get<Button>(f, "cmdSelectUser").PerformClick();
 				Assert.Equal("Bob", users.CurrentUser.UserID);
 			}
+			// Removing a user listed above them keeps the default and the current user.
+			users.Add(User("Cy"));
+			users.SetDefault(users.Item(2));
+			users.Remove(0);
+			Assert.Equal("Cy", users.DefaultUser.UserID);
+			Assert.Equal("Bob", users.CurrentUser.UserID);
 		}
 
 		[Fact]

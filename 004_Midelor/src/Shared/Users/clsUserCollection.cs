@@ -148,8 +148,7 @@ namespace Midelor.Shared.Users
         {
             get
             {
-                // Checks the bounds because Remove does not shift or reset the stored indexes, so
-                // an index can point past the end after a removal.
+                // Checks the bounds so that an index pointing past the end is never used.
                 if(CurrentIndex >= 0 && List.Count > CurrentIndex)
                     return (clsUser)List[CurrentIndex];
                 return null;
@@ -197,6 +196,14 @@ namespace Midelor.Shared.Users
             if(index < Count && index >= 0)
             {
                 List.RemoveAt(index);
+                if(idxDefault == index)
+                    idxDefault = -1;
+                else if(idxDefault > index)
+                    idxDefault--;
+                if(idxCurrent == index)
+                    idxCurrent = -1;
+                else if(idxCurrent > index)
+                    idxCurrent--;
                 // Adding does not set the flag, but removing does; Modified also becomes true when
                 // any user reports itself changed.
                 modified = true;
