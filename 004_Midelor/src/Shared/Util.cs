@@ -374,14 +374,14 @@ namespace Midelor.Shared
                 if (includeBuild && ver.Build > -1)
                 {
                     string BuildStr = ver.Build.ToString();
-                    buildDigits = Math.Min(buildDigits, BuildStr.Length);
+                    int bDigits = Math.Min(buildDigits, BuildStr.Length);
                     // Build digits are cut, not rounded: build 12345 with 4 digits gives "1234".
-                    verStr = verStr + "." + BuildStr.Substring(0, buildDigits);
-                    if (includeRevision)
+                    verStr = verStr + "." + BuildStr.Substring(0, bDigits);
+                    if (includeRevision && ver.Revision > -1)
                     {
                         string revisionStr = ver.Revision.ToString();
-                        revisionDigits = Math.Min(revisionDigits, revisionStr.Length);
-                        verStr = verStr + "." + revisionStr.Substring(0, revisionDigits);
+                        int rDigits = Math.Min(revisionDigits, revisionStr.Length);
+                        verStr = verStr + "." + revisionStr.Substring(0, rDigits);
                     }
                 }
                 verStrings.Add(verStr);
