@@ -109,7 +109,7 @@ public static class XmlHelper
                     n = node;
                 }
             }
-            else if (node.HasChildNodes)
+            if (n == null && node.HasChildNodes)
             {
                 foreach (var cn in node.ChildNodes)
                 {
