@@ -213,7 +213,7 @@ namespace Midelor.WWDFService
 					dMaxWidth[0] = 1200.0;
 					dMaxWidth[1] = 1200.0;
 					dMaxWidth[2] = 970.0;
-					dMaxWidth[3] = 9700.0;
+					dMaxWidth[3] = 970.0;
 					dMaxWidth[4] = 600.0;
 					dMaxWidth[5] = 0.0;
 				}
@@ -274,7 +274,7 @@ namespace Midelor.WWDFService
 				// with a "None".
 				if ((drSoln.sSelectedDNPulley == "None") && (drSoln.sSelectedDRPulley == "None"))
 					Midelor.DataMgmt.Util.SetFlag(ref uiDriveProblemFlags, (int)Defines.dbbPulleyFaceWidthAndFlanges);
-				else if (drSoln.sSelectedDRPulley != "None")
+				else if (drSoln.sSelectedDNPulley == "None")
 				{
 					if (Util.NearEquals(drSoln.CatalogHeaderRowBySelectedDRPulley.PulleysTableRow.dWidth, drSoln.dBeltWidth))
 					{
@@ -282,7 +282,7 @@ namespace Midelor.WWDFService
 							Midelor.DataMgmt.Util.SetFlag(ref uiDriveProblemFlags, (int)Defines.dbbPulleyFaceWidthAndFlanges);
 					}
 				}
-				else if (drSoln.sSelectedDNPulley != "None")
+				else if (drSoln.sSelectedDRPulley == "None")
 				{
 					if (Util.NearEquals(drSoln.CatalogHeaderRowBySelectedDNPulley.PulleysTableRow.dWidth, drSoln.dBeltWidth))
 					{
@@ -428,9 +428,9 @@ namespace Midelor.WWDFService
 					Midelor.DataMgmt.Util.SetFlag(ref uiDriveNotes, (int)Defines.drbNCMatchedBeltsRequired);
 				if (dfpl.BeltEngFile.EngData.Constants[GenConst.P_Micro_V] != 0 && drSoln.CatalogHeaderRowBySelectedBeltOne.BeltsTableRow.iNumberOfStrands > 1)
 					Midelor.DataMgmt.Util.SetFlag(ref uiDriveNotes, (int)Defines.drbNCMicroVMultiPiece);
-				else if (drSoln.CatalogHeaderRowBySelectedBelt2.sPartNumber.ToUpper() != "NONE")
+				else if (dfpl.BeltEngFile.EngData.Constants[GenConst.P_Micro_V] != 0 && drSoln.CatalogHeaderRowBySelectedBelt2.sPartNumber.ToUpper() != "NONE")
 				{
-					if (drSoln.CatalogHeaderRowBySelectedBelt2.BeltsTableRow.iNumberOfStrands == 1)
+					if (drSoln.CatalogHeaderRowBySelectedBelt2.BeltsTableRow.iNumberOfStrands > 1)
 						Midelor.DataMgmt.Util.SetFlag(ref uiDriveNotes, (int)Defines.drbNCMicroVMultiPiece);
 				}
 
