@@ -314,10 +314,10 @@ namespace Midelor.WWDFService
             }
             if (Util.TestFlag(drProblem.uiProblemFlags, CIF.QUESTION_STEEL_REINF_BELT_PENDING | CIF.QUESTION_STEEL_REINF_BELT_CLOSED))
             {
-                // This steel-reinforced speed limit is 15500 / sqrt(OD * top width), and it always
-                // uses the driver OD, even on the driven side. When the pulley was not found,
+                // This steel-reinforced speed limit is 15500 / sqrt(OD * top width), using the OD
+                // of the side being checked. When the pulley was not found,
                 // dMaxTopWidth comes from the blank row.
-                dcenter = 15500 / Math.Sqrt(drSoln.dDRodia * pulley.dMaxTopWidth);
+                dcenter = 15500 / Math.Sqrt(dspeed * pulley.dMaxTopWidth);
                 if(ddmmwd > dcenter)
                     Util.SetFlag(ref puiprob, PRo.SOLN_PROBLEM_SR_BELT);
             }
