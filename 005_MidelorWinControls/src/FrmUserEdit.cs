@@ -23,6 +23,7 @@ namespace Midelor.WinControls
         public clsUser Usr;
 
         private bool isExistingUser;
+        private string lookedUpEmail;
         private bool bNoModifyPrices;
 
         private PricingSchemeCollection schemeCollection;
@@ -278,7 +279,8 @@ namespace Midelor.WinControls
             cboState.Enabled = enabled;
 
             txtEnergyUsage.Enabled = enabled;
-            cboMultiplierTable.Enabled = enabled;
+            cboMultiplierTable.Enabled = enabled && cboMultiplierTable.Items.Count > 0 &&
+                cboMultiplierTable.Items[0].ToString() == SharedResources.None;
 
             txtCustomerNum.Enabled = enabled;
 
@@ -476,13 +478,14 @@ namespace Midelor.WinControls
         }
 
         /// <summary>
-        /// The lookup runs only for new users. Usr is replaced by userInfo whether or not the
+        /// The lookup runs only for new users, once for each address typed. Usr is replaced by userInfo whether or not the
         /// address matched, and InitializeControls then enables the fields that Load left disabled.
         /// </summary>
         private void txtEmailAddress_Leave(object sender, EventArgs e)
         {
-            if (!isExistingUser)
+            if (!isExistingUser && txtEmailAddress.Text.ToLower() != lookedUpEmail)
             {
+                lookedUpEmail = txtEmailAddress.Text.ToLower();
                 Updater Update = new Updater();
                 clsUser userInfo = new clsUser();
                 userInfo.ContactInfo.RegistrationEmailAddress = txtEmailAddress.Text.ToLower();

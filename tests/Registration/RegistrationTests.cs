@@ -195,11 +195,16 @@ namespace DFPro.Tests.Registration
 						f.Show();
 						Assert.False(Get<TextBox>(f, "txtFirstName").Enabled);
 						Get<TextBox>(f, "txtEmailAddress").Text = email;
-						f.GetType().GetMethod("txtEmailAddress_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
+						Action leave = () => f.GetType().GetMethod("txtEmailAddress_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
+						leave();
 						Assert.True(Get<TextBox>(f, "txtFirstName").Enabled);
 						Assert.Equal(email, f.Usr.ContactInfo.RegistrationEmailAddress, ignoreCase: true);
 						Assert.Equal(email.StartsWith("Ann") ? "Ann" : "", f.Usr.ContactInfo.FirstName);
 						Assert.Equal(email.StartsWith("Ann") ? "Acme" : "", Get<TextBox>(f, "txtCompany").Text);
+						// Leaving the box again with the same address keeps what was typed since.
+						Get<TextBox>(f, "txtFirstName").Text = "Zed";
+						leave();
+						Assert.Equal("Zed", Get<TextBox>(f, "txtFirstName").Text);
 					}
 			}
 			finally { NationList.Nations = nations; }
