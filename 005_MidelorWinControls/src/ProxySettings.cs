@@ -55,6 +55,7 @@ namespace Midelor.WinControls
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            this.FormClosing += new FormClosingEventHandler(this.ProxySettings_FormClosing);
             this.Text = SharedResources.Proxy_ConnectionSettings;
             this.grpProxyCredentials.Text = SharedResources.Proxy_ProxyCredentials;
             this.grpProxyServer.Text = SharedResources.Proxy_ProxyServer;
@@ -120,6 +121,16 @@ namespace Midelor.WinControls
             pInfo.RememberProxy = tempRememberSettings;
             DialogResult = DialogResult.Cancel;
             Close();
+        }
+
+        private void ProxySettings_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Any close other than OK keeps the values the dialog opened with.
+            if (DialogResult != DialogResult.OK)
+            {
+                pInfo.UseProxy = tempUseProxy;
+                pInfo.RememberProxy = tempRememberSettings;
+            }
         }
 
         private void cmdOK_Click(object sender, EventArgs e)
