@@ -101,7 +101,7 @@ namespace Midelor.WinControls
             FillMode mode = System.Drawing.Drawing2D.FillMode.Alternate,
             bool scale = false)
         {
-            var gp = new GraphicsPath();
+            var gp = new GraphicsPath(mode);
             gp.AddPolygon(points);
             DrawPath(gp, p, fill, alpha, scale);
             gp.Dispose();
