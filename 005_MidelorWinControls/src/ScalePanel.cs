@@ -640,19 +640,22 @@ namespace Midelor.WinControls
             _bufContextBackup.MaximumBuffer = new Size(this.Width + 1, this.Height + 1);
 
             // temporarily transfer the displayed information
-            BufferedGraphics tmpBG = _bufContext.Allocate(this.CreateGraphics(), new Rectangle(0, 0,
+            Graphics targetG = this.CreateGraphics();
+            BufferedGraphics tmpBG = _bufContext.Allocate(targetG, new Rectangle(0, 0,
                 this.Width, this.Height));
-            BufferedGraphics tmpBGBackup = _bufContextBackup.Allocate(this.CreateGraphics(), new Rectangle(0, 0,
+            BufferedGraphics tmpBGBackup = _bufContextBackup.Allocate(targetG, new Rectangle(0, 0,
                 this.Width, this.Height));
             // The old contents are copied through temporary buffers so that the last frame and any
             // pending drawing survive the resize. Content outside the new size is cut off.
             _bufGraphics.Render(tmpBG.Graphics);
             _bufBackup.Render(tmpBGBackup.Graphics);
+            _bufGraphics.Dispose();
+            _bufBackup.Dispose();
 
             // We create new buffers to save the new window
-            _bufGraphics = _bufContext.Allocate(this.CreateGraphics(), new Rectangle(0, 0,
+            _bufGraphics = _bufContext.Allocate(targetG, new Rectangle(0, 0,
                 this.Width, this.Height));
-            _bufBackup = _bufContext.Allocate(this.CreateGraphics(), new Rectangle(0, 0,
+            _bufBackup = _bufContext.Allocate(targetG, new Rectangle(0, 0,
                 this.Width, this.Height));
             _bufGraphics.Graphics.Clear(this.BackColor);
             _bufBackup.Graphics.Clear(this.BackColor);
@@ -662,6 +665,9 @@ namespace Midelor.WinControls
             tmpBGBackup.Render(_bufBackup.Graphics);
 
             // dont need temp variables anymore
+            tmpBG.Dispose();
+            tmpBGBackup.Dispose();
+            targetG.Dispose();
             tmpBG = null;
             tmpBGBackup = null;
 
