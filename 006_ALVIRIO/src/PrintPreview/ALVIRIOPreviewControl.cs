@@ -71,7 +71,7 @@ namespace ALVIRIO.PrintPreview
             MethodInfo setPosNoInvalidate = previewControlType.GetMethod("SetPositionNoInvalidate", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.ExactBinding);
 
             // Calculate the number of lines to scroll
-            double DeltaInLines = Math.Abs(direction) / SystemInformation.MouseWheelScrollDelta;
+            double DeltaInLines = Math.Abs(direction) / (double)SystemInformation.MouseWheelScrollDelta;
 
             // One notch at zoom 1 with 3 lines per notch scrolls 12 * 1 * 3 = 36 pixels.
             DeltaInLines = DeltaInLines * (DEFAULTLINE_PIXELWIDTH * this.Zoom * SystemInformation.MouseWheelScrollLines);
