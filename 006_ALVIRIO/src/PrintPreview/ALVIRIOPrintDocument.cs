@@ -213,6 +213,11 @@ namespace ALVIRIO.PrintPreview
                 szTxt.Width = szTxt.Width * 100;
                 szTxt.Height = szTxt.Height * 100;
             }
+            if (pageUnit == PageUnits.Twip)
+            {
+                szTxt.Width = szTxt.Width * 20;
+                szTxt.Height = szTxt.Height * 20;
+            }
             return szTxt;
         }
 
@@ -239,9 +244,9 @@ namespace ALVIRIO.PrintPreview
                 case PageUnits.HundredthsOfMillimeter:
                     return GraphicsUnit.Millimeter;
 
-                // Twip is mapped to Pixel, so results for Twip come back in pixels, not twips.
+                // Twip is mapped to Point, and MeasureString scales points to twips (20 per point).
                 case PageUnits.Twip:
-                    return GraphicsUnit.Pixel;
+                    return GraphicsUnit.Point;
 
                 case PageUnits.Point:
                     return GraphicsUnit.Point;
