@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.Serialization;
 
 /*
  * Project:     ALVIRIO.Print
@@ -22,7 +23,11 @@ namespace ALVIRIO.PrintPreview
         private float     miY;
         private float     miWidth;
         private float     miHeight;
+        [NonSerialized]
         private Pen mPen;
+        private float     mfPenWidth;
+        private Color     mcPenColor;
+        private System.Drawing.Drawing2D.DashStyle mPenDashStyle;
         private bool      mbFill;
         private Color     mcFillColor;
       //
@@ -177,6 +182,21 @@ namespace ALVIRIO.PrintPreview
             return new ObjectEllipse(this);
         }
 
+        [OnSerializing]
+        private void OnSerializingPen(StreamingContext context)
+        {
+            mfPenWidth = mPen.Width;
+            mcPenColor = mPen.Color;
+            mPenDashStyle = mPen.DashStyle;
+        }
+
+        [OnDeserialized]
+        private void OnDeserializedPen(StreamingContext context)
+        {
+            mPen = new Pen(mcPenColor, mfPenWidth);
+            mPen.DashStyle = mPenDashStyle;
+        }
+
     //
     // Initialization/clean up
     //  
@@ -192,9 +212,9 @@ namespace ALVIRIO.PrintPreview
             miHeight = obj.miHeight;
             mbFill = obj.mbFill;
             mcFillColor = obj.mcFillColor;
-            // The Pen reference is shared, not copied, so a change to BorderWidth or BorderColor
-            // on either copy shows in both.
-            mPen = obj.mPen;
+            // The Pen is copied, so a change to BorderWidth or BorderColor on either copy does
+            // not show in the other.
+            mPen = (Pen) obj.mPen.Clone();
         }
         /// <summary>
         /// Constructor with passed in property values
