@@ -213,9 +213,13 @@ namespace ALVIRIO.PrintPreview
 				this.scaleFactor = 3.937008f;
 				return;
 			case PageUnits.Twip:
+				// 100 / 1440, the hundredths of an inch in one twip.
+				this.scaleFactor = 100f / 1440f;
+				return;
 			case PageUnits.Point:
-				// Twip, Point and Display all fall through to a factor of 1.
-				break;
+				// 100 / 72, the hundredths of an inch in one point. Display falls through to a factor of 1.
+				this.scaleFactor = 100f / 72f;
+				return;
 			case PageUnits.HundredthsOfInch:
 				this.scaleFactor = 1f;
 				return;
