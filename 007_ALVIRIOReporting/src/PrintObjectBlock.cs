@@ -222,10 +222,10 @@ namespace ALVIRIO.Reporting
 
                 else if (prtObj is ObjectLine)
                 {
-                    // For lines the far extent is taken from the raw endpoint coordinates chosen
-                    // by this comparison, not from an origin-relative width.
-                    h = (((prtObj as ObjectLine).Y - origin.Y) > (prtObj as ObjectLine).Y2) ? (prtObj as ObjectLine).Y : (prtObj as ObjectLine).Y2;
-                    w = (((prtObj as ObjectLine).X - origin.X) > (prtObj as ObjectLine).X2) ? (prtObj as ObjectLine).X : (prtObj as ObjectLine).X2;
+                    // For lines the far extent is the larger endpoint coordinate, measured
+                    // relative to the origin.
+                    h = Math.Max((prtObj as ObjectLine).Y, (prtObj as ObjectLine).Y2) - origin.Y;
+                    w = Math.Max((prtObj as ObjectLine).X, (prtObj as ObjectLine).X2) - origin.X;
                 }
 
                 else if (prtObj is ObjectRectangle)
@@ -309,9 +309,9 @@ namespace ALVIRIO.Reporting
                 // and keeps their extremes. The bounds are therefore approximate between samples.
                 for (int i = 0; i <= 100; i++)
                 {
-                    // The angles are passed directly to Math.Cos and Math.Sin, which read them as
-                    // radians.
-                    float theta = a.StartAngle + a.SweepAngle * i / 100;
+                    // The angles are in degrees and are converted to radians for Math.Cos and
+                    // Math.Sin.
+                    float theta = (float)((a.StartAngle + a.SweepAngle * i / 100) * Math.PI / 180.0);
                     x = a.X + a.Width / 2 + (a.Width / 2) * (float)Math.Cos(theta);
                     y = a.Y + a.Height / 2 + (a.Height / 2) * (float)Math.Sin(theta);
 
@@ -492,8 +492,12 @@ namespace ALVIRIO.Reporting
 
                 arc.Width *= m.Elements[0];
                 // A negative Y scale flips the axis. The height is kept positive with Abs, and the
-                // corner is re-anchored in the branches that follow.
+                // corner is re-anchored below.
                 arc.Height *= Math.Abs(m.Elements[3]);
+                if (m.Elements[3] < 0)
+                {
+                    arc.Y -= arc.Height;
+                }
             }
 
             else if (prtObj is ObjectEllipse)
@@ -583,8 +587,9 @@ namespace ALVIRIO.Reporting
                 ot.Y = ot.Y * m.Elements[3] + m.OffsetY;
                 if (m.Elements[3] < 0)
                 {
-                    // This shift uses the X scale factor rather than the Y one.
-                    ot.Y += ot.Height * m.Elements[0];
+                    // After a vertical flip the mapped Y is the bottom edge, so shift up by the
+                    // height scaled with the Y factor.
+                    ot.Y -= ot.Height * Math.Abs(m.Elements[3]);
                 }
             }
         }
