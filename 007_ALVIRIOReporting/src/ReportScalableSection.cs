@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -67,8 +68,8 @@ namespace ALVIRIO.Reporting
     }
 
     /// <summary>
-    /// This transforms the objects in place each time, so printing a second time transforms them
-    /// again.
+    /// This transforms copies of the objects, so a later print starts again from the objects as
+    /// they were added.
     /// </summary>
     public override void Print(PrintPage page)
     {
@@ -100,12 +101,15 @@ namespace ALVIRIO.Reporting
       Matrix matr = new Matrix(boundRect, new PointF[] { new PointF(0, 0),
         new PointF(origW, 0), new PointF(0, origH) });
 
+      List<PrintObject> added = prtObjs;
+      prtObjs = added.ConvertAll(o => o.Clone());
       foreach (PrintObject prtObj in prtObjs)
       {
         ScaleObject(prtObj, matr);
         prtObj.Offset((int)Math.Ceiling((double)pos.X), (int)Math.Ceiling((double)pos.Y));
       }
       base.Print(page, ptOffset);
+      prtObjs = added;
     }
   }
 }
