@@ -422,9 +422,11 @@ namespace Midelor.Shared.Units
 		public static bool operator ==(Time lhs, Time rhs)
 		{
 			// A reference check comes first so two nulls compare equal; a null left operand with a
-			// non-null right one throws on the Equals call.
+			// non-null right one is not equal.
 			if (Object.ReferenceEquals(lhs, rhs))
 				return true;
+			if (Object.ReferenceEquals(lhs, null))
+				return false;
 			return lhs.Equals(rhs);
 		}
 		public static bool operator !=(Time lhs, Time rhs)
