@@ -256,7 +256,7 @@ namespace Midelor.DF.Files
                     if (Util.IsNull(s))
                     {
                         // Not a true GDF file or an old DF2Go file test for a compressed file
-                        Stream fsGDFInflateTmp_Fix_String = null;
+                        Stream fsGDFInflateTmp = null;
 
                         try
                         {
@@ -266,15 +266,15 @@ namespace Midelor.DF.Files
                             //
                             // Decompress the file and see if it's a GDF file
                             //
-                            fsGDFInflateTmp_Fix_String = DecompressStream(fsSurvey);
-                            s = Survey.Deserialize(fsGDFInflateTmp_Fix_String);
+                            fsGDFInflateTmp = DecompressStream(fsSurvey);
+                            s = Survey.Deserialize(fsGDFInflateTmp);
                         }
                         catch (Exception oException00002)
                         {
                             // Not a compressed file
-                            if (fsGDFInflateTmp_Fix_String != null)
+                            if (fsGDFInflateTmp != null)
                             {
-                                fsGDFInflateTmp_Fix_String.Close();
+                                fsGDFInflateTmp.Close();
                             }
 
                             //
@@ -285,13 +285,13 @@ namespace Midelor.DF.Files
                             {
                                 // Buffer capacity of 2,000,000 characters passed to the native
                                 // loader; larger decompressed content does not fit.
-                                const int DF_FILE_BUFF_SIZE_Fix_String = 2000000;
+                                const int DF_FILE_BUFF_SIZE = 2000000;
 
-                                StringBuilder sbSurvey = new StringBuilder(DF_FILE_BUFF_SIZE_Fix_String);
+                                StringBuilder sbSurvey = new StringBuilder(DF_FILE_BUFF_SIZE);
 
                                 // Decompress file and set length into an
                                 // Integer variable
-                                int iOutLen = ReadDFFile(filename, DF_FILE_BUFF_SIZE_Fix_String, sbSurvey);
+                                int iOutLen = ReadDFFile(filename, DF_FILE_BUFF_SIZE, sbSurvey);
 
                                 // The native loader reports success with 1; any other value is
                                 // treated as an unreadable file.
