@@ -84,8 +84,8 @@ namespace Midelor.DFUI
                     {
                         // These are yearly running hours, as hours per day times days per week
                         // times weeks per year. For example, 8 × 5 × 50 = 2000.
-                        double studiesPerYear = dpProblem.myDEN.HrsPerDay * dpProblem.myDEN.DaysPerWk * dpProblem.myDEN.WksPerYr;
-                        double co2saved = (dpProblem.HP.ConvertTo(LoadUnitType.kw, dpProblem.DriverRPM) / dpProblem.MotorEff * studiesPerYear * 0.05) * dpProblem.myDEN.CDRate;
+                        double hoursPerYear = dpProblem.myDEN.HrsPerDay * dpProblem.myDEN.DaysPerWk * dpProblem.myDEN.WksPerYr;
+                        double co2saved = (dpProblem.HP.ConvertTo(LoadUnitType.kw, dpProblem.DriverRPM) / dpProblem.MotorEff * hoursPerYear * 0.05) * dpProblem.myDEN.CDRate;
                         usageNote += Units.FormatWeight(co2saved);
 
                         usageNote += "    " + SharedResources.EnergySavingsWizard_lblCDRate + ": ";
