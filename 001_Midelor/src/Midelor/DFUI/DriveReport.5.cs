@@ -158,15 +158,16 @@ namespace Midelor.DFUI
             // power.
             if (solution.dActualHP > 0)
             {
-                // The rated power is formatted at the slower of the driveR and driveN speeds, or
-                // at the peak driver speed for peak problems.
-                double slowestLoad = dpProblem.DriverRPM;
+                // The rated power is formatted at the faster of the driveR and driveN speeds, as in
+                // the energy savings and comparison reports, or at the peak driver speed for peak
+                // problems.
+                double maxrpm = dpProblem.DriverRPM;
                 if (dpProblem.DriverRPM < solution.dDNRPM)
-                    slowestLoad = solution.dDNRPM;
+                    maxrpm = solution.dDNRPM;
                 if (IsPeakProblem)
                     s = Units.FormatRatedPower(solution.dActualHP, dpProblem.DriverRPMPeak);
                 else
-                    s = Units.FormatRatedPower(solution.dActualHP, slowestLoad);
+                    s = Units.FormatRatedPower(solution.dActualHP, maxrpm);
             } else {
                 s = SharedResources.DriveInput_TensionOnly;
             }

@@ -156,18 +156,17 @@ namespace Midelor.DFUI
 			UseSystemTime = true;
 		}
 		/// <summary>
-		/// In this overload the flag named TensionDetialsSuppressed is copied straight into
-		/// ShowTensionDetails, with no inversion.
+		/// ShowTension is the detail window's Tension Details box.
 		/// </summary>
 		public DriveReport(DriveProblemBase Problem, Survey DriveSurvey, NoteList Notes,
 			Midelor.WWDFService.DSProblemSolution Solutions, int SolutionNum,
 			bool ShowPrice, bool ShowNoise, bool ShowBasicES,
-			bool NoteSuppressed, bool TensionDetialsSuppressed)
+			bool NoteSuppressed, bool ShowTension)
 		{
 			Util.TraceTime("DriveReport ctor start");
 			Units = Problem.DisplayUnits;
 			secondHeaderText = SharedResources.DesignFlexProHeader;
-			ShowTensionDetails = TensionDetialsSuppressed;
+			ShowTensionDetails = ShowTension;
 			dpProblem = Problem;
 			driveSurvey = DriveSurvey;
 			notes = Notes;
