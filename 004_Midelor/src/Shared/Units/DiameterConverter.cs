@@ -63,7 +63,7 @@ namespace Midelor.Shared.Units
                 num3 = DDInInches(src, belt);
                 if ((src.DiaType != DiameterType.datum) && (belt.BeltPitch != null) && (belt.BeltPitch.ConvertTo(LengthUnitType.inch) > 0.0))
                 {
-                    num3 = (num3 * belt.BeltPitch.ConvertTo(LengthUnitType.inch)) / 3.1415926535897931;
+                    num3 = (num3 * belt.BeltPitch.ConvertTo(LengthUnitType.inch)) / Math.PI;
                 }
                 num2 = num3;
                 switch (outputType)
@@ -122,7 +122,7 @@ namespace Midelor.Shared.Units
             {
                 if (belt.BeltPitch != null)
                 {
-                    num = (src.Teeth * belt.BeltPitch.ConvertTo(LengthUnitType.inch)) / 3.1415926535897931;
+                    num = (src.Teeth * belt.BeltPitch.ConvertTo(LengthUnitType.inch)) / Math.PI;
                 }
                 return num;
             }
@@ -166,7 +166,7 @@ namespace Midelor.Shared.Units
                 {
                     // Pitch diameter becomes teeth via PD × π / pitch, rounded to a whole number.
                     // Convert.ToInt16 throws OverflowException above 32767.
-                    num = Convert.ToDouble(Convert.ToInt16(((src.Dia.ConvertTo(LengthUnitType.inch) * 3.1415926535897931) / belt.BeltPitch.ConvertTo(LengthUnitType.inch))));
+                    num = Convert.ToDouble(Convert.ToInt16(((src.Dia.ConvertTo(LengthUnitType.inch) * Math.PI) / belt.BeltPitch.ConvertTo(LengthUnitType.inch))));
                     return num;
                 }
                 if (src.DiaType == DiameterType.datum)
@@ -176,7 +176,7 @@ namespace Midelor.Shared.Units
                 }
                 // The outside-diameter case first adds back Synch_PDOD to get pitch diameter.
                 // Synch_PDOD must be set here.
-                num = Convert.ToDouble(Convert.ToInt16((((src.Dia.ConvertTo(LengthUnitType.inch) - belt.Synch_PDOD.ConvertTo(LengthUnitType.inch)) * 3.1415926535897931) / belt.BeltPitch.ConvertTo(LengthUnitType.inch))));
+                num = Convert.ToDouble(Convert.ToInt16((((src.Dia.ConvertTo(LengthUnitType.inch) - belt.Synch_PDOD.ConvertTo(LengthUnitType.inch)) * Math.PI) / belt.BeltPitch.ConvertTo(LengthUnitType.inch))));
                 return num;
             }
             num = src.Dia.ConvertTo(LengthUnitType.inch);

@@ -62,8 +62,8 @@ namespace Midelor.Shared.Units
                     factor *= PowerConverter.hpToPs;
                     break;
                 case PowerUnitType.W:
-                    // 745.7 is hpToKw times 1000, the watts in one hp.
-                    factor *= 745.7;
+                    // hpToKw times 1000 is 745.7, the watts in one hp.
+                    factor *= PowerConverter.hpToKw * 1000.0;
                     break;
 
                 default:
