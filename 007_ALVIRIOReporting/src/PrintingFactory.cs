@@ -358,6 +358,11 @@ namespace ALVIRIO.Reporting
         sz.Width *= 100;
         sz.Height *= 100;
       }
+      if (pageUnit == PageUnits.Twip)
+      {
+        sz.Width *= 20;
+        sz.Height *= 20;
+      }
       sz.Width = (float)Math.Ceiling(sz.Width);
       sz.Height = (float)Math.Ceiling(sz.Height);
 
@@ -366,7 +371,8 @@ namespace ALVIRIO.Reporting
 
     /// <summary>
     /// Inch and HundredthsOfInch both measure in inches, and Millimeter and HundredthsOfMillimeter
-    /// both measure in millimetres. Only the hundredths values are scaled afterwards.
+    /// both measure in millimetres. Twip measures in points. The hundredths and twips are scaled
+    /// afterwards.
     /// </summary>
     private GraphicsUnit ConvertHTPPageUnits(PageUnits alvirioPgUnits)
     {
@@ -381,7 +387,7 @@ namespace ALVIRIO.Reporting
         case PageUnits.Point:
           return GraphicsUnit.Point;
         case PageUnits.Twip:
-          return GraphicsUnit.Pixel;
+          return GraphicsUnit.Point;
         default:
           return GraphicsUnit.Display;
       }
