@@ -554,13 +554,11 @@ namespace Midelor.DFUI
     }
 
     /// <summary>
-    /// Copies every box back by position, not just the one that changed.
+    /// Copies the box that changed back by its position.
     /// </summary>
     private void chkNote_CheckStateChanged(object sender, System.EventArgs e)
     {
-      for (int i = 0; i < this.chkNoteArray.Count; i++) {
-        this.driveMgr.NoteArray[i] = ((CheckBox)this.chkNoteArray[i]).Checked;
-      }
+      this.driveMgr.NoteArray[this.chkNoteArray.IndexOf(sender)] = ((CheckBox)sender).Checked;
     }
 
     private void UpdateControlsNotes()
