@@ -737,6 +737,10 @@ namespace Midelor.DFUI
 				for (int i = 0; i < dsSolutions.DriveSolutions.Count; i++)
 				{
 					DSProblemSolution.DriveSolutionsRow row = dsSolutions.DriveSolutions[i];
+					// The maximum is only used when no match is found, and then every row has been
+					// counted, skipped ones too. Example: existing solution numbers 1 to 7 give the
+					// new row number 8.
+					if (row.iSolutionNumber > maxSolutionNumber) { maxSolutionNumber = row.iSolutionNumber; }
 					if (row.sSelectedBeltOne.Equals(newRow.sSelectedBeltOne) && row.iNumberofBeltsOne == newRow.iNumberofBeltsOne &&
 						row.sSelectedBeltTwo.Equals(newRow.sSelectedBeltTwo) && row.iNumberOfBeltsTwo == newRow.iNumberOfBeltsTwo &&
 						row.iNumberOfStrands == newRow.iNumberOfStrands &&
@@ -749,10 +753,6 @@ namespace Midelor.DFUI
 						bFound = true;
 						break;
 					}
-					// The maximum is only used when no match is found, and then every row has been
-					// scanned. Example: existing solution numbers 1 to 7 give the new row number
-					// 8.
-					if (row.iSolutionNumber > maxSolutionNumber) { maxSolutionNumber = row.iSolutionNumber; }
 				}
 
 				if (!bFound)
