@@ -242,7 +242,7 @@ namespace Midelor.DFUI
                             Result.AddPrintObject(new ObjectText("-", 0, 0, bulletWidth, stdRowHeight, fntContent, TextColor, sfRight), dmx, dy);
                             dmx += bulletWidth;
 
-                            Result.AddPrintObject(new ObjectText(usageNote, 0, 0, usablePageSize.Width - dmx, stdRowHeight * 3, fntContent, TextColor, sfLeft), dmx, dy);
+                            Result.AddPrintObject(new ObjectText(usageNote, 0, 0, usablePageSize.Width - dmx - priceWidth, stdRowHeight * 3, fntContent, TextColor, sfLeft), dmx, dy);
                             dy += (int)(document.MeasureString(usageNote, fntContent, usablePageSize.Width - dmx - priceWidth, sfLeft).Height);
                         }
                     }
