@@ -11,8 +11,8 @@ namespace Midelor.Shared.Units
         public LinearStiffnessUnitList()
             : base()
         {
-            List.Add(new LinearStiffnessUnitListItem(SharedResources.TorsionalStiffnessUnitType_inlbperrad, LinearStiffnessUnitType.lbfpermm));
-            List.Add(new LinearStiffnessUnitListItem(SharedResources.TorsionalStiffnessUnitType_Nmperrad, LinearStiffnessUnitType.Npermm));
+            List.Add(new LinearStiffnessUnitListItem(SharedResources.LinearStiffnessUnitType_lbfpermm, LinearStiffnessUnitType.lbfpermm));
+            List.Add(new LinearStiffnessUnitListItem(SharedResources.LinearStiffnessUnitType_Npermm, LinearStiffnessUnitType.Npermm));
         }
     }
     /// <summary>
