@@ -478,11 +478,11 @@ namespace Midelor.Shared
         {
             s = s.ToLower();
 
-            // The pattern is not anchored, so any digit anywhere in s gives a match, as in "abc1".
+            // The whole of s must be the number, with an optional sign, as in "-1", "2.5" or "1e3".
             // A null s throws on ToLower.
             System.Text.RegularExpressions.Regex regex =
                 new System.Text.RegularExpressions.Regex(
-                      @"((\d+)?.)?\d+(e[+-]?\d+)?",
+                      @"^[+-]?((\d+)?\.)?\d+(e[+-]?\d+)?$",
                        System.Text.RegularExpressions.RegexOptions.IgnoreCase
                    );
 
