@@ -541,6 +541,9 @@ namespace Midelor.WWDFService
                 }
             }
 
+            // The last candidate's result is latched as the earlier ones were.
+            if (myretcode != "OK")
+                myretcode = myretcodea;
             // "OK with Solutions" is reported only if some candidate in this solve designed
             // successfully. Rows from earlier solves of the set also count toward the total.
             if (ps.DriveSolutions.Count > 0 && myretcode == "OK")
