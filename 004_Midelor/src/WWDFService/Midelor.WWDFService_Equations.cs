@@ -424,8 +424,8 @@ namespace Midelor.WWDFService
                         }
                         // A bushing bore that differs from the shaft size marks the bushing bad.
                         // When it does fit, the metric note is checked instead. The driver side
-                        // tests the driven-metric question, and the driven side tests the
-                        // driving-metric question.
+                        // tests the driving-metric question, and the driven side tests the
+                        // driven-metric question.
                         if (!Util.NearEquals(bushing.dBore, dcenter, .001))
                         {
                             Util.SetFlag(ref puinote, Nf.NOTE_BUSHING_DOESNT_FIT);
@@ -436,12 +436,12 @@ namespace Midelor.WWDFService
                         }
                         else if (bisDR)
                         {
-                            if (Util.TestFlag(drProblem.uiProblemFlags, QVf.QUESTION_DRIVEN_DIMENSIONS_ARE_METRIC_PENDING | QVf.QUESTION_DRIVEN_DIMENSIONS_ARE_METRIC_CLOSED) && !chb.bIsMetric)
+                            if (Util.TestFlag(drProblem.uiProblemFlags, QVf.QUESTION_DRIVING_DIMENSIONS_ARE_METRIC_PENDING | QVf.QUESTION_DRIVING_DIMENSIONS_ARE_METRIC_CLOSED) && !chb.bIsMetric)
                                 Util.SetFlag(ref puinote, Nf.NOTE_METRIC_INCHWORMHOLE);
                         }
                         else
                         {
-                            if (Util.TestFlag(drProblem.uiProblemFlags, QVf.QUESTION_DRIVING_DIMENSIONS_ARE_METRIC_PENDING | QVf.QUESTION_DRIVING_DIMENSIONS_ARE_METRIC_CLOSED) && !chb.bIsMetric)
+                            if (Util.TestFlag(drProblem.uiProblemFlags, QVf.QUESTION_DRIVEN_DIMENSIONS_ARE_METRIC_PENDING | QVf.QUESTION_DRIVEN_DIMENSIONS_ARE_METRIC_CLOSED) && !chb.bIsMetric)
                                 Util.SetFlag(ref puinote, Nf.NOTE_METRIC_INCHWORMHOLE);
                         }
                     }
