@@ -773,8 +773,8 @@ namespace ALVIRIO.PDFConversion
 			// Page numbers are zero-based. A number past the last page returns -1.
 			if (PageNo < PDFDoc.PageCount)
 			{
-				var Val = PDFDoc.Objects[(int) PageToObject[(int) PageNo]].Dictionary.Entry[2].Value.Substring(6);
-				return System.Convert.ToInt32(Val.Substring(Val.IndexOf(" ")));
+				var Val = PDFDoc.Objects[(int) PageToObject[(int) PageNo]].Dictionary.Entry[2].Value.Substring(5);
+				return System.Convert.ToInt32(Val.Substring(Val.IndexOf(" ")).TrimEnd(']'));
 			}
 			return -1;
 		}
@@ -784,7 +784,7 @@ namespace ALVIRIO.PDFConversion
 		{
 			if (PageNo < PDFDoc.PageCount)
 			{
-						var Val = PDFDoc.Objects[(int) PageToObject[(int) PageNo]].Dictionary.Entry[2].Value.Substring(6);
+						var Val = PDFDoc.Objects[(int) PageToObject[(int) PageNo]].Dictionary.Entry[2].Value.Substring(5);
 						return System.Convert.ToInt32(Val.Substring(0, Val.IndexOf(" ")));
 			}
 			return -1;
