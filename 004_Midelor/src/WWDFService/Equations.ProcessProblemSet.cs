@@ -295,8 +295,8 @@ namespace Midelor.WWDFService
                             // Driven sizes are accepted in a window widened 10% past the ratio
                             // band. Example: driver 4 with ratios 1.9 and 2.1 gives 6.84 to 9.24
                             // in the branches below.
-                            maxdia = teststart * drProblem.dMinSpeedRatio * 1.1;
-                            mindia = teststart * drProblem.dMaxSpeedRatio * 0.9;
+                            maxdia = teststart * Math.Max(drProblem.dMinSpeedRatio, drProblem.dMaxSpeedRatio) * 1.1;
+                            mindia = teststart * Math.Min(drProblem.dMinSpeedRatio, drProblem.dMaxSpeedRatio) * 0.9;
                         }
                         else if (pcdfp.PulleyLines[myiDrCatNumber].Size_Diameter_Teeth[i] * drProblem.dMinSpeedRatio >
                             pcdfp.PulleyLines[myiDrCatNumber].Size_Diameter_Teeth[i] * drProblem.dMaxSpeedRatio)
