@@ -136,7 +136,7 @@ namespace ALVIRIO.PDFConversion
 			// Left, Bottom places it in that box.
 			string[] tempOperators = new string[]
 			{"q\r\n", FToStr(Width), " 0 0 ", FToStr(Height), " ", FToStr(Left), " ", FToStr(Bottom),
-			 " cm\r\n", "/Img", System.Convert.ToString(ImageIndex), " Do\r\n", "Q\r\n"};
+			 " cm\r\n", "/Img", System.Convert.ToString(ImageIndex + 1), " Do\r\n", "Q\r\n"};
 			AddContentStream(PageIndex, string.Concat(tempOperators));
 		}
 
@@ -1011,7 +1011,7 @@ namespace ALVIRIO.PDFConversion
 
 		public void TextShowLine(long PageIndex, string TextString)
 		{
-			AddContentStream((int) PageIndex, "(" + TextString + ") Tj\r\n", true);
+			AddContentStream((int) PageIndex, "(" + ExcapePDFString(MapUnicodeToAnsi(TextString)) + ") Tj\r\n", true);
 		}
 
 		public void TextStartNextLine(long PageIndex)
@@ -1132,6 +1132,10 @@ namespace ALVIRIO.PDFConversion
 
 		  // set document time based on the users clock
 		  PDFDoc.Objects[PDFDoc.InfoIndex].Dictionary.Entry[7].Value = "(D:" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + "-07'00')";
+
+		  // A text object still open on a page is closed with ET before the pages are written.
+		  for (int p = 0; p < PDFDoc.PageCount; p++)
+			  if (WritingTextObject[p]) AddContentStream(p, "");
 
 		  // send the header
 		  WriteHeader(FS);
