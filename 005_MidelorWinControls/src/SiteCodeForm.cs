@@ -314,7 +314,16 @@ namespace Midelor.WinControls
       WS.Credentials = proxy.Credentials;
       WS.Url = ProxyInfo.MidelorRegistrationAddress;
 
-      string sServiceResponse = WS.GetUpdateDescription(prog);
+      string sServiceResponse;
+      try
+      {
+        sServiceResponse = WS.GetUpdateDescription(prog);
+      }
+      catch (Exception ex)
+      {
+        MessageBox.Show(ex.Message, "Update Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+        return;
+      }
       // The update_description element is used as the URL of the detail file.
       string FileURL = Util.GetXmlElementByNameFromString(sServiceResponse, "update_description");
 

@@ -241,6 +241,13 @@ namespace DFPro.Tests.Registration
 				using (Timer t = OnDialog<UpdateConfirmationForm>(d => { licence = d.Controls.OfType<RichTextBox>().First().Text; d.Close(); }))
 					Get<Button>(f, "btnGetNewVersion").PerformClick();
 				Assert.Contains("Licence 2.1: use on one machine.", licence);
+				// the service gone by then: the failure is shown
+				string caption = null;
+				service.Point("wsregistration.asmx", 9);
+				using (Timer t = OnDialog<Form>(box => { caption = box.Text; box.Controls.OfType<Button>().First().PerformClick(); }))
+					Get<Button>(f, "btnGetNewVersion").PerformClick();
+				service.Point("wsregistration.asmx");
+				Assert.Equal("Update Error", caption);
 
 				// the manual proxy changed, tested and confirmed in the proxy dialog
 				using (Timer t = OnDialog<ProxySettings>(p =>
