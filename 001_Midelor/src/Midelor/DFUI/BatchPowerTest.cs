@@ -2602,9 +2602,8 @@ namespace Midelor.DFUI
                                     dpr.dMaxSpeedRatio = dpr.dDNMaxRPM / dpr.dDRRPM;
                                 }
                                 dpr.dCenterSpeedRatio = dpr.dSpeedRatio;
-                                // With the example above this gives (1 - 2.19 / 2) × 100 ≈ -9.4, a
-                                // negative percentage.
-                                dpr.dDNRPMVariation = (1 - (dpr.dMaxSpeedRatio / dpr.dSpeedRatio)) * 100;
+                                // With the example above this gives (2.19 / 2 - 1) × 100 ≈ 9.4.
+                                dpr.dDNRPMVariation = ((dpr.dMaxSpeedRatio / dpr.dSpeedRatio) - 1) * 100;
 
                                 double dMinC = Convert.ToDouble(myValueArray[8]);
                                 double dMaxC = Convert.ToDouble(myValueArray[9]);
@@ -2625,9 +2624,8 @@ namespace Midelor.DFUI
                                     dpr.dCenterCenterDistance = dpr.dCenterDistance;
                                     dpr.dMaxCenterDistance = dMaxC;
                                     dpr.dMinCenterDistance = dMinC;
-                                    // This is negative for a real range: 20 and 30 give (1 - 30 /
-                                    // 25) × 100 = -20.
-                                    dpr.dCenterDistanceVariation = (1 - dMaxC / dpr.dCenterDistance) * 100;
+                                    // 20 and 30 give (30 / 25 - 1) × 100 = 20.
+                                    dpr.dCenterDistanceVariation = (dMaxC / dpr.dCenterDistance - 1) * 100;
                                 }
 
                                 dpr.dDRMaxDia = Convert.ToDouble(myValueArray[17]);
@@ -2726,14 +2724,14 @@ namespace Midelor.DFUI
 
                                 if ((dpr.dDRRPM < .001) || (dpr.dDRRPM > 50000))
                                 {
-                                    myErrors.AppendLine(SharedResources.InvalidMotorRPM);
+                                    myErrors.Append(SharedResources.InvalidMotorRPM);
                                     myErrors.Append('\t');
                                     bErrorOccurred = true;
                                 }
 
                                 if ((dpr.dSBSF < .100) || (dpr.dSBSF > 19.999))
                                 {
-                                    myErrors.AppendLine(SharedResources.InvalidServiceFactor);
+                                    myErrors.Append(SharedResources.InvalidServiceFactor);
                                     myErrors.Append('\t');
                                     bErrorOccurred = true;
                                 }
@@ -2741,7 +2739,7 @@ namespace Midelor.DFUI
                                 if ((dpr.dDNCenterRPM < .00001) || (dpr.dDNCenterRPM > 50000) ||
                                     (dpr.dSpeedRatio < .0001) || (dpr.dSpeedRatio > 200))
                                 {
-                                    myErrors.AppendLine(SharedResources.InvalidDriveNSpeedOrSpeedRatio);
+                                    myErrors.Append(SharedResources.InvalidDriveNSpeedOrSpeedRatio);
                                     myErrors.Append('\t');
                                     bErrorOccurred = true;
                                 }
@@ -2749,14 +2747,14 @@ namespace Midelor.DFUI
                                 if ((dpr.dMinCenterDistance > dpr.dCenterDistance) || (dpr.dMaxCenterDistance < dpr.dCenterDistance) ||
                                     (dpr.dCenterDistance < .1) || (dpr.dCenterDistance) > 500)
                                 {
-                                    myErrors.AppendLine(SharedResources.InvalidCenterDistance);
+                                    myErrors.Append(SharedResources.InvalidCenterDistance);
                                     myErrors.Append('\t');
                                     bErrorOccurred = true;
                                 }
 
                                 if (myTempDS.ProblemProductLines.Count == 0)
                                 {
-                                    myErrors.AppendLine("No Belt Lines Selected");
+                                    myErrors.Append("No Belt Lines Selected");
                                     myErrors.Append('\t');
                                     bErrorOccurred = true;
                                 }
@@ -2818,7 +2816,7 @@ namespace Midelor.DFUI
                                     }
                                     else
                                     {
-                                        myErrors.AppendLine("No solutions found");
+                                        myErrors.Append("No solutions found");
                                         myErrors.Append('\t');
                                         bErrorOccurred = true;
                                     }
@@ -2828,7 +2826,7 @@ namespace Midelor.DFUI
                                     // path always writes an error line.
                                     if (Util.IsNull(viableRow))
                                     {
-                                        myErrors.AppendLine("No solutions found");
+                                        myErrors.Append("No solutions found");
                                         myErrors.Append('\t');
                                         bErrorOccurred = true;
                                     }
@@ -2981,8 +2979,9 @@ namespace Midelor.DFUI
                             readDriveFile.Close();
                         }
 
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message, openFileDialog.FileName);
                         }
                     }
                 }
@@ -3707,14 +3706,13 @@ namespace Midelor.DFUI
                 SaveFileDialog myDialog = new SaveFileDialog();
                 myDialog.InitialDirectory = @"C:\";
                 myDialog.CheckPathExists = true;
-                myDialog.DefaultExt = "xls";
-                myDialog.Filter = "Excel Worksheets|*.xls|" + SharedResources.FileTypesFilter;
+                myDialog.DefaultExt = "xlsx";
+                myDialog.Filter = "Excel Workbook|*.xlsx|" + SharedResources.FileTypesFilter;
                 myDialog.FileName = "inputForm";
 
                 if (myDialog.ShowDialog() == DialogResult.OK)
                 {
-                    // Saves in the Open XML format even though the default extension is .xls;
-                    // Excel may warn about the mismatch when the file is opened.
+                    // Saved as an Open XML workbook in shared mode.
                     wb.SaveAs(myDialog.FileName, XlFileFormat.xlOpenXMLWorkbook, System.Reflection.Missing.Value,
                                      System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
                                      XlSaveAsAccessMode.xlShared, XlSaveConflictResolution.xlLocalSessionChanges,
