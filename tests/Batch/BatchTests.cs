@@ -128,6 +128,22 @@ namespace DFPro.Tests.Batch
 			batch.ReadBatchFromExcel(Workbook(875, 0, 850));
 			Assert.Equal(new[] { "1 Fan1", "3 Fan3" }, batch.Survey.DriveList.Select(d => d.DriveID));
 			Assert.Equal(new[] { 0, 1 }, batch.Survey.DriveList.Select(d => d.ProblemNumber));
+
+			// A row without its belt type and line falls back on the Info sheet's belt, given by type alone.
+			string path = Workbook(875);
+			using (var wb = new XLWorkbook(path))
+			{
+				wb.Worksheet("Info").Cell(14, 1).Value = "ProductType 1:";
+				wb.Worksheet("Info").Cell(14, 2).Value = "Synchronous";
+				wb.Worksheet("Info").Cell(15, 1).Value = "ProductLine 1:";
+				wb.Worksheet("Info").Cell(16, 1).Value = "CrossSection 1:";
+				wb.Worksheet("Vbelt").Range("D2:E2").Clear();
+				wb.Save();
+			}
+			batch = new Midelor.DFUI.Batch(null, new Survey(), null);
+			using (DFPro.Tests.Files.DriveWindow.Answer("OK"))
+				batch.ReadBatchFromExcel(path);
+			Assert.Equal(new[] { "1 Fan1" }, batch.Survey.DriveList.Select(d => d.DriveID));
 		}
 
 		// As the Batch menu opens it: File > New through the wizard, the workbook filled in as in Excel, then open,

@@ -863,7 +863,7 @@ namespace Midelor.DFUI
                 if (itemArray[prodLine3Index + offset] != null && itemArray[prodLine3Index + offset] != "")
                 {
                     belt3[1] += itemArray[prodLine3Index + offset];
-                    if (itemArray[crossSection1Index + offset] != null && itemArray[crossSection3Index + offset] != "")
+                    if (itemArray[crossSection3Index + offset] != null && itemArray[crossSection3Index + offset] != "")
                     {
                         belt3[2] += itemArray[crossSection3Index + offset];
                     }
@@ -1349,12 +1349,12 @@ namespace Midelor.DFUI
 
 
                     //Set Belts
-                    string beltPitchText = "";
+                    string beltPitchText = null;
                     int beltPitchInch = 0;
                     if (beltPitch != -1 && myValueArray[offset, beltPitch] != null)
                     {
                         // The pitch is kept only if the cell parses as a whole number; otherwise
-                        // beltPitchText stays empty.
+                        // beltPitchText stays null.
                         if (int.TryParse(myValueArray[offset, beltPitch].ToString(), out beltPitchInch))
                         {
                             beltPitchText = myValueArray[offset, beltPitch].ToString();
@@ -1555,12 +1555,12 @@ namespace Midelor.DFUI
                                 if (p.Type == BeltType.Sync && desiredBelt.Value[0].Contains("Synchronous"))
                                 {
 
-                                    if (p.Name.Contains(desiredBelt.Value[1].Trim()))
+                                    if (p.Name.Contains((desiredBelt.Value[1] ?? "").Trim()))
                                     {
                                         //cross section
                                         foreach (CrossSect crossSect in p.XSectList)
                                         {
-                                            if (crossSect.Name.Contains(desiredBelt.Value[2]) || desiredBelt.Value[2].Contains("ALL"))
+                                            if (crossSect.Name.Contains(desiredBelt.Value[2] ?? "") || desiredBelt.Value[2].Contains("ALL"))
                                             {
                                                 if ((beltPitchText != null || beltPitchInch > 0) && beltLengthmm > 0)
                                                 {
@@ -2242,12 +2242,12 @@ namespace Midelor.DFUI
                                             if (p.Type == BeltType.Sync && desiredBelt.Value[0].Contains("Synchronous"))
                                             {
 
-                                                if (p.Name.Contains(desiredBelt.Value[1].Trim()))
+                                                if (p.Name.Contains((desiredBelt.Value[1] ?? "").Trim()))
                                                 {
                                                     //cross section
                                                     foreach (CrossSect desiredSect in p.XSectList)
                                                     {
-                                                        if (desiredSect.Name.Contains(desiredBelt.Value[2]) || desiredBelt.Value[2].Contains("ALL"))
+                                                        if (desiredSect.Name.Contains(desiredBelt.Value[2] ?? "") || desiredBelt.Value[2].Contains("ALL"))
                                                         {
                                                             if ((beltPitchText != null || beltPitchInch > 0) && beltLengthmm > 0)
                                                             {

@@ -592,7 +592,7 @@ namespace Midelor.DFUI
                 if (myValues[iBeltMarket_3 + i] != null && myValues[iBeltMarket_3 + i] != "")
                 {
                     markFromExcel_3[1] += myValues[iBeltMarket_3 + i];
-                    if (myValues[iBeltXSection_1 + i] != null && myValues[iBeltXSection_3 + i] != "")
+                    if (myValues[iBeltXSection_3 + i] != null && myValues[iBeltXSection_3 + i] != "")
                     {
                         markFromExcel_3[2] += myValues[iBeltXSection_3 + i];
                     }
@@ -1035,12 +1035,12 @@ namespace Midelor.DFUI
                             dpr.CDTolNeg = 100 * (dpr.CD.Value - dpr.CDMin.Value) / dpr.CD.Value;
                     }
                     // belts-- first the pitch then length then width if they add a belt line then they have to have a pitch which should produce a cross section
-                    String myPitch = "";
+                    String myPitch = null;
                     int myInt = 0;
                     if (iPitch != -1 && myValueArray[k, iPitch] != null)
                     {
                         // The pitch only counts when the cell is a whole number. A text pitch such
-                        // as "8M" leaves myPitch empty and myInt 0.
+                        // as "8M" leaves myPitch null and myInt 0.
                         if (int.TryParse(myValueArray[k, iPitch].ToString(), out myInt))
                         {
                             myPitch = myValueArray[k, iPitch].ToString();
@@ -1082,9 +1082,8 @@ namespace Midelor.DFUI
                                     {
                                         if (xSection.Name.Contains(myMarket) || myMarket.Contains("ALL"))
                                         {
-                                            // myPitch is never null, so this only needs a length
-                                            // above 0. Without a length, all matching sections are
-                                            // accepted.
+                                            // A pitch and a length above 0 are needed. Otherwise
+                                            // all matching sections are accepted.
                                             if ((myPitch != null || myInt > 0) && myLength > 0)
                                             { //here is where we add all of the applicable portions to the DSP if  the cross sections are specified in the input 
                                                 //here we will specify all the cross sections
@@ -1235,20 +1234,20 @@ namespace Midelor.DFUI
 
                         else //we are not importing excel belt designators but instead getting our questions and using our questions sheets as cross section indicators
                         {
-                            // Each header belt choice is [type, line, section]. A choice with only
-                            // a type has no line or section, so reading those entries throws here.
+                            // Each header belt choice is [type, line, section]. A missing line or
+                            // section matches every line or section of that type.
                             foreach (KeyValuePair<int, string[]> kp in mySurvey.DesiredSurveyBelts)
                             {
                                 if (prodLine.Type == BeltType.Sync && kp.Value[0].Contains("Synchronous"))
                                 {
                                     string[] marketString = kp.Value;
-                                    string sync_prodMkt = marketString[1].Trim();
+                                    string sync_prodMkt = (marketString[1] ?? "").Trim();
                                     if (prodLine.Name.Contains(sync_prodMkt))
                                     {
 
                                         foreach (CrossSect xSection in prodLine.XSectList)
                                         {
-                                            if (xSection.Name.Contains(kp.Value[2]) || kp.Value[2].Contains("ALL"))
+                                            if (xSection.Name.Contains(kp.Value[2] ?? "") || kp.Value[2].Contains("ALL"))
                                             {
                                                 // The same pitch test is used as above, but the
                                                 // section name must contain the pitch number. With
@@ -1304,9 +1303,8 @@ namespace Midelor.DFUI
 
                                             else
                                             { // without a matching section, fall back to the test cross sections of the survey
-                                                // myPitch is never null, so the first branch runs
-                                                // whenever no length was given. An empty myPitch
-                                                // then matches every test cross section.
+                                                // With a pitch and no length, only the test cross
+                                                // sections that name the pitch are taken.
                                                 if ((myPitch != null || myInt != 0) && (myLength == 0))
                                                 {
                                                     foreach (CrossSect cSect in mySurvey.TestCrossSections)
@@ -1723,7 +1721,7 @@ namespace Midelor.DFUI
 
                                 // belts
 
-                                String myPitch = "";
+                                String myPitch = null;
                                 int myInt = 0;
                                 // A filled pitch cell marks the belt as known even when it is not
                                 // a number.
@@ -1915,13 +1913,13 @@ namespace Midelor.DFUI
                                             if (prodLine.Type == BeltType.Sync && kp.Value[0].Contains("Synchronous"))
                                             {
                                                 string[] marketString = kp.Value;
-                                                string sync_prodMkt = marketString[1].Trim();
+                                                string sync_prodMkt = (marketString[1] ?? "").Trim();
                                                 if (prodLine.Name.Contains(sync_prodMkt))
                                                 {
 
                                                     foreach (CrossSect xSection in prodLine.XSectList)
                                                     {
-                                                        if (xSection.Name.Contains(kp.Value[2]) || kp.Value[2].Contains("ALL"))
+                                                        if (xSection.Name.Contains(kp.Value[2] ?? "") || kp.Value[2].Contains("ALL"))
                                                         {
                                                             if ((myPitch != null || myInt > 0) && (myLength > 0))
                                                             { //here we add the applicable pitches to the DSP
