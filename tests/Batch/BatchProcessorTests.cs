@@ -108,7 +108,7 @@ namespace DFPro.Tests.Batch
 			return form;
 		}
 
-		// the sample workbook with a second drive (10 hp) added to it
+		// the sample workbook with a second drive (10 hp, its minimum driven speed left blank) added to it
 		string TwoDriveSample(BatchProcessor form)
 		{
 			string sample = Path.Combine(Path.GetTempPath(), "bp-" + Guid.NewGuid().ToString("N") + ".xlsx");
@@ -121,6 +121,7 @@ namespace DFPro.Tests.Batch
 				IXLRow header = ws.Row(1);
 				ws.Cell(3, header.CellsUsed().First(c => c.GetString() == "iProblemNumber").Address.ColumnNumber).Value = "2";
 				ws.Cell(3, header.CellsUsed().First(c => c.GetString() == "dDRHP").Address.ColumnNumber).Value = "10";
+				ws.Cell(3, header.CellsUsed().First(c => c.GetString() == "dDNMinRPM").Address.ColumnNumber).Value = "";
 				wb.Save();
 			}
 			return sample;

@@ -226,7 +226,10 @@ namespace Midelor.DFUI
                         int cloc = problemsRequest.ProblemSolutionSet.DriveProblems.Columns.IndexOf(tempTable.Columns[j].ColumnName);
                         if (cloc > -1)
                         {
-                            newDP[cloc] = tempTable.Rows[i][j];
+                            // A blank cell keeps the column's default, so a blank limit is
+                            // derived below.
+                            if (tempTable.Rows[i][j].ToString() != "")
+                                newDP[cloc] = tempTable.Rows[i][j];
                         }
                         else
                         {
