@@ -145,11 +145,14 @@ namespace DFPro.Tests.Files
 				Survey s = new Survey();
 				s.AddDrive(Drive("Fan A"));
 				s.AddDrive(Drive("Fan B"));
+				// a whole product line that this catalogue lacks is dropped
+				s.DriveList[0].DesiredCrossSections.Add(new CrossSect { Name = "Unknown", ProdLine = new ProductLine("Gone") });
 				string file = Path.Combine(w.Dir, "plant.df3srvy");
 				Assert.True(FileManager.Save(s, file, true));
 
 				w.Form.ShowSurvey(FileManager.OpenSurvey(file));
 				Assert.Equal("Fan A", w.Form.driveMgr.DriveID);
+				Assert.Empty(w.Form.driveMgr.DriveProblem.DesiredCrossSections);
 				Assert.True(w.Get<MenuItem>("mnuNew").Visible);
 				Assert.Same(w.Get<MainMenu>("mainMenu1"), w.Get<MenuItem>("mnuNew").Parent);
 				Assert.False(w.Get<MenuItem>("menuFile").Visible);

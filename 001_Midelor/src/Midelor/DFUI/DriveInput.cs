@@ -1862,7 +1862,7 @@ namespace Midelor.DFUI
         List<CrossSect> desiredSects = new List<CrossSect>();
         foreach (CrossSect cs in drive.DesiredCrossSections) {
           if (cs.Name.Equals("Unknown") || cs.Name.Length == 0) {
-            desiredSects.AddRange(Program.BeltData.FindPL(cs.ProdLine.Name).XSectList);
+            desiredSects.AddRange(Program.BeltData.FindPL(cs.ProdLine.Name)?.XSectList ?? new List<CrossSect>());
           } else {
             CrossSect sect = null;
             sect = Program.BeltData.FindCrossSect(cs.ProdLine.Name, cs.Name);
