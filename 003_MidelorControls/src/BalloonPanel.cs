@@ -91,10 +91,10 @@ namespace Midelor.Controls {
 			}
 			set {
 				// myBounds must take the new size before SetLocations so the stem and path are
-				// recomputed against it.
+				// recomputed against it. SetLocations then grows the panel to take in the stem.
 				myBounds.Size = value;
-				SetLocations(myViewPoint);
 				base.Size = value;
+				SetLocations(myViewPoint);
 			}
 		}
 		/// <summary>
