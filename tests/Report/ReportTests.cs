@@ -124,6 +124,18 @@ namespace DFPro.Tests.Report
 				Assert.Contains("B61", text);
 				Assert.Contains(row.CatalogHeaderRowBySelectedDRPulley.sPartNumber, text);
 				Assert.Contains(row.CatalogHeaderRowBySelectedDNPulley.sPartNumber, text);
+				// A file that can't be written is reported.
+				bool reported = false;
+				using (DFPro.Tests.Files.DriveWindow.OnOpen<ErrorForm>(f => { reported = true; f.Close(); }))
+					detail.PDFit(Path.Combine(Path.GetTempPath(), "no-such-" + Guid.NewGuid().ToString("N"), "r.pdf"));
+				Assert.True(reported);
+				// Print chosen while the report is being rebuilt waits for the new one.
+				var price = (System.Windows.Forms.CheckBox)typeof(DriveDetail).GetField("chkShowDrivePrice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(detail);
+				price.Checked = !price.Checked;
+				bool asked = false;
+				using (DFPro.Tests.Files.DriveWindow.OnOpen<Form>(f => { if (f.GetType().Name == "DialogForm") { asked = true; f.Close(); } }))
+					typeof(DriveDetail).GetMethod("printToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detail, new object[] { null, EventArgs.Empty });
+				Assert.True(asked);
 
 				// The report of all listed solutions is laid out even when the drive's notes leave less than a row.
 				for (int i = 0; i < 60; i++)

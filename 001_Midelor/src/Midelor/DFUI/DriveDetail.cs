@@ -359,6 +359,8 @@ namespace Midelor.DFUI
 
         private void PrintUsingDialog()
         {
+            // The preview has no document while a report is being built.
+            while (bGeneratingDocument) { Application.DoEvents(); }
             PrintDialog dlg = new PrintDialog();
             dlg.PrinterSettings = Preview.Document.PrinterSettings;
             if (dlg.ShowDialog() == DialogResult.OK)
@@ -850,6 +852,8 @@ namespace Midelor.DFUI
 		// invoked when the active report doc gets generated
 		protected void rpt_AfterGenerateDocument(ALVIRIOPrintDocument document)
 		{
+			// Raised on the report thread; the preview is changed on the UI thread.
+			if (Preview.InvokeRequired) { Preview.Invoke(new ReportBase.AfterGenerateDocumentHandler(rpt_AfterGenerateDocument), document); return; }
 			// The document is attached before the flag is cleared, so loops waiting on the flag
 			// find a usable document.
 			Preview.Document = document;
@@ -1063,7 +1067,7 @@ namespace Midelor.DFUI
 		{
 			// The temporary file name is fixed, so each mail overwrites the previous file.
 			string temPath = System.IO.Path.GetTempPath() + "\\" + "DriveDesign" + ".pdf";
-			PdfIt(temPath);
+			if (!PdfIt(temPath)) return;
 			SendForm sf = new SendForm(temPath);
 			FormTools.ShowDialog(sf, this);
 		}
@@ -1095,9 +1099,9 @@ namespace Midelor.DFUI
 			PdfIt (fileName);
 		}
 
-		private void PdfIt (string fileName)
+		private bool PdfIt (string fileName)
 		{
-			bool bImgPdf = false;
+			bool bImgPdf = false, bWritten = true;
 			string strLanguages = SELNEDEX.Properties.Settings.Default.PdfAsImage_Languages;
 			// This is the default list used when the setting is empty. Entries are split on comma
 			// or semicolon and matched as name prefixes, so "zh" also matches "zh-TW". Matching
@@ -1126,15 +1130,16 @@ namespace Midelor.DFUI
 			
 			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
 			// The PDF is written under en-US and the previous culture is restored afterwards. An
-			// exception from the write is caught, so the restore is still reached.
+			// exception from the write is shown, and the restore is still reached.
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US", false);
-			try { Preview.Document.PDFit(fileName, bImgPdf); }catch(Exception ex) { string strError = ex.Message; }
+			try { Preview.Document.PDFit(fileName, bImgPdf); }catch(Exception ex) { FormTools.ShowError(ex); bWritten = false; }
 			Thread.CurrentThread.CurrentCulture = culture;
 			if (bA4paper)
 			{
 				Preview.Document.DefaultPageSettings.PaperSize = ps;
 				this.createReport(false);
 			}
+			return bWritten;
         }
 
 		private void DriveDetail_Resize(object sender, System.EventArgs e)
