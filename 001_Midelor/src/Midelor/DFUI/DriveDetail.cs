@@ -1043,8 +1043,7 @@ namespace Midelor.DFUI
 
 		private void SetNavigationButtons()
 		{
-			// When called off the UI thread, for example from the document-generated callback,
-			// this method re-runs itself on the UI thread.
+			// When called off the UI thread, this method re-runs itself on the UI thread.
 			if (btnNextPage.InvokeRequired) { SetNavButtons res = new SetNavButtons(SetNavigationButtons); btnNextPage.Invoke(res); return; }
 			btnNextPage.Enabled = Preview.Document.PageCount > Preview.StartPage + 1;
 			// In single-drive mode the previous button stays enabled, because there it closes the
